@@ -1,0 +1,85 @@
+using System;
+using System.ComponentModel.Composition;
+using System.Windows;
+using Zalvodor.Contracts;
+using Zalvodor.Framework;
+using Zalvodor.Utils;
+
+namespace Zalvodor.ViewModels
+{
+    /// <summary>
+    /// Shared shell that swaps the activation entry screen and the status screen in place.
+    /// </summary>
+    [PartCreationPolicy(CreationPolicy.Shared)]
+    [Export(typeof(IActivationWindow))]
+    public class ActivationWindowViewModel : ScreenConductor, IActivationWindow, IActivationShell
+    {
+        private readonly ProductData _productData;
+
+        public ActivationWindowViewModel()
+        {
+            _productData = (ProductData)Container.Get<IProductData>();
+            // The entry screen shows as soon as the window model is built.
+            ShowActivation();
+        }
+
+        public string InstalledDate
+        {
+            get { return _productData.InstalledDateText; }
+        }
+        public string ProductEdition
+        {
+            get { return _productData.ProductEdition; }
+        }
+
+        public void ShowHelp()
+        {
+            AppHelper.ShowHelp("Zalvodor_Activation.htm");
+        }
+
+        public bool IsTrialware
+        {
+            get { return _productData.IsTrialware; }
+        }
+     
+        public void ShowActivationStatus()
+        {
+            // get the activation status screen
+            var activationMessage = (DkScreen)Container.Get<IActivationStatus>();
+            ((ActivationStatusViewModel) activationMessage).ActivationShell = this;
+
+            // The screen is shared, so its shell is set on every switch, before it becomes active.
+            ActivateItem(activationMessage);
+        }
+
+        public void ShowActivation()
+        {
+            var activation = (DkScreen)Container.Get<IActivation>();
+            ((ActivationViewModel)activation).ActivationShell = this;
+
+            ActivateItem(activation);
+        }
+
+        public void CloseApplication()
+        {
+            // Set before Shutdown so code that runs during shutdown already sees it.
+            IsAppClosing = true;
+
+            Application.Current.Shutdown();
+        }
+
+        public bool CanCloseActivationWindow()
+        {
+            return true;
+        }
+
+        public void ShowScreenAfterActivation(bool isCalledFromLicenseProcess)
+        {
+            // ActivationViewModel.ShowScreenAfterActivation forwards here, so under this shell
+            // that call always throws.
+            throw new InvalidOperationException();
+        }
+
+        public bool IsAppClosing { get; private set; }
+    }
+}

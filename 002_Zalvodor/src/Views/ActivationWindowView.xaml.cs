@@ -1,0 +1,40 @@
+using Zalvodor.Framework;
+using Zalvodor.Contracts;
+using System;
+using Zalvodor.Utils;
+
+namespace Zalvodor.Views
+{
+    /// <summary>
+    /// Interaction logic for ActivationWindowView.xaml
+    /// </summary>
+    public partial class ActivationWindowView
+    {
+        public ActivationWindowView()
+        {
+            InitializeComponent();
+            // Assigned in code after InitializeComponent, since the named element only exists from
+            // then on.
+            ActiveItem.DataContext = Container.Get<IActivationWindow>();
+            Loaded += OnLoaded;
+            Closed += OnClosed;
+        }
+
+        private void OnClosed(object sender, EventArgs eventArgs)
+        {
+            // Detaching content on close releases the hosted view and its data context.
+            ActiveItem.Content = null;
+            ActiveItem = null;
+            // ActiveItem is already null here, so this call is passed null.
+            RemoveLogicalChild(ActiveItem);
+        }
+
+        private void OnLoaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            // Runs on Loaded because ActualWidth values are zero until layout has run.
+            AppHelper.AdjustMinWidthAndLocation(this, contentVisible:expiredDateTextBlock.Visibility == System.Windows.Visibility.Visible,
+                 headerWidth:productHeaderControl.ActualWidth, textElement1Width:installedDateTextBlock.ActualWidth,
+                 textElement2Width:expiredDateTextBlock.ActualWidth);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+#pragma warning disable 1591
+
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Zalvodor.Views
+{
+  /// <summary>
+  /// Interaction logic for WhatsNewContentView.xaml
+  /// </summary>
+  public partial class WhatsNewContentView : UserControl
+  {
+    public WhatsNewContentView()
+    {
+      this.InitializeComponent();
+    }
+    protected void ShowHomePage(object sender, System.EventArgs e)
+    {
+      // close the dialog box
+      FrameworkElement parent = (FrameworkElement)Parent;
+      Window window = parent as Window;
+      // Climb the logical parent chain until a hosting Window is found, since the panel may sit
+      // nested inside other elements.
+      while (window == null && parent != null)
+      {
+        parent = (FrameworkElement)parent.Parent;
+        window = parent as Window;
+      };
+      // Reaching the top without a Window leaves nothing to close.
+      if (parent == null)
+        return;
+
+      // Setting DialogResult requires the window shown via ShowDialog.
+      window.DialogResult = true;
+      window.Close();
+    }
+  }
+}
