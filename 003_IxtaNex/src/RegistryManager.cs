@@ -90,9 +90,6 @@ namespace IxtaNex
             {
                 case (int)DKRegisterDataType.DK_REG_SZ:
                     registryValueString = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "strvalue"));
-                    // This line overwrites the unescaped value above, so the string is stored
-                    // exactly as it appears in the XML.
-                    registryValueString = XmlHelper.GetXmlStringValue(item, "strvalue");
                     StringDataChanged();
                     break;
                 // DWORD and QWORD replies both raise OnUpdatedRegistryDWordData. Listeners cannot

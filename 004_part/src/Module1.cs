@@ -73,252 +73,252 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public static extern unsafe void* EncodePointer(void* Ptr);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* lstrcpyW(char* destination, char* source);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* LocalFree(void* memory);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptHashData(ulong hash, byte* data, uint dataLength, uint flags);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptGetUserKey(ulong provider, uint keySpec, ulong* userKey);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int CryptDestroyHash(ulong hash);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptDecrypt(ulong key, ulong hash, int final, uint flags, byte* data, uint* dataLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int CryptDestroyKey(ulong key);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void _CxxThrowException(void* exceptionObject, _s__ThrowInfo* throwInfo);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptGenKey(ulong provider, uint algId, uint flags, ulong* key);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* LocalAlloc(uint flags, ulong bytes);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptCreateHash(ulong provider, uint algId, ulong key, uint flags, ulong* hash);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptEncrypt(ulong key, ulong hash, int final, uint flags, byte* data, uint* dataLength, uint bufferLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptImportKey(ulong provider, byte* data, uint dataLength, ulong publicKey, uint flags, ulong* key);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptGenRandom(ulong provider, uint length, byte* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetLastError();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int lstrlenW(char* text);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int MultiByteToWideChar(uint codePage, uint flags, sbyte* multiByte, int multiByteLength, char* wide, int wideLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte* strncpy(sbyte* destination, sbyte* source, ulong count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WideCharToMultiByte(uint codePage, uint flags, char* wide, int wideLength, sbyte* multiByte, int multiByteLength, sbyte* defaultChar, int* usedDefaultChar);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int CryptReleaseContext(ulong provider, uint flags);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptGetKeyParam(ulong key, uint param, byte* data, uint* dataLength, uint flags);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* wcsncpy(char* destination, char* source, ulong count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptDeriveKey(ulong provider, uint algId, ulong baseData, uint flags, ulong* key);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptAcquireContextW(ulong* provider, char* container, char* providerName, uint providerType, uint flags);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptExportKey(ulong key, ulong exportKey, uint blobType, uint flags, byte* data, uint* dataLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CryptGetHashParam(ulong hash, uint param, byte* data, uint* dataLength, uint flags);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void RegisterFacetNative(std.locale.facet* facet);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* @new(ulong size);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegCloseKey(HKEY__* key);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int __CxxQueryExceptionSize();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxDetectRethrow(void* exceptionPointers);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int wcscpy_s(char* destination, ulong size, char* source);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* criticalSection);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegEnumKeyExW(HKEY__* key, uint index, char* name, uint* nameLength, uint* reserved, char* className, uint* classLength, _FILETIME* lastWriteTime);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int wcscat_s(char* destination, ulong size, char* source);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegOpenKeyExW(HKEY__* key, char* subKey, uint options, uint access, HKEY__** result);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __CxxUnregisterExceptionObject(void* exceptionObject, int state);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* memory);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int _itow_s(int value, char* buffer, ulong size, int radix);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxExceptionFilter(void* exceptionPointers, void* type, int adjectives, void* buildObject);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DeleteArray(void* memory);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegDeleteKeyW(HKEY__* key, char* subKey);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxRegisterExceptionObject(void* exceptionPointers, void* storage);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HINSTANCE__* GetModuleHandleW(char* moduleName);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* memmove(void* destination, void* source, ulong count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ThrowOutOfRange(sbyte* message);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ThrowLengthError(sbyte* message);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* ConstructException(std.exception* target, std.exception* source);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* ConstructException(std.exception* target, sbyte** message);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyException(std.exception* target);
@@ -327,32 +327,32 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint DkSvcValidate(void* IDL_handle, uint uSize, byte* pData, ulong PtrToken);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcServerUseProtseqEpW(ushort* protocolSequence, uint maxCalls, ushort* endpoint, void* securityDescriptor);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcBindingFree(void** binding);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int RpcServerListen(uint minCalls, uint maxCalls, uint dontWait);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void OutputDebugStringW(char* text);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetComputerNameW(char* buffer, uint* size);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* NewArray(ulong size);
@@ -361,132 +361,132 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint DkSvcExec(void* IDL_handle, char* computerName, char* endpoint, uint uSize, byte* pData, ulong token, int authenticate, uint flags);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int wcsncpy_s(char* destination, ulong size, char* source, ulong count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcBindingFromStringBindingW(ushort* stringBinding, void** binding);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int connect(ulong socketHandle, sockaddr* address, int addressLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe sbyte* inet_ntoa(in_addr address);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WSAAddressToStringW(sockaddr* address, uint addressLength, _WSAPROTOCOL_INFOW* protocolInfo, char* buffer, uint* bufferLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ulong wcstombs(sbyte* destination, char* source, ulong count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int WSAStartup(ushort version, WSAData* data);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcBindingSetAuthInfoW(void* binding, ushort* serverPrincipal, uint authenticationLevel, uint authenticationService, void* authIdentity, uint authorizationService);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int WSAGetLastError();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern ushort htons(ushort value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetComputerNameExW(_COMPUTER_NAME_FORMAT format, char* buffer, uint* size);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int strcpy_s(sbyte* destination, ulong size, sbyte* source);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcStringFreeW(ushort** text);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcBindingToStringBindingW(void* binding, ushort** stringBinding);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int WSACleanup();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetVersionExW(_OSVERSIONINFOW* versionInfo);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern ulong socket(int family, int type, int protocol);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe HINSTANCE__* LoadLibraryW(char* fileName);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcStringBindingParseW(ushort* stringBinding, ushort** objectUuid, ushort** protocolSequence, ushort** networkAddress, ushort** endpoint, ushort** options);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int closesocket(ulong socketHandle);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("WS2_32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe hostent* gethostbyname(sbyte* name);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int _wcsnicmp(char* first, char* second, ulong count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcBindingServerFromClient(void* clientBinding, void** serverBinding);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int FreeLibrary(HINSTANCE__* module);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("RPCRT4.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RpcStringBindingComposeW(ushort* objectUuid, ushort* protocolSequence, ushort* networkAddress, ushort* endpoint, ushort* options, ushort** stringBinding);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int _wcsicmp(char* first, char* second);
@@ -495,266 +495,266 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* RtlSecureZeroMemory(void* destination, ulong length);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void OrphanAll(std._Container_base0* container);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegSetValueExW(HKEY__* key, char* valueName, uint reserved, uint type, byte* data, uint dataLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegQueryValueExW(HKEY__* key, char* valueName, uint* reserved, uint* type, byte* data, uint* dataLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("ADVAPI32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int RegCreateKeyExW(HKEY__* key, char* subKey, uint reserved, char* className, uint options, uint access, _SECURITY_ATTRIBUTES* securityAttributes, HKEY__** result, uint* disposition);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ulong GetLocaleId(std.locale.id* id);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.locale.facet* ReleaseFacet(std.locale.facet* facet);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
 	internal static extern unsafe char WidenChar(std.bf* facet, sbyte value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ulong GetFacet(std.locale.facet** facet, std.locale* locale);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool IsStreamGood(std.ios_base* stream);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int GetStreamFlags(std.ios_base* stream);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe long StreamWidth(std.ios_base* stream);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe long StreamWidth(std.ios_base* stream, long width);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.locale* GetStreamLocale(std.ios_base* stream, std.locale* locale);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyStreamBuffer(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyIos(std.bi* ios);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetStreamState(std.bi* ios, int state, [MarshalAs(UnmanagedType.U1)] bool reraise);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bh* GetStreamBuffer(std.bi* ios);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyOutputStream(std.bj* stream);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* WriteValue(std.bj* stream, [MarshalAs(UnmanagedType.U1)] bool value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* WriteValue(std.bj* stream, ushort value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* WriteValue(std.bj* stream, int value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* WriteValue(std.bj* stream, uint value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* WriteUnsigned(std.bj* stream, uint value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* WriteValue(std.bj* stream, long value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* WriteValue(std.bj* stream, ulong value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* FlushStream(std.bj* stream);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ushort PutChar(std.bh* buffer, [MarshalAs(UnmanagedType.U2)] char value);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetPutPointer(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetPutEnd(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetPutBase(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetGetPointer(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetGetEnd(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AdvanceGetPointer(std.bh* buffer, int count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetGetArea(std.bh* buffer, char* first, char* next, char* last);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetGetBase(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void AdvancePutPointer(std.bh* buffer, int count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetPutArea(std.bh* buffer, char* first, char* last);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void SetPutArea(std.bh* buffer, char* first, char* next, char* last);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* GetBufferEnd(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
 	internal static extern unsafe char GetFillChar(std.bi* ios);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bi* ConstructIos(std.bi* ios);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* ConstructOutputStream(std.bj* stream, std.bh* buffer, [MarshalAs(UnmanagedType.U1)] bool isStandard, int mode);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bh* ConstructStreamBuffer(std.bh* buffer);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bj* GetTiedStream(std.bi* ios);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void FinishOutput(std.bj* stream);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe long WriteChars(std.bh* buffer, char* text, long count);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int CompareStringW(uint locale, uint flags, char* first, int firstLength, char* second, int secondLength);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.locale._Locimp* GetGlobalLocale();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern bool IsExceptionInFlight();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void EnterNativeLock(int lockId);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void LeaveNativeLock(int lockId);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.bad_cast* ConstructBadCast(std.bad_cast* target, sbyte* message);
@@ -763,7 +763,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* _getFiberPtrId();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _amsg_exit(int code);
@@ -772,22 +772,22 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void __security_init_cookie();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint milliseconds);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _cexit();
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* exceptionPointers);
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	[DllImport("MSVCR100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void terminate();

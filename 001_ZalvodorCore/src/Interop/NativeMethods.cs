@@ -13,48 +13,107 @@ namespace Zalvodor.Core.Interop
         /// Every import uses Cdecl, which must match how MRPC.dll exports its functions or the
         /// stack is unbalanced on return. CharSet.Unicode passes strings as UTF-16.
         /// </summary>
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcInit", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern int DKRpcInit(string computerName, bool nIsRemote);
+        internal static unsafe int DKRpcInit(string computerName, bool nIsRemote)
+        {
+            fixed (char* pcomputerName = computerName)
+            {
+                return (int)Module1.DKRpcInit(pcomputerName, nIsRemote);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestDriveData", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestDriveData();
+        internal static unsafe uint DKRpcRequestDriveData()
+        {
+            return Module1.DKRpcRequestDriveData();
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcStartAnalysis", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcStartAnalysis([MarshalAs(UnmanagedType.LPWStr), In]string strVolGUID);
+        internal static unsafe uint DKRpcStartAnalysis([MarshalAs(UnmanagedType.LPWStr), In]string strVolGUID)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcStartAnalysis(pstrVolGUID);
+            }
+        }
 
         /// <summary>
         /// Unmarked bool parameters marshal as 4-byte Win32 BOOL, so the native side must declare
         /// BOOL rather than a 1-byte bool.
         /// </summary>
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSendServiceCommand", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSendServiceCommand(uint MessageID);
+        internal static unsafe uint DKRpcSendServiceCommand(uint MessageID)
+        {
+            return Module1.DKRpcSendServiceCommand(MessageID);
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestFragsEliminated", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestFragsEliminated([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID); 
+        internal static unsafe uint DKRpcRequestFragsEliminated([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcRequestFragsEliminated(pstrVolGUID);
+            }
+        } 
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestRWSystemSummary", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestRWSystemSummary(uint rangeDays);
+        internal static unsafe uint DKRpcRequestRWSystemSummary(uint rangeDays)
+        {
+            return Module1.DKRpcRequestRWSystemSummary(rangeDays);
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestRWVolumeSummary", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestRWVolumeSummary([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUIDs, uint rangeDays);
+        internal static unsafe uint DKRpcRequestRWVolumeSummary([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUIDs, uint rangeDays)
+        {
+            fixed (char* pstrVolGUIDs = strVolGUIDs)
+            {
+                return Module1.DKRpcRequestRWVolumeSummary(pstrVolGUIDs, rangeDays);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestRecentlyFraggedFileList", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestRecentlyFraggedFileList([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUIDs);
+        internal static unsafe uint DKRpcRequestRecentlyFraggedFileList([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUIDs)
+        {
+            fixed (char* pstrVolGUIDs = strVolGUIDs)
+            {
+                return Module1.DKRpcRequestRecentlyFraggedFileList(pstrVolGUIDs);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DkRpcSaveSchedule", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DkRpcSaveSchedule([MarshalAs(UnmanagedType.LPWStr), In] string szConfigXml);
+        internal static unsafe uint DkRpcSaveSchedule([MarshalAs(UnmanagedType.LPWStr), In] string szConfigXml)
+        {
+            fixed (char* pszConfigXml = szConfigXml)
+            {
+                return Module1.DkRpcSaveSchedule(pszConfigXml);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSendVolumeCommand", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSendVolumeCommand(uint MessageID, [MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID);
+        internal static unsafe uint DKRpcSendVolumeCommand(uint MessageID, [MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcSendVolumeCommand(MessageID, pstrVolGUID);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestRegistryData", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestRegistryData(uint type, [MarshalAs(UnmanagedType.LPWStr), In] string regPath, [MarshalAs(UnmanagedType.LPWStr), In] string regKey);
+        internal static unsafe uint DKRpcRequestRegistryData(uint type, [MarshalAs(UnmanagedType.LPWStr), In] string regPath, [MarshalAs(UnmanagedType.LPWStr), In] string regKey)
+        {
+            fixed (char* pregPath = regPath)
+            fixed (char* pregKey = regKey)
+            {
+                return Module1.DKRpcRequestRegistryData(type, pregPath, pregKey);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSaveRegistryData", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSaveRegistryData(uint type, [MarshalAs(UnmanagedType.LPWStr), In] string regPath, [MarshalAs(UnmanagedType.LPWStr), In] string regKey, uint dWordValue, [MarshalAs(UnmanagedType.LPWStr), In] string strvalue);
+        internal static unsafe uint DKRpcSaveRegistryData(uint type, [MarshalAs(UnmanagedType.LPWStr), In] string regPath, [MarshalAs(UnmanagedType.LPWStr), In] string regKey, uint dWordValue, [MarshalAs(UnmanagedType.LPWStr), In] string strvalue)
+        {
+            fixed (char* pregPath = regPath)
+            fixed (char* pregKey = regKey)
+            fixed (char* pstrvalue = strvalue)
+            {
+                return Module1.DKRpcSaveRegistryData(type, pregPath, pregKey, dWordValue, pstrvalue);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSendMultiVolumeCommand", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSendMultiVolumeCommand(uint MessageID, [MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID);
+        internal static unsafe uint DKRpcSendMultiVolumeCommand(uint MessageID, [MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcSendMultiVolumeCommand(MessageID, pstrVolGUID);
+            }
+        }
 
         /// <summary>
         /// Arguments are positional, so their order must match the native signature exactly.
@@ -62,8 +121,7 @@ namespace Zalvodor.Core.Interop
         /// unsigned number. DataPurgePeriodMonths and TVEBeforeAndAfterAnalysis have no parameter
         /// here, so they reach the service only through TveDefragOption or some other call.
         /// </summary>
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSaveGeneralConfig", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSaveGeneralConfig(
+        internal static unsafe uint DKRpcSaveGeneralConfig(
            bool AutoCheckWeekly,
            bool EnablePromotion,
            uint PromotionType,
@@ -92,60 +150,136 @@ namespace Zalvodor.Core.Interop
            bool NewVolEnableAutoDefrag,
            bool NewVolEnableIntelliwrite,
            bool EnableDirConsolidation,
-           bool AdminPermissionEnable);
+           bool AdminPermissionEnable)
+        {
+            return Module1.DKRpcSaveGeneralConfig(AutoCheckWeekly ? 1 : 0, EnablePromotion ? 1 : 0, PromotionType, LogSvcStartStop ? 1 : 0, LogDfrgStartStop ? 1 : 0, LogVolInfo ? 1 : 0, LogFileInfo ? 1 : 0, LogDirectoryInfo ? 1 : 0, LogPageFileInfo ? 1 : 0, LogMFTInfo ? 1 : 0, LogOpsManagerInfo ? 1 : 0, EnablePowerManagement ? 1 : 0, VssOptionManual, VssOptionAuto, ShowVSSOptionDialog ? 1 : 0, CollectPerfDataNow ? 1 : 0, EnableDailyDataCollection ? 1 : 0, DataCollectSizeMB, AutoDefragOption, Auto2DefragOption, ManualDefragOption, TVEAutoDefragOption, TVEAuto2DefragOption, TVEManualDefragOption, TveDefragOption, NewVolEnableAutoDefrag ? 1 : 0, NewVolEnableIntelliwrite ? 1 : 0, EnableDirConsolidation ? 1 : 0, AdminPermissionEnable ? 1 : 0);
+        }
 
         /// <summary>
         /// The managed names below drop the DKRpc prefix. Binding uses EntryPoint, so renaming the
         /// C# method is harmless, but EntryPoint must keep the exported name.
         /// </summary>
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestJobLogData", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint RequestJobLogData([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUIDs, uint NumberOfDays, uint StartYear, uint StartMonth, uint StartDay);
+        internal static unsafe uint RequestJobLogData([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUIDs, uint NumberOfDays, uint StartYear, uint StartMonth, uint StartDay)
+        {
+            fixed (char* pstrVolGUIDs = strVolGUIDs)
+            {
+                return Module1.DKRpcRequestJobLogData(pstrVolGUIDs, NumberOfDays, StartYear, StartMonth, StartDay);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestGraphData", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint RequestGraphData([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID, uint ViewBy, uint GraphRange);
+        internal static unsafe uint RequestGraphData([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID, uint ViewBy, uint GraphRange)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcRequestGraphData(pstrVolGUID, ViewBy, GraphRange);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSaveProxyData", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint SaveProxyData([MarshalAs(UnmanagedType.LPWStr), In] string strAddress, [MarshalAs(UnmanagedType.LPWStr), In] string strPort, [MarshalAs(UnmanagedType.LPWStr), In] string strUserName, [MarshalAs(UnmanagedType.LPWStr), In] string strPassword, bool bRequireAuthentication, bool bUseProxy, bool bByPassLocal);
+        internal static unsafe uint SaveProxyData([MarshalAs(UnmanagedType.LPWStr), In] string strAddress, [MarshalAs(UnmanagedType.LPWStr), In] string strPort, [MarshalAs(UnmanagedType.LPWStr), In] string strUserName, [MarshalAs(UnmanagedType.LPWStr), In] string strPassword, bool bRequireAuthentication, bool bUseProxy, bool bByPassLocal)
+        {
+            fixed (char* pstrAddress = strAddress)
+            fixed (char* pstrPort = strPort)
+            fixed (char* pstrUserName = strUserName)
+            fixed (char* pstrPassword = strPassword)
+            {
+                return Module1.DKRpcSaveProxyData(pstrAddress, pstrPort, pstrUserName, pstrPassword, bRequireAuthentication ? 1 : 0, bUseProxy ? 1 : 0, bByPassLocal ? 1 : 0);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestDirContent", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestDirContent([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID);
+        internal static unsafe uint DKRpcRequestDirContent([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcRequestDirContent(pstrVolGUID);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSaveExcludedItems", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSaveExcludedItems([MarshalAs(UnmanagedType.LPWStr), In] string listTxt);
+        internal static unsafe uint DKRpcSaveExcludedItems([MarshalAs(UnmanagedType.LPWStr), In] string listTxt)
+        {
+            fixed (char* plistTxt = listTxt)
+            {
+                return Module1.DKRpcSaveExcludedItems(plistTxt);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSendActivationCode", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSendActivationCode([MarshalAs(UnmanagedType.LPWStr), In] string code);
+        internal static unsafe uint DKRpcSendActivationCode([MarshalAs(UnmanagedType.LPWStr), In] string code)
+        {
+            fixed (char* pcode = code)
+            {
+                return Module1.DKRpcSendActivationCode(pcode);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSendCdKey", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSendCdKey([MarshalAs(UnmanagedType.LPWStr), In] string code);
+        internal static unsafe uint DKRpcSendCdKey([MarshalAs(UnmanagedType.LPWStr), In] string code)
+        {
+            fixed (char* pcode = code)
+            {
+                return Module1.DKRpcSendCdKey(pcode);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSendActivationUserResponse", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSendActivationUserResponse(bool DoActivateNow, int HoursTillNextReminder);
+        internal static unsafe uint DKRpcSendActivationUserResponse(bool DoActivateNow, int HoursTillNextReminder)
+        {
+            return Module1.DKRpcSendActivationUserResponse(DoActivateNow ? 1 : 0, HoursTillNextReminder);
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestIFAASTFile", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestIFAASTFile([MarshalAs(UnmanagedType.LPWStr), In] string VolumeList);
+        internal static unsafe uint DKRpcRequestIFAASTFile([MarshalAs(UnmanagedType.LPWStr), In] string VolumeList)
+        {
+            fixed (char* pVolumeList = VolumeList)
+            {
+                return Module1.DKRpcRequestIFAASTFile(pVolumeList);
+            }
+        }
 
         /// <summary>
         /// The managed name differs in spelling and case from EntryPoint "DKRpcSaveIFAASTfile".
         /// Only the EntryPoint string has to match the export.
         /// </summary>
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSaveIFAASTfile", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSaveIFAASFile([MarshalAs(UnmanagedType.LPWStr), In] string FileList);
+        internal static unsafe uint DKRpcSaveIFAASFile([MarshalAs(UnmanagedType.LPWStr), In] string FileList)
+        {
+            fixed (char* pFileList = FileList)
+            {
+                return Module1.DKRpcSaveIFAASTfile(pFileList);
+            }
+        }
 
         /// <summary>
         /// Public, unlike the other imports. The caller must size the StringBuilder beforehand,
         /// because native code writes into its buffer and cannot grow it.
         /// </summary>
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcEncryptPwd", CallingConvention = CallingConvention.Cdecl)]
-        public static extern uint DKRpcEncryptPwd([MarshalAs(UnmanagedType.LPWStr), Out] StringBuilder EncryptedString, [MarshalAs(UnmanagedType.LPWStr), In] string plainText);
+        public static unsafe uint DKRpcEncryptPwd([MarshalAs(UnmanagedType.LPWStr), Out] StringBuilder EncryptedString, [MarshalAs(UnmanagedType.LPWStr), In] string plainText)
+        {
+            char[] buffer = new char[EncryptedString.Capacity];
+            uint result;
+            fixed (char* pEncryptedString = buffer)
+            fixed (char* pplainText = plainText)
+            {
+                result = Module1.DKRpcEncryptPwd(pEncryptedString, pplainText);
+            }
+            EncryptedString.Length = 0;
+            EncryptedString.Append(new string(buffer).TrimEnd('\0'));
+            return result;
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcRequestHandleFragAverageTime", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcRequestHandleFragAverageTime(uint rangeDays);
+        internal static unsafe uint DKRpcRequestHandleFragAverageTime(uint rangeDays)
+        {
+            return Module1.DKRpcRequestHandleFragAverageTime(rangeDays);
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcSetDispDimensions", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcSetDispDimensions([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID, uint AnalyzeClusterFactor, uint DefragClusterFactor);
+        internal static unsafe uint DKRpcSetDispDimensions([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID, uint AnalyzeClusterFactor, uint DefragClusterFactor)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcSetDispDimensions(pstrVolGUID, AnalyzeClusterFactor, DefragClusterFactor);
+            }
+        }
 
-        [DllImport("MRPC.dll", CharSet = CharSet.Unicode, EntryPoint = "DKRpcUpdateVolumeState", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern uint DKRpcUpdateVolumeState([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID, bool SSDState);
+        internal static unsafe uint DKRpcUpdateVolumeState([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUID, bool SSDState)
+        {
+            fixed (char* pstrVolGUID = strVolGUID)
+            {
+                return Module1.DKRpcUpdateVolumeState(pstrVolGUID, SSDState ? 1 : 0);
+            }
+        }
 	}
 }

@@ -1,0 +1,9 @@
+namespace Zalvodor.Core
+{
+    public enum ServiceConnectionState
+    {
+        Unknown,
+        Connected,
+        Failed
+    }
+}

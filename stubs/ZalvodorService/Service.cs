@@ -1,0 +1,163 @@
+// Stand-in for the engine service "Zalvodor", which can't be had here. It runs in-process: MRPC's
+// RPC calls hand it each command, it executes the command against its own state and the machine,
+// and it posts each reply, a reply ID with its XML, to the DK_Net node that joined.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security;
+using System.Text;
+
+namespace ZalvodorService
+{
+    /// <summary>
+    /// Each part of the service registers its commands in its own file, request ID → handler;
+    /// a handler posts its reply with Reply(replyId, xml), so each request/reply pair stands in
+    /// one place.
+    /// </summary>
+    public static partial class Service
+    {
+        public const uint RPC_S_SERVER_UNAVAILABLE = 1722;
+        public const uint RPC_S_PROCNUM_OUT_OF_RANGE = 1745;
+
+        private static readonly object _sync = new object();
+        private static readonly Dictionary<uint, Action<string[]>> _commands = new Dictionary<uint, Action<string[]>>();
+        private static bool _connected;
+
+        static Service()
+        {
+            RegisterVolumes();
+            RegisterSettings();
+            RegisterSchedule();
+            RegisterDiskHealth();
+            RegisterPerfReports();
+            RegisterProduct();
+            RegisterConfig();
+            RegisterEngine();
+            RegisterHistory();
+            RegisterTelemetry();
+            RegisterExclusions();
+        }
+
+        static partial void RegisterVolumes();
+        static partial void RegisterSettings();
+        static partial void RegisterSchedule();
+        static partial void RegisterDiskHealth();
+        static partial void RegisterPerfReports();
+        static partial void RegisterProduct();
+        static partial void RegisterConfig();
+        static partial void RegisterEngine();
+        static partial void RegisterHistory();
+        static partial void RegisterTelemetry();
+        static partial void RegisterExclusions();
+
+        /// <summary>
+        /// The folder where the service keeps what must outlive the process: the
+        /// ZALVODOR_SERVICE_STATE environment variable, else the common application data folder.
+        /// </summary>
+        public static string StateFolder
+        {
+            get
+            {
+                string folder = Environment.GetEnvironmentVariable("ZALVODOR_SERVICE_STATE");
+                if (String.IsNullOrEmpty(folder))
+                {
+                    folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ZalvodorService");
+                }
+                Directory.CreateDirectory(folder);
+                return folder;
+            }
+        }
+
+        public static bool IsThisMachine(string computerName)
+        {
+            return String.Equals(computerName, "localhost", StringComparison.OrdinalIgnoreCase) ||
+                   String.Equals(computerName, Environment.MachineName, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Only the service on this machine can be reached. Returns 0 or an RPC error.
+        /// </summary>
+        public static uint Connect(string computerName)
+        {
+            lock (_sync)
+            {
+                _connected = IsThisMachine(computerName);
+                return _connected ? 0 : RPC_S_SERVER_UNAVAILABLE;
+            }
+        }
+
+        /// <summary>
+        /// Executes one command. Returns 0, or an RPC error when the client is not connected or
+        /// the command is unknown.
+        /// </summary>
+        public static uint Execute(uint messageId, string[] args)
+        {
+            lock (_sync)
+            {
+                Action<string[]> handler;
+                if (!_connected)
+                {
+                    return RPC_S_SERVER_UNAVAILABLE;
+                }
+                if (!_commands.TryGetValue(messageId, out handler))
+                {
+                    return RPC_S_PROCNUM_OUT_OF_RANGE;
+                }
+                handler(args);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Receives a buffer sent to the service: UTF-16 text, the message ID first, each field
+        /// ended by a NUL.
+        /// </summary>
+        public static uint Receive(string computerName, byte[] data)
+        {
+            if (!IsThisMachine(computerName))
+            {
+                return RPC_S_SERVER_UNAVAILABLE;
+            }
+            string[] fields = Encoding.Unicode.GetString(data).Split('\0');
+            uint messageId;
+            if (!UInt32.TryParse(fields[0], out messageId))
+            {
+                return RPC_S_PROCNUM_OUT_OF_RANGE;
+            }
+            return Execute(messageId, fields.Skip(1).Take(fields.Length - 2).ToArray());
+        }
+
+        private static void Command(uint messageId, Action<string[]> handler)
+        {
+            _commands[messageId] = handler;
+        }
+
+        internal static void Reply(uint replyId, string xml)
+        {
+            DK_NetAPI.Post(replyId, xml);
+        }
+
+        /// <summary>
+        /// One element, its text escaped for XML.
+        /// </summary>
+        internal static string Element(string name, object value)
+        {
+            return "<" + name + ">" + SecurityElement.Escape(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)) + "</" + name + ">";
+        }
+
+        /// <summary>
+        /// A string the service escapes itself before it goes into an element, as it does for the
+        /// names and paths the UI unescapes (XmlHelper.UnescapeXML).
+        /// </summary>
+        internal static string EscapedElement(string name, string value)
+        {
+            return Element(name, SecurityElement.Escape(value ?? String.Empty));
+        }
+
+        internal static string Bool(bool value)
+        {
+            return value ? "1" : "0";
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Threading;
+using Xunit;
+using Zalvodor.Core;
+
+namespace Zalvodor.Tests
+{
+    /// <summary>
+    /// Starts the service path once, as App does: RpcCommMgr.Init, CommManager, then DK_Net
+    /// startup, node and join. The stand-in keeps its state in a folder of the test run.
+    /// </summary>
+    public class ServiceFixture : IDisposable
+    {
+        public static readonly string StateFolder = Path.Combine(Path.GetTempPath(), "zalvodor-tests-" + Guid.NewGuid().ToString("N"));
+
+        public ServiceFixture()
+        {
+            Environment.SetEnvironmentVariable("ZALVODOR_SERVICE_STATE", StateFolder);
+            RpcCommMgr.GetInstance().ComputerName = Environment.MachineName;
+            Assert.Equal(0u, RpcCommMgr.GetInstance().Init(false));
+            CommManager.GetInstance();
+            DK_NetAPI.DK_NetStartup();
+            DK_NetAPI.CreateNode(new StringBuilder("DKUI/1.0"));
+            DK_NetAPI.JoinNet(new StringBuilder("DK_Net"), new StringBuilder(""), new StringBuilder("localhost"), new StringBuilder("8256"), new StringBuilder("DKUI"));
+        }
+
+        public void Dispose()
+        {
+            CommManager.GetInstance().Stop();
+            DK_NetAPI.LeaveNet();
+            DK_NetAPI.DeleteNode();
+            DK_NetAPI.DK_NetCleanup();
+        }
+
+        /// <summary>
+        /// Subscribes through subscribe, runs request, and waits for the event; false after 10 s.
+        /// </summary>
+        public static bool WaitFor(Action<UpdateEventHandler> subscribe, Action<UpdateEventHandler> unsubscribe, Action request)
+        {
+            using (ManualResetEventSlim raised = new ManualResetEventSlim())
+            {
+                UpdateEventHandler handler = (s, e) => raised.Set();
+                subscribe(handler);
+                try
+                {
+                    request();
+                    return raised.Wait(10000);
+                }
+                finally
+                {
+                    unsubscribe(handler);
+                }
+            }
+        }
+    }
+
+    [CollectionDefinition("Service")]
+    public class ServiceCollection : ICollectionFixture<ServiceFixture>
+    {
+    }
+}
