@@ -24,6 +24,25 @@ namespace ZalvodorService
         private static readonly Dictionary<uint, Action<string[]>> _commands = new Dictionary<uint, Action<string[]>>();
         private static bool _connected;
 
+        /// <summary>
+        /// One engine job the service ran; the job log, history, performance and telemetry
+        /// answers are counted from these, so they start at zero.
+        /// </summary>
+        internal class JobRecord
+        {
+            public string VolumeGuid;
+            public uint JobType;
+            public DateTime Started;
+            public DateTime Finished;
+            public ulong FilesProcessed;
+            public ulong FragmentsEliminated;
+            public ulong FragmentsPrevented;
+            public ulong IOs;
+            public double CpuPercent;
+        }
+
+        internal static readonly List<JobRecord> _jobs = new List<JobRecord>();
+
         static Service()
         {
             RegisterVolumes();
