@@ -1,0 +1,95 @@
+using System;
+using System.Globalization;
+using System.IO;
+using IxtaNex;
+using Xunit;
+using Zalvodor.Core.Interop;
+using ZalvodorService;
+
+namespace Zalvodor.Tests
+{
+    [Collection("Service")]
+    public class ProductTests
+    {
+        private static readonly string TrialStartFile = Path.Combine(ServiceFixture.StateFolder, Service.TrialStartFileName);
+
+        private static void RecordFirstRun(DateTime date)
+        {
+            Directory.CreateDirectory(ServiceFixture.StateFolder);
+            File.WriteAllText(TrialStartFile, date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+        }
+
+        private static ProductManager RequestProductData()
+        {
+            ProductManager manager = ProductManager.GetInstance();
+            Assert.True(ServiceFixture.WaitFor(h => ProductManager.OnUpdatedData += h, h => ProductManager.OnUpdatedData -= h, manager.RequestData));
+            return manager;
+        }
+
+        [Fact]
+        public void LicenceKeyIsRefused()
+        {
+            ActivationManager manager = ActivationManager.GetInstance();
+            Assert.True(ServiceFixture.WaitFor(h => ActivationManager.OnUpdatedProductStatus += h, h => ActivationManager.OnUpdatedProductStatus -= h,
+                () => manager.SendCdKey("ABCDE12345FGHIJ67890KLMNO1234")));
+
+            Assert.Equal(ProductStatus.InvalidProductKey, manager.GetProductStatus());
+        }
+
+        [Fact]
+        public void TrialDaysLeftCountFromTheFirstRunUntilExpired()
+        {
+            try
+            {
+                RecordFirstRun(DateTime.Today.AddDays(-10));
+                ProductManager manager = RequestProductData();
+                Assert.True(manager.IsTrialware());
+                Assert.Equal(manager.TotalTrialDays() - 10, manager.TrialDaysLeft());
+                Assert.False(manager.IsExpired());
+
+                RecordFirstRun(DateTime.Today.AddDays(-manager.TotalTrialDays() - 5));
+                RequestProductData();
+                Assert.Equal(0u, manager.TrialDaysLeft());
+                Assert.True(manager.IsExpired());
+            }
+            finally
+            {
+                File.Delete(TrialStartFile);
+            }
+        }
+
+        [Fact]
+        public void RequestsFillInstallAndExpirationDates()
+        {
+            DateTime firstRun = DateTime.Today.AddDays(-3);
+            RecordFirstRun(firstRun);
+            ProductManager manager = RequestProductData();
+
+            Assert.True(ServiceFixture.WaitFor(h => ProductManager.OnUpdatedProductInstallDate += h, h => ProductManager.OnUpdatedProductInstallDate -= h,
+                manager.RequestProductInstallDate));
+            Assert.True(ServiceFixture.WaitFor(h => ProductManager.OnUpdatedProductExpirationDate += h, h => ProductManager.OnUpdatedProductExpirationDate -= h,
+                manager.RequestProductExpirationDate));
+
+            Assert.Equal(firstRun, manager.InstallTime);
+            Assert.Equal(firstRun.AddDays(manager.TotalTrialDays()), manager.ExpirationTime);
+        }
+
+        [Fact]
+        public void SavedConfigurationComesBack()
+        {
+            ConfigManager manager = ConfigManager.GetInstance();
+            DKConfig config = manager.DKConfigData;
+            config.AutoCheckWeekly = true;
+            config.ManualDefragOption = 1;
+            manager.SaveData();
+            config.AutoCheckWeekly = false;
+            config.ManualDefragOption = 0;
+
+            Assert.True(ServiceFixture.WaitFor(h => ConfigManager.OnUpdatedData += h, h => ConfigManager.OnUpdatedData -= h, manager.RequestData));
+
+            Assert.True(config.AutoCheckWeekly);
+            Assert.Equal(1, config.ManualDefragOption);
+            Assert.True(config.AdminPermissionEnable);
+        }
+    }
+}
