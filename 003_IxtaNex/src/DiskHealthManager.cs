@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Xml;
 using Zalvodor.Core;
 
 namespace IxtaNex
@@ -151,5 +154,241 @@ namespace IxtaNex
             if (_count++ == MAX_TRIES)
                 Stop();
         }
+    }
+
+    /// <summary>
+    /// Singleton holding the service's disk-health data: the disks with their health (reply
+    /// 9588), the configuration with the monitored disks (9590) and the alert history (9592).
+    /// The configuration and the monitored disks are filled in place, so screens that hold them
+    /// keep editing the objects SaveDiskHealthConfigData sends.
+    /// </summary>
+    public class DiskHealthManager
+    {
+        #region fields
+        private static DiskHealthManager _diskHealthManager = null;
+        public Dictionary<string, DiskHealthData> diskHealthDataList;
+        public Dictionary<string, MonitorDisk> diskMonitorDiskList;
+        public List<HealthAlertHistory> healthAlertHistoryList;
+        public DiskHealthConfigData healthConfigData;
+        public DateTime lastUpdateTime;
+        public bool NotAvailable;
+        public object DiskHealthDataLock = new object();
+        public object HealthAlertHistoryLock = new object();
+        #endregion
+
+        #region constructor
+        private DiskHealthManager()
+        {
+            diskHealthDataList = new Dictionary<string, DiskHealthData>();
+            diskMonitorDiskList = new Dictionary<string, MonitorDisk>();
+            healthAlertHistoryList = new List<HealthAlertHistory>();
+            healthConfigData = new DiskHealthConfigData();
+            RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getDiskHealthData);
+            RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getHealthConfigData);
+            RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getAlertHistoryData);
+        }
+
+        public static DiskHealthManager GetInstance()
+        {
+            if (_diskHealthManager == null)
+            {
+                _diskHealthManager = new DiskHealthManager();
+            }
+
+            return _diskHealthManager;
+        }
+        #endregion
+
+        #region Events
+        public static event UpdateEventHandler OnUpdatedDiskHealthData;
+        public static event UpdateEventHandler OnUpdatedHealthConfigData;
+        public static event UpdateEventHandler OnUpdatedAlertHistoryData;
+
+        private static void Raise(UpdateEventHandler handler)
+        {
+            if (handler != null)
+            {
+                handler(null, new EventArgs());
+            }
+        }
+        #endregion
+
+        #region Disk health data
+        protected void getDiskHealthData(object sender, DkUIEventArgs e)
+        {
+            if (e.CmdId != 9588u)
+            {
+                return;
+            }
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(e.CmdXml);
+
+            Dictionary<string, DiskHealthData> disks = new Dictionary<string, DiskHealthData>();
+            foreach (XmlNode item in xmlDoc.SelectNodes("//Disk"))
+            {
+                DiskHealthData data = new DiskHealthData();
+                ReadFields(item, data);
+                foreach (XmlNode volume in item.SelectNodes("volumeGuidList/VolumeGuid"))
+                {
+                    data.volumeGuidList.Add(volume.InnerText);
+                }
+                disks[data.DiskGuid] = data;
+            }
+
+            lock (DiskHealthDataLock)
+            {
+                diskHealthDataList = disks;
+                NotAvailable = XmlHelper.GetXmlBoolValue(xmlDoc.DocumentElement, "NotAvailable");
+                lastUpdateTime = DateTime.Now;
+            }
+            Raise(OnUpdatedDiskHealthData);
+        }
+
+        public void RequestDiskHealthData()
+        {
+            RpcCommMgr.GetInstance().SendServiceCommand(9587u);
+        }
+
+        public void RequestDiskRawData()
+        {
+            RpcCommMgr.GetInstance().SendServiceCommand(9593u);
+        }
+        #endregion
+
+        #region Configuration
+        /// <summary>
+        /// Handles reply 9590: a HealthConfig element and one MonitorDisk element per disk, the
+        /// same shape SaveDiskHealthConfigData sends.
+        /// </summary>
+        protected void getHealthConfigData(object sender, DkUIEventArgs e)
+        {
+            if (e.CmdId != 9590u)
+            {
+                return;
+            }
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(e.CmdXml);
+
+            lock (DiskHealthDataLock)
+            {
+                ReadFields(xmlDoc.DocumentElement.SelectSingleNode("HealthConfig"), healthConfigData);
+                Dictionary<string, MonitorDisk> disks = new Dictionary<string, MonitorDisk>();
+                foreach (XmlNode item in xmlDoc.DocumentElement.SelectNodes("MonitorDisk"))
+                {
+                    MonitorDisk disk;
+                    if (!diskMonitorDiskList.TryGetValue(XmlHelper.GetXmlStringValue(item, "DiskGuid"), out disk))
+                    {
+                        disk = new MonitorDisk();
+                    }
+                    ReadFields(item, disk);
+                    disks[disk.DiskGuid] = disk;
+                }
+                diskMonitorDiskList = disks;
+            }
+            Raise(OnUpdatedHealthConfigData);
+        }
+
+        public void RequestDiskHealthConfigData()
+        {
+            RpcCommMgr.GetInstance().SendServiceCommand(9589u);
+        }
+
+        /// <summary>
+        /// Sends the configuration and the monitored disks as one XML text with message 9595.
+        /// </summary>
+        public void SaveDiskHealthConfigData()
+        {
+            XmlDocument xmlDoc = new XmlDocument();
+            XmlElement root = xmlDoc.CreateElement("DiskHealthConfig");
+            xmlDoc.AppendChild(root);
+            lock (DiskHealthDataLock)
+            {
+                WriteFields(root.AppendChild(xmlDoc.CreateElement("HealthConfig")), healthConfigData);
+                foreach (MonitorDisk disk in diskMonitorDiskList.Values)
+                {
+                    WriteFields(root.AppendChild(xmlDoc.CreateElement("MonitorDisk")), disk);
+                }
+            }
+            RpcCommMgr.GetInstance().DKRpcSendMultiVolumeCommand(9595u, xmlDoc.OuterXml);
+        }
+        #endregion
+
+        #region Alert history
+        protected void getAlertHistoryData(object sender, DkUIEventArgs e)
+        {
+            if (e.CmdId != 9592u)
+            {
+                return;
+            }
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(e.CmdXml);
+
+            List<HealthAlertHistory> alerts = new List<HealthAlertHistory>();
+            foreach (XmlNode item in xmlDoc.SelectNodes("//Alert"))
+            {
+                HealthAlertHistory alert = new HealthAlertHistory();
+                ReadFields(item, alert);
+                alerts.Add(alert);
+            }
+
+            lock (HealthAlertHistoryLock)
+            {
+                healthAlertHistoryList = alerts;
+            }
+            Raise(OnUpdatedAlertHistoryData);
+        }
+
+        /// <summary>
+        /// Asks for the alerts of the last days for one disk, sent as "days|diskGuid|level" with
+        /// message 9591.
+        /// </summary>
+        public void RequesAlertHistoryData(uint days, string diskGuid, AlertLevel level)
+        {
+            string request = String.Format(CultureInfo.InvariantCulture, "{0}|{1}|{2}", days, diskGuid, (int)level);
+            RpcCommMgr.GetInstance().DKRpcSendMultiVolumeCommand(9591u, request);
+        }
+        #endregion
+
+        #region XML fields
+        /// <summary>
+        /// Fills each public field of data from the child element of the same name: numbers and
+        /// enums as decimal text, bools as "1"/"0", dates in the sortable format.
+        /// </summary>
+        private static void ReadFields(XmlNode node, object data)
+        {
+            foreach (FieldInfo field in data.GetType().GetFields())
+            {
+                Type type = field.FieldType;
+                if (type == typeof(string))
+                    field.SetValue(data, XmlHelper.GetXmlStringValue(node, field.Name));
+                else if (type == typeof(bool))
+                    field.SetValue(data, XmlHelper.GetXmlBoolValue(node, field.Name));
+                else if (type == typeof(uint))
+                    field.SetValue(data, XmlHelper.GetXmlUIntValue(node, field.Name));
+                else if (type == typeof(ulong))
+                    field.SetValue(data, XmlHelper.GetXmlUInt64Value(node, field.Name));
+                else if (type.IsEnum)
+                    field.SetValue(data, Enum.ToObject(type, XmlHelper.GetXmlIntValue(node, field.Name)));
+                else if (type == typeof(DateTime))
+                    field.SetValue(data, DateTime.ParseExact(XmlHelper.GetXmlStringValue(node, field.Name), "s", CultureInfo.InvariantCulture));
+            }
+        }
+
+        private static void WriteFields(XmlNode node, object data)
+        {
+            foreach (FieldInfo field in data.GetType().GetFields())
+            {
+                object value = field.GetValue(data);
+                XmlElement child = node.OwnerDocument.CreateElement(field.Name);
+                if (value is bool)
+                    child.InnerText = (bool)value ? "1" : "0";
+                else if (value is Enum)
+                    child.InnerText = Convert.ToInt32(value).ToString(CultureInfo.InvariantCulture);
+                else
+                    child.InnerText = Convert.ToString(value, CultureInfo.InvariantCulture);
+                node.AppendChild(child);
+            }
+        }
+        #endregion
     }
 }

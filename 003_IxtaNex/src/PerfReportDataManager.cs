@@ -22,8 +22,8 @@ namespace IxtaNex
         public Dictionary<string, VOLUME_PERFREPORT_DATA> perAktifReportVolumeDataList;
         public Dictionary<string, VOLUME_PERFREPORT_EXPIRED_DATA> perExiredReportVolumeDataList;
         /// <summary>
-        /// Guards perExiredReportVolumeDataList. It is taken both by the expired-report handler and
-        /// by the fragment-timing handler, which also clears that list.
+        /// Guards perExiredReportVolumeDataList. The fragment-timing handler also takes it while it
+        /// clears fragAverageTime.
         /// </summary>
         public object PerfExpiredVolumeDataLock = new object();
         public UInt32 PctLowPerfFileAfterInstall;
@@ -211,8 +211,7 @@ namespace IxtaNex
         #endregion
         #region AverageTime
         /// <summary>
-        /// Handles reply 9598. It empties the expired-report list under its lock before it reads
-        /// the HandleFrag values.
+        /// Handles reply 9598. It clears fragAverageTime before it reads the HandleFrag values.
         /// </summary>
         protected void getFragAverageTimeData(object sender, DkUIEventArgs e)
         {
@@ -228,14 +227,13 @@ namespace IxtaNex
             lock (PerfExpiredVolumeDataLock)
             {
                 LogHelper.Log("In:     PerfReportDataManager.getFragAverageTimeData(): PerfExpiredVolumeDataLock");
-                perExiredReportVolumeDataList.Clear();
+                fragAverageTime = new HANDLE_FRAG_AVERAGE_TIME();
             }
             LogHelper.Log("After:  PerfReportDataManager.getFragAverageTimeData(): PerfExpiredVolumeDataLock");
 
             XmlNodeList hNodes = root.SelectNodes("HandleFrag");
             XmlNode hNode = hNodes[0];
-            // When there is no HandleFrag node, fragAverageTime keeps its previous values and no
-            // event fires.
+            // When there is no HandleFrag node, fragAverageTime stays cleared and no event fires.
             if (hNode == null)
             {
                 return;

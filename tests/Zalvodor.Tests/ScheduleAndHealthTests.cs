@@ -1,0 +1,174 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using IxtaNex;
+using Xunit;
+using Zalvodor.Core;
+
+namespace Zalvodor.Tests
+{
+    [Collection("Service")]
+    public class ScheduleAndHealthTests
+    {
+        // The machine may have a single fixed drive; the report is asked for it and one more GUID.
+        private const string OtherVolumeGuid = @"\\?\Volume{00000000-0000-0000-0000-000000000002}\";
+
+        private static VolumeData FirstVolume()
+        {
+            VolumeListManager volumes = VolumeListManager.GetInstance();
+            Assert.True(ServiceFixture.WaitFor(h => VolumeListManager.OnUpdatedDriveData += h, h => VolumeListManager.OnUpdatedDriveData -= h, volumes.RequestData));
+            return volumes.volumeList[0];
+        }
+
+        private static ScheduleManager RequestSchedule()
+        {
+            ScheduleManager manager = ScheduleManager.GetInstance();
+            Assert.True(ServiceFixture.WaitFor(h => ScheduleManager.OnUpdatedScheduleData += h, h => ScheduleManager.OnUpdatedScheduleData -= h, manager.RequestScheduleData));
+            return manager;
+        }
+
+        private static bool RequestExpiredReport(string guids)
+        {
+            return ServiceFixture.WaitFor(h => PerfReportDataManager.OnUpdatedPerfReportExpiredDataManager += h, h => PerfReportDataManager.OnUpdatedPerfReportExpiredDataManager -= h,
+                () => PerfReportDataManager.GetInstance().RequestExpiredPerfReportData(guids));
+        }
+
+        [Fact]
+        public void ScheduleChangesSavedComeBackAndBootReachesTheBootTimeJob()
+        {
+            string guid = FirstVolume().VolGUID;
+            ScheduleManager manager = RequestSchedule();
+            manager.SetTrim(true, guid, DkJobType.Boot);
+            manager.SetSSDState(1, guid, DkJobType.Boot);
+            manager.SetChkDsk(true);
+            manager.SaveSchedule();
+
+            RequestSchedule();
+            Assert.True(manager.GetTrim(guid, DkJobType.BootTimeJob));
+            Assert.False(manager.GetTrim(guid, DkJobType.AutomaticJob));
+            Assert.Equal(1, manager.GetSSDState(guid, DkJobType.BootTimeJob));
+            Assert.True(manager.GetChkDsk());
+        }
+
+        [Fact]
+        public void SSDStateOfAnSSDRegardlessOfLicenseVolumeIsRemapped()
+        {
+            VolumeData volume = FirstVolume();
+            ScheduleManager manager = RequestSchedule();
+            Func<string> stored = () => manager.scheduleXML.SelectSingleNode("Scheduler/Jobs/Job[Name=\"" + volume.VolGUID + ":BootTimeDefrag\"]/SSDFlag").InnerText;
+            volume.bIsSSDRegardlessLicense = true;
+            try
+            {
+                manager.SetSSDState(0, volume.VolGUID, DkJobType.BootTimeJob);
+                Assert.Equal("3", stored());
+                Assert.Equal(0, manager.GetSSDState(volume.VolGUID, DkJobType.BootTimeJob));
+                manager.SetSSDState(1, volume.VolGUID, DkJobType.BootTimeJob);
+                Assert.Equal("2", stored());
+                Assert.Equal(1, manager.GetSSDState(volume.VolGUID, DkJobType.BootTimeJob));
+            }
+            finally
+            {
+                volume.bIsSSDRegardlessLicense = false;
+            }
+        }
+
+        [Fact]
+        public void DiskHealthConfigurationSavedComesBackAndTheTypeChangeIsAlerted()
+        {
+            DiskHealthManager manager = DiskHealthManager.GetInstance();
+            Action requestConfig = () => Assert.True(ServiceFixture.WaitFor(h => DiskHealthManager.OnUpdatedHealthConfigData += h, h => DiskHealthManager.OnUpdatedHealthConfigData -= h, manager.RequestDiskHealthConfigData));
+            requestConfig();
+            MonitorDisk disk = manager.diskMonitorDiskList.Values.First();
+            manager.healthConfigData.smptServer = "smtp & co";
+            manager.healthConfigData.ata_HDDTemperature = true;
+            disk.SsdFlag = SSDFlag.HDD_TYPE_CHANGED;
+            manager.SaveDiskHealthConfigData();
+            manager.healthConfigData.smptServer = null;
+            manager.healthConfigData.ata_HDDTemperature = false;
+            disk.SsdFlag = SSDFlag.HDD;
+
+            requestConfig();
+            Assert.Equal("smtp & co", manager.healthConfigData.smptServer);
+            Assert.True(manager.healthConfigData.ata_HDDTemperature);
+            Assert.Same(disk, manager.diskMonitorDiskList[disk.DiskGuid]);
+            Assert.Equal(SSDFlag.HDD_TYPE_CHANGED, disk.SsdFlag);
+
+            Assert.True(ServiceFixture.WaitFor(h => DiskHealthManager.OnUpdatedAlertHistoryData += h, h => DiskHealthManager.OnUpdatedAlertHistoryData -= h,
+                () => manager.RequesAlertHistoryData(1, disk.DiskGuid, AlertLevel.All)));
+            Assert.Equal(AlertLevel.Normal, manager.healthAlertHistoryList.Single().AlertLevel);
+        }
+
+        [Fact]
+        public void DiskHealthDataTimerStopsPollingAfterItsTries()
+        {
+            int replies = 0;
+            UpdateEventHandler counter = (s, e) => Interlocked.Increment(ref replies);
+            DiskHealthManager.OnUpdatedDiskHealthData += counter;
+            try
+            {
+                DiskHealthDataTimer timer = new DiskHealthDataTimer(DiskHealthManager.GetInstance());
+                timer.Start();
+                Assert.True(SpinWait.SpinUntil(() => !timer.IsRunning(), 20000));
+                Thread.Sleep(1500);
+                Assert.Equal(21, replies);
+                Assert.NotEmpty(DiskHealthManager.GetInstance().diskHealthDataList);
+            }
+            finally
+            {
+                DiskHealthManager.OnUpdatedDiskHealthData -= counter;
+            }
+        }
+
+        [Fact]
+        public void ExpiredReportForTwoVolumesFillsBothEntriesAndThePercentages()
+        {
+            PerfReportDataManager manager = PerfReportDataManager.GetInstance();
+            string guid = FirstVolume().VolGUID;
+            manager.PctLowPerfFileAfterInstall = manager.PctLowPerfFileAfterExpire = 99;
+
+            Assert.True(RequestExpiredReport(guid + "," + OtherVolumeGuid));
+            Assert.Equal(2, manager.perExiredReportVolumeDataList.Count);
+            Assert.Equal(guid, manager.perExiredReportVolumeDataList[guid].VolumeID);
+            Assert.Equal(OtherVolumeGuid, manager.perExiredReportVolumeDataList[OtherVolumeGuid].VolumeID);
+            // No job has run, so nothing performs low.
+            Assert.Equal(0u, manager.PctLowPerfFileAfterInstall);
+            Assert.Equal(0u, manager.PctLowPerfFileAfterExpire);
+        }
+
+        [Fact]
+        public void FragAverageTimeReplyLeavesTheExpiredReport()
+        {
+            PerfReportDataManager manager = PerfReportDataManager.GetInstance();
+            Assert.True(RequestExpiredReport(OtherVolumeGuid));
+
+            Assert.True(ServiceFixture.WaitFor(h => PerfReportDataManager.OnUpdatedFragAverageTime += h, h => PerfReportDataManager.OnUpdatedFragAverageTime -= h, manager.RequestHandleFragAverageTime));
+            Assert.True(manager.perExiredReportVolumeDataList.ContainsKey(OtherVolumeGuid));
+        }
+
+        [Fact]
+        public void ExpiredReportWithoutHeaderLeavesTheListEmptyAndRaisesNoEvent()
+        {
+            PerfReportDataManager manager = PerfReportDataManager.GetInstance();
+            Assert.True(RequestExpiredReport(OtherVolumeGuid));
+            Assert.NotEmpty(manager.perExiredReportVolumeDataList);
+
+            // The service always sends the Header, so this reply is raised through RpcCommMgr's
+            // internal OnUIUpdate, the method CommManager calls for each message.
+            int raised = 0;
+            UpdateEventHandler counter = (s, e) => raised++;
+            PerfReportDataManager.OnUpdatedPerfReportExpiredDataManager += counter;
+            try
+            {
+                typeof(RpcCommMgr).GetMethod("OnUIUpdate", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(RpcCommMgr.GetInstance(), new object[] { 9604u, "<PerfReport><Volume><VolumeID>v</VolumeID></Volume></PerfReport>" });
+            }
+            finally
+            {
+                PerfReportDataManager.OnUpdatedPerfReportExpiredDataManager -= counter;
+            }
+            Assert.Empty(manager.perExiredReportVolumeDataList);
+            Assert.Equal(0, raised);
+        }
+    }
+}
