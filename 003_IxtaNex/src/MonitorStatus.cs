@@ -1,10 +1,11 @@
 namespace IxtaNex
 {
     /// <summary>
-    /// Whether a disk's health is monitored, as the service reports it. No caller names a value, so the
-    /// service's number is kept as it is.
+    /// Whether a disk's health is monitored, as the service reports it and the UI saves it.
     /// </summary>
     public enum MonitorStatus
     {
+        NotMonitored = 0,
+        Monitored = 1
     }
 }

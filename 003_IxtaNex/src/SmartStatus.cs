@@ -1,10 +1,12 @@
 namespace IxtaNex
 {
     /// <summary>
-    /// Whether a disk supports SMART, as the service reports it. No caller names a value, so the
-    /// service's number is kept as it is.
+    /// Whether a disk supports SMART, as the service reports it; without it the disk's health can't
+    /// be monitored.
     /// </summary>
     public enum SmartStatus
     {
+        NotSupported = 0,
+        Supported = 1
     }
 }
