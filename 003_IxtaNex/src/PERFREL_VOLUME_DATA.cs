@@ -1,0 +1,13 @@
+namespace IxtaNex
+{
+    /// <summary>
+    /// What the engine has done for one volume's performance: the fragments its jobs eliminated
+    /// and prevented.
+    /// </summary>
+    public class PERFREL_VOLUME_DATA
+    {
+        public string VolumeID;
+        public ulong FragsEliminated;
+        public ulong FragsPrevented;
+    }
+}

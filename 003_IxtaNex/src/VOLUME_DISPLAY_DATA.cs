@@ -1,0 +1,16 @@
+namespace IxtaNex
+{
+    /// <summary>
+    /// The engine's display data for one volume: the job, its state and progress, and what it
+    /// has counted so far.
+    /// </summary>
+    public class VOLUME_DISPLAY_DATA
+    {
+        public string VolumeID;
+        public JOBTYPE JobType;
+        public ENGINE_STATE State;
+        public uint ProgressPercent;
+        public ulong FilesProcessed;
+        public ulong ExcessFragments;
+    }
+}

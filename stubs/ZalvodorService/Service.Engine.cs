@@ -1,0 +1,267 @@
+// Stand-in for the engine service "Zalvodor": the engine jobs. Analysing or defragmenting a volume
+// walks a bounded part of the volume's real file system in a few timed steps, posting display
+// data with growing progress; reclaiming free space counts the volume's free clusters. Each job
+// that ends is added to _jobs, which the history, job log and telemetry answers count from.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace ZalvodorService
+{
+    public static partial class Service
+    {
+        // Job types and states, numbered as the UI's JOBTYPE and ENGINE_STATE.
+        internal const uint JobAnalysis = 0;
+        internal const uint JobDefrag = 1;
+        internal const uint JobSpaceFree = 2;
+        private const uint StateRunning = 1;
+        private const uint StatePaused = 2;
+        private const uint StateFinished = 3;
+        private const uint StateStopped = 4;
+
+        private const uint ErrorInvalidDrive = 15;
+        private const uint ErrorBusy = 170;
+
+        private const int JobSteps = 4;
+        private const int StepMilliseconds = 300;
+        private const int FilesPerStep = 500;
+        /// <summary>
+        /// A file counts one excess fragment for each full FragmentSize bytes it holds, so files
+        /// smaller than that count as contiguous.
+        /// </summary>
+        private const long FragmentSize = 16L << 20;
+        private const long ClusterSize = 4096;
+
+        internal class SeenFile
+        {
+            public string Path;
+            public long Size;
+            public ulong Fragments;
+        }
+
+        /// <summary>
+        /// What a job counted beside its JobRecord: the excess fragments it found, and the free
+        /// clusters a free-space job reclaimed.
+        /// </summary>
+        internal class JobCounts
+        {
+            public ulong ExcessFragments;
+            public ulong ClustersReclaimed;
+        }
+
+        private class EngineJob
+        {
+            public Volume Volume;
+            public JobRecord Record;
+            public Timer Timer;
+            public uint State;
+            public int Step;
+            public ulong ExcessFragments;
+            public TimeSpan CpuAtStart;
+            /// <summary>
+            /// Entries still to walk: a path, and true for a folder.
+            /// </summary>
+            public readonly Stack<KeyValuePair<string, bool>> Pending = new Stack<KeyValuePair<string, bool>>();
+            public readonly List<SeenFile> Seen = new List<SeenFile>();
+        }
+
+        /// <summary>
+        /// The last job of each volume, running or ended, by volume GUID.
+        /// </summary>
+        private static readonly Dictionary<string, EngineJob> _engineJobs = new Dictionary<string, EngineJob>(StringComparer.OrdinalIgnoreCase);
+        internal static readonly Dictionary<JobRecord, JobCounts> _jobCounts = new Dictionary<JobRecord, JobCounts>();
+        /// <summary>
+        /// The files the last analysis or defragmentation of each volume saw, by volume GUID.
+        /// </summary>
+        internal static readonly Dictionary<string, List<SeenFile>> _seenFiles = new Dictionary<string, List<SeenFile>>(StringComparer.OrdinalIgnoreCase);
+
+        static partial void RegisterEngine()
+        {
+            // 8532: analyse; 8540: defragment; 8541: reclaim free space (volume GUID). Each
+            // answers 8616 (engine start, with an error code when the job can't start), then 8533
+            // (display data) at every step.
+            Command(8532, args => StartJob(args[0], JobAnalysis));
+            Command(8540, args => StartJob(args[0], JobDefrag));
+            Command(8541, args => StartJob(args[0], JobSpaceFree));
+
+            // 8542: pause; 8543: resume (volume GUID) → 8613.
+            Command(8542, args => SetPaused(args[0], true));
+            Command(8543, args => SetPaused(args[0], false));
+
+            // 8544: stop (volume GUID): the job ends where it is → 8533.
+            Command(8544, args =>
+            {
+                EngineJob job = RunningJob(args[0]);
+                if (job != null)
+                {
+                    Finish(job, StateStopped);
+                }
+            });
+
+            // 8537: engine data → 8538, the display data of every volume that had a job.
+            Command(8537, args => Reply(8538, "<EngineData>" + String.Concat(_engineJobs.Values.Select(DisplayXml)) + "</EngineData>"));
+        }
+
+        private static EngineJob RunningJob(string volumeGuid)
+        {
+            EngineJob job;
+            return _engineJobs.TryGetValue(volumeGuid, out job) && job.Timer != null ? job : null;
+        }
+
+        private static void StartJob(string volumeGuid, uint jobType)
+        {
+            Volume volume = FindVolume(volumeGuid);
+            uint error = volume == null ? ErrorInvalidDrive : RunningJob(volumeGuid) != null ? ErrorBusy : 0;
+            Reply(8616, "<EngineStart>" +
+                Element("VolumeID", volumeGuid) +
+                Element("JobType", jobType) +
+                Element("dwErrorCode", error) +
+                EscapedElement("cErrorText", error == ErrorInvalidDrive ? "The volume was not found." : error == ErrorBusy ? "A job is running on the volume." : String.Empty) +
+                EscapedElement("cVolumeName", volume == null ? volumeGuid : volume.Name) +
+                "</EngineStart>");
+            if (error != 0)
+            {
+                return;
+            }
+
+            EngineJob job = new EngineJob
+            {
+                Volume = volume,
+                Record = new JobRecord { VolumeGuid = volume.Guid, JobType = jobType, Started = DateTime.Now },
+                State = StateRunning,
+                CpuAtStart = Process.GetCurrentProcess().TotalProcessorTime
+            };
+            job.Pending.Push(new KeyValuePair<string, bool>(volume.Name, true));
+            _engineJobs[volume.Guid] = job;
+            PostDisplayData(job);
+            job.Timer = new Timer(Tick, job, StepMilliseconds, StepMilliseconds);
+        }
+
+        private static void SetPaused(string volumeGuid, bool paused)
+        {
+            EngineJob job = RunningJob(volumeGuid);
+            if (job == null)
+            {
+                return;
+            }
+            job.State = paused ? StatePaused : StateRunning;
+            Reply(8613, "<Paused>" + Element("VolumeID", job.Volume.Guid) + Element("bPaused", Bool(paused)) + "</Paused>");
+        }
+
+        private static void Tick(object state)
+        {
+            EngineJob job = (EngineJob)state;
+            lock (_sync)
+            {
+                if (job.Timer == null || job.State == StatePaused)
+                {
+                    return;
+                }
+                job.Step++;
+                if (job.Record.JobType != JobSpaceFree)
+                {
+                    Walk(job);
+                }
+                if (job.Step >= JobSteps || (job.Record.JobType != JobSpaceFree && job.Pending.Count == 0))
+                {
+                    Finish(job, StateFinished);
+                }
+                else
+                {
+                    PostDisplayData(job);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Walks up to FilesPerStep more files of the volume, in name order; each folder listed
+        /// and each file looked at counts one I/O.
+        /// </summary>
+        private static void Walk(EngineJob job)
+        {
+            int limit = job.Seen.Count + FilesPerStep;
+            while (job.Pending.Count > 0 && job.Seen.Count < limit)
+            {
+                KeyValuePair<string, bool> entry = job.Pending.Pop();
+                job.Record.IOs++;
+                try
+                {
+                    if (entry.Value)
+                    {
+                        foreach (string file in Directory.GetFiles(entry.Key).OrderByDescending(f => f, StringComparer.Ordinal))
+                        {
+                            job.Pending.Push(new KeyValuePair<string, bool>(file, false));
+                        }
+                        foreach (string folder in Directory.GetDirectories(entry.Key).OrderByDescending(f => f, StringComparer.Ordinal))
+                        {
+                            job.Pending.Push(new KeyValuePair<string, bool>(folder, true));
+                        }
+                    }
+                    else
+                    {
+                        long size = new FileInfo(entry.Key).Length;
+                        SeenFile seen = new SeenFile { Path = entry.Key, Size = size, Fragments = (ulong)(size / FragmentSize) };
+                        job.Seen.Add(seen);
+                        job.ExcessFragments += seen.Fragments;
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Ends the job and records it: a defragmentation eliminates the excess fragments it
+        /// found; the CPU share is the process's CPU time over the job's wall time.
+        /// </summary>
+        private static void Finish(EngineJob job, uint state)
+        {
+            job.Timer.Dispose();
+            job.Timer = null;
+            job.State = state;
+
+            JobRecord record = job.Record;
+            record.Finished = DateTime.Now;
+            record.FilesProcessed = (ulong)job.Seen.Count;
+            record.FragmentsEliminated = record.JobType == JobDefrag ? job.ExcessFragments : 0;
+            double wallMilliseconds = (record.Finished - record.Started).TotalMilliseconds * Environment.ProcessorCount;
+            double cpuMilliseconds = (Process.GetCurrentProcess().TotalProcessorTime - job.CpuAtStart).TotalMilliseconds;
+            record.CpuPercent = wallMilliseconds > 0 ? Math.Min(100, cpuMilliseconds * 100 / wallMilliseconds) : 0;
+            _jobs.Add(record);
+            _jobCounts[record] = new JobCounts
+            {
+                ExcessFragments = job.ExcessFragments,
+                ClustersReclaimed = record.JobType == JobSpaceFree ? (ulong)(job.Volume.FreeSpace / ClusterSize) : 0
+            };
+            if (record.JobType != JobSpaceFree)
+            {
+                _seenFiles[record.VolumeGuid] = job.Seen;
+            }
+            PostDisplayData(job);
+        }
+
+        private static void PostDisplayData(EngineJob job)
+        {
+            Reply(8533, "<DisplayData>" + DisplayXml(job) + "</DisplayData>");
+        }
+
+        private static string DisplayXml(EngineJob job)
+        {
+            return "<Volume>" +
+                Element("VolumeID", job.Volume.Guid) +
+                Element("JobType", job.Record.JobType) +
+                Element("State", job.State) +
+                Element("ProgressPercent", job.State == StateFinished ? 100 : job.Step * 100 / JobSteps) +
+                Element("FilesProcessed", job.Seen.Count) +
+                Element("ExcessFragments", job.ExcessFragments) +
+                "</Volume>";
+        }
+    }
+}
