@@ -257,6 +257,7 @@ namespace Zalvodor
             //If something wrong with the communication we will get no reply from service and exit
             if (DateTime.Now - _startTime > TimeSpan.FromSeconds(WAIT_FOR_PRODUCT_DATA_IN_SECONDS))
             {
+                _requiredDataTimer.Stop();
                 ShowErrorWithShutdown(ExitCode.CheckForRequiredData, string.Format(Zalvodor.Properties.Resources.Error_FailedToConnectToService, GetComputerName()));
                 return;
             }

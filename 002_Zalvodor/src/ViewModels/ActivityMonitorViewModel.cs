@@ -258,6 +258,7 @@ namespace Zalvodor.ViewModels
                 // Only the sections with a case here end up expanded. Any other value leaves all
                 // sections collapsed.
                 case ActivtyMonitorSection.DiskAccessesSaved:
+                    IsDiskAccessesSavedExpanded = true;
                     break;
             }
         }
