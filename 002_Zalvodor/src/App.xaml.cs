@@ -17,7 +17,6 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using Zalvodor.Contracts;
 using Zalvodor.Core;
-using Zalvodor.Enums;
 using Zalvodor.Framework;
 using Zalvodor.Properties;
 using Zalvodor.Reports;

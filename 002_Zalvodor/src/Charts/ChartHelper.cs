@@ -20,7 +20,7 @@ namespace Zalvodor.Charts
             {
                 for (int j = 0; j < baseValues.Length; j++)
                 {
-                    PreferredUnits[j * exp] = baseValues[j] * Math.Pow(10, exp);
+                    PreferredUnits[exp * baseValues.Length + j] = baseValues[j] * Math.Pow(10, exp);
                 }
             }
         }

@@ -9,7 +9,7 @@ namespace Zalvodor.CustomControls
         /// <summary>
         /// DependencyProperty that simply denotes whether or not we want to resize this column
         /// </summary>
-        public static readonly DependencyProperty IsAutoSizeProperty = DependencyProperty.Register("IsAutoSize", typeof(bool), typeof(GridViewColumn));
+        public static readonly DependencyProperty IsAutoSizeProperty = DependencyProperty.Register("IsAutoSize", typeof(bool), typeof(DKGridViewColumn));
 
         /// <summary>
         /// Gets and sets the IsAutoSizeProperty

@@ -1146,5 +1146,137 @@ namespace Zalvodor.Properties {
                 return ResourceManager.GetString("JobType_AutoSpaceReclamation", resourceCulture);
             }
         }
+        
+        public static string Label_Days {
+            get {
+                return ResourceManager.GetString("Label_Days", resourceCulture);
+            }
+        }
+        
+        public static string Label_Months {
+            get {
+                return ResourceManager.GetString("Label_Months", resourceCulture);
+            }
+        }
+        
+        public static string Label_NumFragments {
+            get {
+                return ResourceManager.GetString("Label_NumFragments", resourceCulture);
+            }
+        }
+        
+        public static string Label_Weeks {
+            get {
+                return ResourceManager.GetString("Label_Weeks", resourceCulture);
+            }
+        }
+        
+        public static string LastActive {
+            get {
+                return ResourceManager.GetString("LastActive", resourceCulture);
+            }
+        }
+        
+        public static string LicenseMessage_InvalidKey {
+            get {
+                return ResourceManager.GetString("LicenseMessage_InvalidKey", resourceCulture);
+            }
+        }
+        
+        public static string LicenseMessage_UnknownError {
+            get {
+                return ResourceManager.GetString("LicenseMessage_UnknownError", resourceCulture);
+            }
+        }
+        
+        public static string LicenseMessage_UpgradeError {
+            get {
+                return ResourceManager.GetString("LicenseMessage_UpgradeError", resourceCulture);
+            }
+        }
+        
+        public static string License_Message_WaitingForEntry {
+            get {
+                return ResourceManager.GetString("License_Message_WaitingForEntry", resourceCulture);
+            }
+        }
+        
+        public static string License_Status_KeyFailed {
+            get {
+                return ResourceManager.GetString("License_Status_KeyFailed", resourceCulture);
+            }
+        }
+        
+        public static string License_Status_WaitingForEntry {
+            get {
+                return ResourceManager.GetString("License_Status_WaitingForEntry", resourceCulture);
+            }
+        }
+        
+        public static string NoPathMessage {
+            get {
+                return ResourceManager.GetString("NoPathMessage", resourceCulture);
+            }
+        }
+        
+        public static string NumFragmentsPrevented_ChartTitle {
+            get {
+                return ResourceManager.GetString("NumFragmentsPrevented_ChartTitle", resourceCulture);
+            }
+        }
+        
+        public static string PageHeader_DateInstalled {
+            get {
+                return ResourceManager.GetString("PageHeader_DateInstalled", resourceCulture);
+            }
+        }
+        
+        public static string ProductName {
+            get {
+                return ResourceManager.GetString("ProductName", resourceCulture);
+            }
+        }
+        
+        public static string ReadWriteAccessImprovement {
+            get {
+                return ResourceManager.GetString("ReadWriteAccessImprovement", resourceCulture);
+            }
+        }
+        
+        public static string Reports_DiskAlerts_FileName {
+            get {
+                return ResourceManager.GetString("Reports_DiskAlerts_FileName", resourceCulture);
+            }
+        }
+        
+        public static string Reports_RecentActivity_FileName {
+            get {
+                return ResourceManager.GetString("Reports_RecentActivity_FileName", resourceCulture);
+            }
+        }
+        
+        public static string Reports_SystemMonitoringReport_FileName {
+            get {
+                return ResourceManager.GetString("Reports_SystemMonitoringReport_FileName", resourceCulture);
+            }
+        }
+        
+        public static string Reports_SystemPerformance_FileName {
+            get {
+                return ResourceManager.GetString("Reports_SystemPerformance_FileName", resourceCulture);
+            }
+        }
+        
+        public static string Reports_Trialware_FileName {
+            get {
+                return ResourceManager.GetString("Reports_Trialware_FileName", resourceCulture);
+            }
+        }
+        
+        public static string Reports_VolumePerformance_FileName {
+            get {
+                return ResourceManager.GetString("Reports_VolumePerformance_FileName", resourceCulture);
+            }
+        }
     }
 }

@@ -2,11 +2,8 @@ namespace Zalvodor.Reports
 {
     using System.Security;
     using System.Security.Permissions;
-    using Lsi.Duc;
     using Microsoft.Reporting.WinForms;
     using Zalvodor.Properties;
-    using Zalvodor.Common.Helpers;
-    using Zalvodor.Common.Logging;
 
     /// <summary>
     /// String keys shared by the report layout and the code that fills it; each value must match

@@ -3,7 +3,6 @@ using Zalvodor.CustomControls;
 using Zalvodor.Core;
 using Zalvodor.Utils;
 using Zalvodor.ViewModels;
-using Zalvodor.Windows;
 using Zalvodor.Charts;
 using System.Windows;
 using System;

@@ -467,12 +467,4 @@ namespace Zalvodor.Utils
 
         #endregion
     }
-
-    public class CustomException : Exception
-    {
-        public CustomException(string message, Exception ex)
-            : base(message, ex)
-        {
-        }
-    }
 }

@@ -34,7 +34,7 @@ namespace Zalvodor.ViewModels
             {
                 // Child paths are built from the parent node's path, so the listing must belong to
                 // that node's request.
-                var fso = new FileSystemObject(dfd.bDir ? FileSystemObjectType.Directory : FileSystemObjectType.File, Path.Combine(_viewModel.FileSystemObject.FullPath, dfd.Name));
+                var fso = new FileSystemObject(dfd.bDir ? FileSystemObjectType.Folder : FileSystemObjectType.File, Path.Combine(_viewModel.FileSystemObject.FullPath, dfd.Name));
                 _viewModel.Children.Add(new FileBrowserNodeViewModel(_viewModel.FileSelection, this, fso, _viewModel));
             }
         }

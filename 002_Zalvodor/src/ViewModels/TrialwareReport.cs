@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Permissions;
 using System.ServiceProcess;
-using System.Windows.Interactivity;
 using Zalvodor.Properties;
 using Zalvodor.UserControls;
 using IxtaNex;

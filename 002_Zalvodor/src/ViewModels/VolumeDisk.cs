@@ -6,7 +6,6 @@ using IxtaNex;
 
 using Zalvodor.Core;
 using Zalvodor.Contracts;
-using Zalvodor.Models;
 using Zalvodor.Views;
 using Zalvodor.Framework;
 using Zalvodor.Properties;

@@ -32,9 +32,9 @@ namespace Zalvodor.Views
         private void OnLoaded(object sender, System.Windows.RoutedEventArgs e)
         {
             // Runs on Loaded because ActualWidth values are zero until layout has run.
-            AppHelper.AdjustMinWidthAndLocation(this, contentVisible:expiredDateTextBlock.Visibility == System.Windows.Visibility.Visible,
-                 headerWidth:productHeaderControl.ActualWidth, textElement1Width:installedDateTextBlock.ActualWidth,
-                 textElement2Width:expiredDateTextBlock.ActualWidth);
+            AppHelper.AdjustMinWidthAndLocation(this, isExpiredDateVisible:expiredDateTextBlock.Visibility == System.Windows.Visibility.Visible,
+                 productHeaderWidth:productHeaderControl.ActualWidth, installedDateWidth:installedDateTextBlock.ActualWidth,
+                 expiredDateWidth:expiredDateTextBlock.ActualWidth);
         }
     }
 }

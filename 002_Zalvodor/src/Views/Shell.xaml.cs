@@ -30,8 +30,8 @@ namespace Zalvodor.Views
 			AppHelper.AdjustMinWidthAndLocation(this,
 												expiredDateTextBlock.Visibility == Visibility.Visible,
 												productHeaderControl.ActualWidth,
-												installedDateTextBlock.ActualWidth,
-												expiredDateTextBlock.ActualWidth);
+												expiredDateTextBlock.ActualWidth,
+												installedDateTextBlock.ActualWidth);
 			// With no view model, the navigation buttons are hidden and no navigation handlers are
 			// attached.
 			_viewModel = (ShellViewModel)DataContext;
