@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -84,15 +85,19 @@ namespace Zalvodor.Framework
         }
 
         /// <summary>
-        /// Turns a view model into its bound view; other values pass through unchanged.
+        /// Turns a view model into its bound view; other values pass through unchanged. Each
+        /// content control keeps the views it has shown, so a refresh of all properties does not
+        /// rebuild the view it shows.
         /// </summary>
         private class ViewConverter : IValueConverter
         {
+            private readonly ConditionalWeakTable<object, UIElement> _views = new ConditionalWeakTable<object, UIElement>();
+
             public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             {
                 if (value == null || !value.GetType().FullName.Contains(".ViewModels."))
                     return value;
-                return LocateAndBind(value);
+                return _views.GetValue(value, LocateAndBind);
             }
 
             public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
