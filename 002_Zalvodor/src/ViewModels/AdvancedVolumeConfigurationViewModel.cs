@@ -379,8 +379,8 @@ namespace Zalvodor.ViewModels
 
         public LicenseType LicenseType
         {
-            get { return _configuration.PromotionType; }
-            set { _configuration.PromotionType = value; }
+            get { return (LicenseType)_configuration.PromotionType; }
+            set { _configuration.PromotionType = (PROMO_TYPE)value; }
         }
 
         public VolumeListViewModel VolumeHealthDetails

@@ -6,7 +6,7 @@ using Zalvodor.Contracts;
 using Zalvodor.Core;
 using Zalvodor.Framework;
 using Zalvodor.Properties;
-using static Zalvodor.Reports.SystemReportDataSet;
+using Zalvodor.Reports.SystemReportDataSet;
 using Zalvodor.UserControls;
 using Zalvodor.Utils;
 using IxtaNex;
