@@ -145,7 +145,7 @@ namespace Zalvodor.ViewModels
         /// <summary>
         /// The average time spent per fragment handled, instant and legacy defragmentation
         /// together, in the largest unit that keeps it at least 1; the service counts the time in
-        /// microseconds.
+        /// milliseconds.
         /// </summary>
         public string AverageDefragmentationTimeText
         {
@@ -153,17 +153,17 @@ namespace Zalvodor.ViewModels
             {
                 HANDLE_FRAG_AVERAGE_TIME averageTime = PerfReportDataManager.GetInstance().fragAverageTime;
                 ulong fragments = averageTime.FragsHandled + averageTime.FragsEliminatedLegacy;
-                double microseconds = fragments == 0 ? 0 : (double)(averageTime.FragHandleTimeJIT + averageTime.FragHandleTimeLegacy) / fragments;
+                double milliseconds = fragments == 0 ? 0 : (double)(averageTime.FragHandleTimeJIT + averageTime.FragHandleTimeLegacy) / fragments;
 
-                if (microseconds >= 1000000)
+                if (milliseconds >= 1000)
                 {
-                    return String.Format("{0:n1} {1}", microseconds / 1000000, Resources.Common_Seconds);
+                    return String.Format("{0:n1} {1}", milliseconds / 1000, Resources.Common_Seconds);
                 }
-                if (microseconds >= 1000)
+                if (milliseconds >= 1)
                 {
-                    return String.Format("{0:n1} {1}", microseconds / 1000, Resources.Common_MilliSeconds);
+                    return String.Format("{0:n1} {1}", milliseconds, Resources.Common_MilliSeconds);
                 }
-                return String.Format("{0:n0} {1}", microseconds, Resources.Common_MicroSeconds);
+                return String.Format("{0:n0} {1}", milliseconds * 1000, Resources.Common_MicroSeconds);
             }
         }
     }

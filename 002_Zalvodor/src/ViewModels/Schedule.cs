@@ -9,9 +9,9 @@ namespace Zalvodor.ViewModels
 {
     /// <summary>
     /// The exclusion schedule of the Advanced configuration screen: the spans in which automatic
-    /// defragmentation must not run, shared by the volumes selected for scheduling. The spans are
-    /// either weekly or on the dates in Dates; SaveStateToAPI writes them into each selected
-    /// volume's AutoDefrag job of the schedule document.
+    /// defragmentation must not run, shared by the volumes selected for scheduling, weekly or on
+    /// the dates in Dates. SaveStateToAPI writes them into each selected volume's AutoDefrag job
+    /// of the schedule document.
     /// </summary>
     public class Schedule : ViewModelBase
     {
@@ -99,19 +99,14 @@ namespace Zalvodor.ViewModels
         }
 
         /// <summary>
-        /// Replaces the triggers of each selected volume's AutoDefrag job with the spans of the
-        /// current mode: the weekly spans, or the one-time spans on one of Dates. The schedule
-        /// manager sends the document when it saves.
+        /// Replaces the triggers of each selected volume's AutoDefrag job with the schedule's
+        /// spans. The schedule manager sends the document when it saves.
         /// </summary>
         public void SaveStateToAPI()
         {
-            List<ExclusionSpan> spans = IsWeekly
-                ? _exclusionSpans.Where(s => s.IsWeekly).ToList()
-                : _exclusionSpans.Where(s => !s.IsWeekly && _dates.Contains(s.SelectedDate)).ToList();
-
             foreach (VolumeViewModel volume in _selectedVolumes)
             {
-                var triggers = new XElement("Triggers", spans.Select(s => s.AddXmlTrigger()));
+                var triggers = new XElement("Triggers", _exclusionSpans.Select(s => s.AddXmlTrigger()));
                 ExclusionScheduleParser.ReplaceTriggers(_scheduleManager.scheduleXML, volume.GUID, DkJobType.Automatic, triggers);
                 volume.LoadExclusionSpans();
             }
