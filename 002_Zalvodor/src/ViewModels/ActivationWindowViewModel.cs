@@ -75,9 +75,9 @@ namespace Zalvodor.ViewModels
 
         public void ShowScreenAfterActivation(bool isCalledFromLicenseProcess)
         {
-            // ActivationViewModel.ShowScreenAfterActivation forwards here, so under this shell
-            // that call always throws.
-            throw new InvalidOperationException();
+            // In the start-up window the screen that follows is the rest of start-up: closing the
+            // window without IsAppClosing lets App go on to the trial window and the shell.
+            Container.Get<IWindowManager>().CloseWindow(this);
         }
 
         public bool IsAppClosing { get; private set; }

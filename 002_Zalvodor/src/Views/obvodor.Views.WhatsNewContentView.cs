@@ -2,6 +2,7 @@
 
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 
 namespace Zalvodor.Views
 {
@@ -26,11 +27,11 @@ namespace Zalvodor.Views
         parent = (FrameworkElement)parent.Parent;
         window = parent as Window;
       };
-      // Reaching the top without a Window leaves nothing to close.
-      if (parent == null)
+      // Reaching the top without a Window leaves nothing to close; embedded in the shell (no
+      // modal dialog) there is no DialogResult to set.
+      if (parent == null || !ComponentDispatcher.IsThreadModal)
         return;
 
-      // Setting DialogResult requires the window shown via ShowDialog.
       window.DialogResult = true;
       window.Close();
     }

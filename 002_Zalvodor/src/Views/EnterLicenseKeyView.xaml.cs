@@ -1,0 +1,10 @@
+namespace Zalvodor.Views
+{
+    public partial class EnterLicenseKeyView
+    {
+        public EnterLicenseKeyView()
+        {
+            InitializeComponent();
+        }
+    }
+}
