@@ -58,6 +58,17 @@ namespace Zalvodor.Charts
         /// </summary>
         public double MaxX { get; set; }
 
+        /// <summary>
+        /// The scale of a horizontal chart's value axis as its owner sets it: whether the chart
+        /// picks it, the ticks on it, its start, the text of its labels and whether they stand
+        /// upright.
+        /// </summary>
+        public bool AutoScale { get; set; }
+        public int NumScaleTicks { get; set; }
+        public double MinX { get; set; }
+        public string DisplayFormatX { get; set; }
+        public bool ShowVerticalLabelsX { get; set; }
+
         protected override double GetMaxValue()
         {
             return ChartSeriesData.SelectMany(series => series).Select(point => point.Value).DefaultIfEmpty(0).Max();

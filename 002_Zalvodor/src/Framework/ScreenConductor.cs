@@ -16,7 +16,7 @@ namespace Zalvodor.Framework
         /// Deactivates the current screen and activates the given one. The screen is marked
         /// active before Activate runs, because a screen only refreshes while it is active.
         /// </summary>
-        public void ActivateItem(IScreen screen)
+        public virtual void ActivateItem(IScreen screen)
         {
             if (_activeItem != null && !ReferenceEquals(_activeItem, screen))
                 _activeItem.IsActive = false;

@@ -1,0 +1,10 @@
+namespace Zalvodor.Views
+{
+    public partial class DiskHealthDetailsView
+    {
+        public DiskHealthDetailsView()
+        {
+            InitializeComponent();
+        }
+    }
+}
