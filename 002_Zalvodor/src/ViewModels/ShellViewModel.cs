@@ -147,12 +147,9 @@ namespace Zalvodor.ViewModels
             ShowSettingsScreen(2);
         }
 
-        /// <summary>
-        /// The screen the settings manager initialised with the loaded settings.
-        /// </summary>
         public void ShowAdvancedVolumeConfiguration(int tab)
         {
-            var advanced = ((SettingsManager)Container.Get<ISettingsManager>()).AdvancedVolumeConfigurationViewModel;
+            var advanced = (AdvancedVolumeConfigurationViewModel)Container.Get<IAdvancedVolumeConfiguration>();
             advanced.ActiveTabIndex = tab;
             ActivateItem(advanced);
         }
