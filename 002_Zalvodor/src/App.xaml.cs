@@ -459,6 +459,7 @@ namespace Zalvodor
             // From now on, closing the main window shuts the app down.
             ShutdownMode = ShutdownMode.OnMainWindowClose;
             MainWindow.Closing += (sender, args) => MainWindowClosing();
+            ((ShellViewModel)Container.Get<IShell>()).ShowHomePage();
             MainWindow.Visibility = Visibility.Visible;
         }
 
