@@ -110,6 +110,7 @@ namespace Zalvodor.Tests
                 DiskHealthDataTimer timer = new DiskHealthDataTimer(DiskHealthManager.GetInstance());
                 timer.Start();
                 Assert.True(SpinWait.SpinUntil(() => !timer.IsRunning(), 20000));
+                Assert.True(SpinWait.SpinUntil(() => replies >= 21, 10000));
                 Thread.Sleep(1500);
                 Assert.Equal(21, replies);
                 Assert.NotEmpty(DiskHealthManager.GetInstance().diskHealthDataList);
