@@ -1,9 +1,11 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using IxtaNex;
 using Xunit;
 using Zalvodor.Core.Interop;
+using Zalvodor.ViewModels;
 using ZalvodorService;
 
 namespace Zalvodor.Tests
@@ -90,6 +92,46 @@ namespace Zalvodor.Tests
             Assert.True(config.AutoCheckWeekly);
             Assert.Equal(1, config.ManualDefragOption);
             Assert.True(config.AdminPermissionEnable);
+        }
+
+        /// <summary>
+        /// ProductData's trial rules on the stand-in's values. Its handler of the product data
+        /// sets MessageDialog's title, a WPF type Mono cannot load, so the test waits on the
+        /// expiration date (asked after the product data) and detaches the instance at the end.
+        /// </summary>
+        [Fact]
+        public void ProductDataTrialRulesFollowTheFirstRun()
+        {
+            ProductManager manager = ProductManager.GetInstance();
+            Action load = () => Assert.True(ServiceFixture.WaitFor(h => ProductManager.OnUpdatedProductExpirationDate += h,
+                h => ProductManager.OnUpdatedProductExpirationDate -= h, () => { manager.RequestData(); manager.RequestProductExpirationDate(); }));
+            RecordFirstRun(DateTime.Today.AddDays(-10));
+            load();
+            ProductData productData = new ProductData();
+            try
+            {
+                Assert.False(productData.IsExpired);
+                Assert.False(productData.MustCompleteProfile);
+                Assert.Equal(DateTime.Today.AddDays(20), productData.TrialwareExpiredDate);
+
+                RecordFirstRun(DateTime.Today.AddDays(-40));
+                load();
+                Assert.True(productData.IsExpired);
+                Assert.Equal(DateTime.Today.AddDays(-10), productData.TrialwareExpiredDate);
+            }
+            finally
+            {
+                File.Delete(TrialStartFile);
+                foreach (FieldInfo field in typeof(ProductManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                {
+                    Delegate handlers = field.GetValue(null) as Delegate;
+                    foreach (Delegate handler in handlers == null ? new Delegate[0] : handlers.GetInvocationList())
+                    {
+                        if (handler.Target == productData)
+                            field.SetValue(null, Delegate.Remove((Delegate)field.GetValue(null), handler));
+                    }
+                }
+            }
         }
     }
 }

@@ -12,8 +12,9 @@ using Zalvodor.ViewModels;
 namespace Zalvodor.Tests
 {
     /// <summary>
-    /// View-model rules on paths that touch no WPF type. SettingsManager's load gate, ProductData
-    /// and EnterLicenseKeyViewModel are not among them: see the report of the view-model issue.
+    /// View-model rules on paths that touch no WPF type. SettingsManager's load gate and
+    /// EnterLicenseKeyViewModel are not among them: both take ProductData from the MEF container,
+    /// whose catalog over the app's assembly Mono cannot load.
     /// </summary>
     [Collection("Service")]
     public class ViewModelTests
