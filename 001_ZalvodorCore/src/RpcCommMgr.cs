@@ -237,15 +237,5 @@ namespace Zalvodor.Core
         {
             return NativeMethods.DKRpcRequestHandleFragAverageTime(rangeDays);
         }
-
-        public uint SetDispDimensions(string volumeGuid, uint analyzeClusterFactor, uint defragClusterFactor)
-        {
-            return NativeMethods.DKRpcSetDispDimensions(volumeGuid, analyzeClusterFactor, defragClusterFactor);
-        }
-
-        public uint UpdateVolumeState(string volumeGuid, bool ssdState)
-        {
-            return NativeMethods.DKRpcUpdateVolumeState(volumeGuid, ssdState);
-        }
     }
 }

@@ -68,7 +68,6 @@ namespace IxtaNex
 
         #region Events
         public static event UpdateEventHandler OnUpdatedTelemetryData;
-        public static event UpdateEventHandler OnUpdatedTelemetryConfigData;
 
         private static void Raise(UpdateEventHandler handler)
         {
@@ -90,8 +89,6 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
             configData.MonLevel = XmlHelper.GetXmlUIntValue(xmlDoc.DocumentElement, "MonLevel");
-
-            Raise(OnUpdatedTelemetryConfigData);
         }
 
         public void RequestConfigData()

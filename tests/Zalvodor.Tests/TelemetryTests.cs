@@ -20,7 +20,9 @@ namespace Zalvodor.Tests
             SaveLevel(2);
             _manager.configData.MonLevel = 0;
 
-            Assert.True(ServiceFixture.WaitFor(h => TelemetryManager.OnUpdatedTelemetryConfigData += h, h => TelemetryManager.OnUpdatedTelemetryConfigData -= h, _manager.RequestConfigData));
+            // The configuration reply has no event of its own; the data reply comes after it.
+            Assert.True(ServiceFixture.WaitFor(h => TelemetryManager.OnUpdatedTelemetryData += h, h => TelemetryManager.OnUpdatedTelemetryData -= h,
+                () => { _manager.RequestConfigData(); _manager.RequestData(); }));
 
             Assert.Equal(2u, _manager.configData.MonLevel);
             SaveLevel(1);
