@@ -12,13 +12,6 @@ namespace Zalvodor.Tests
     {
         private readonly VolumeDataManager _manager = VolumeDataManager.GetInstance();
 
-        private static string FirstVolumeGuid()
-        {
-            VolumeListManager volumes = VolumeListManager.GetInstance();
-            Assert.True(ServiceFixture.WaitFor(h => VolumeListManager.OnUpdatedDriveData += h, h => VolumeListManager.OnUpdatedDriveData -= h, volumes.RequestData));
-            return volumes.volumeList[0].VolGUID;
-        }
-
         /// <summary>
         /// Starts a job and returns the display data posted for the volume until the job has
         /// finished; fails if the engine start is not announced.
@@ -65,7 +58,7 @@ namespace Zalvodor.Tests
         [Fact]
         public void AnalysisShowsGrowingProgressThenFinishesAndIsLogged()
         {
-            string guid = FirstVolumeGuid();
+            string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
 
             List<uint> progress = RunJob(guid, _manager.StartAnalysis).Select(d => d.ProgressPercent).ToList();
 
@@ -80,7 +73,7 @@ namespace Zalvodor.Tests
         [Fact]
         public void HistoryAfterADefragmentationHasADailyPointWithItsFragments()
         {
-            string guid = FirstVolumeGuid();
+            string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
             VOLUME_DISPLAY_DATA done = RunJob(guid, _manager.StartDefrag).Last();
 
             HistoryDataManager history = HistoryDataManager.GetInstance();

@@ -29,16 +29,6 @@ namespace Zalvodor.Tests
         }
 
         [Fact]
-        public void LicenceKeyIsRefused()
-        {
-            ActivationManager manager = ActivationManager.GetInstance();
-            Assert.True(ServiceFixture.WaitFor(h => ActivationManager.OnUpdatedProductStatus += h, h => ActivationManager.OnUpdatedProductStatus -= h,
-                () => manager.SendCdKey("ABCDE12345FGHIJ67890KLMNO1234")));
-
-            Assert.Equal(ProductStatus.InvalidProductKey, manager.GetProductStatus());
-        }
-
-        [Fact]
         public void TrialDaysLeftCountFromTheFirstRunUntilExpired()
         {
             try

@@ -8,13 +8,12 @@ using Xunit;
 
 namespace Zalvodor.Tests
 {
-    [Collection("Service")]
     public class ResourcesTests
     {
         [Fact]
         public void ResxHoldsEveryKeyWithThePlaceholdersItsCallersPass()
         {
-            string src = Path.Combine(RepositoryRoot(), "002_Zalvodor", "src");
+            string src = Path.Combine(ServiceFixture.RepositoryRoot(), "002_Zalvodor", "src");
             Dictionary<string, string> values = XDocument.Load(Path.Combine(src, "Properties", "Resources.resx"))
                 .Root.Elements("data").ToDictionary(d => (string)d.Attribute("name"), d => (string)d.Element("value"));
 
@@ -70,15 +69,6 @@ namespace Zalvodor.Tests
                 }
             }
             return count;
-        }
-
-        private static string RepositoryRoot()
-        {
-            // CodeBase is where the test assembly was built, also when the runner shadow-copies it.
-            string dir = Path.GetDirectoryName(new Uri(typeof(ResourcesTests).Assembly.CodeBase).LocalPath);
-            while (!File.Exists(Path.Combine(dir, "Zalvodor.sln")))
-                dir = Path.GetDirectoryName(dir);
-            return dir;
         }
     }
 }

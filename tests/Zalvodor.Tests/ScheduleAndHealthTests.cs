@@ -14,20 +14,6 @@ namespace Zalvodor.Tests
         // The machine may have a single fixed drive; the report is asked for it and one more GUID.
         private const string OtherVolumeGuid = @"\\?\Volume{00000000-0000-0000-0000-000000000002}\";
 
-        private static VolumeData FirstVolume()
-        {
-            VolumeListManager volumes = VolumeListManager.GetInstance();
-            Assert.True(ServiceFixture.WaitFor(h => VolumeListManager.OnUpdatedDriveData += h, h => VolumeListManager.OnUpdatedDriveData -= h, volumes.RequestData));
-            return volumes.volumeList[0];
-        }
-
-        private static ScheduleManager RequestSchedule()
-        {
-            ScheduleManager manager = ScheduleManager.GetInstance();
-            Assert.True(ServiceFixture.WaitFor(h => ScheduleManager.OnUpdatedScheduleData += h, h => ScheduleManager.OnUpdatedScheduleData -= h, manager.RequestScheduleData));
-            return manager;
-        }
-
         private static bool RequestExpiredReport(string guids)
         {
             return ServiceFixture.WaitFor(h => PerfReportDataManager.OnUpdatedPerfReportExpiredDataManager += h, h => PerfReportDataManager.OnUpdatedPerfReportExpiredDataManager -= h,
@@ -37,14 +23,14 @@ namespace Zalvodor.Tests
         [Fact]
         public void ScheduleChangesSavedComeBackAndBootReachesTheBootTimeJob()
         {
-            string guid = FirstVolume().VolGUID;
-            ScheduleManager manager = RequestSchedule();
+            string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
+            ScheduleManager manager = ServiceFixture.RequestSchedule();
             manager.SetTrim(true, guid, DkJobType.Boot);
             manager.SetSSDState(1, guid, DkJobType.Boot);
             manager.SetChkDsk(true);
             manager.SaveSchedule();
 
-            RequestSchedule();
+            ServiceFixture.RequestSchedule();
             Assert.True(manager.GetTrim(guid, DkJobType.BootTimeJob));
             Assert.False(manager.GetTrim(guid, DkJobType.AutomaticJob));
             Assert.Equal(1, manager.GetSSDState(guid, DkJobType.BootTimeJob));
@@ -54,8 +40,8 @@ namespace Zalvodor.Tests
         [Fact]
         public void SSDStateOfAnSSDRegardlessOfLicenseVolumeIsRemapped()
         {
-            VolumeData volume = FirstVolume();
-            ScheduleManager manager = RequestSchedule();
+            VolumeData volume = ServiceFixture.LoadVolumes()[0];
+            ScheduleManager manager = ServiceFixture.RequestSchedule();
             Func<string> stored = () => manager.scheduleXML.SelectSingleNode("Scheduler/Jobs/Job[Name=\"" + volume.VolGUID + ":BootTimeDefrag\"]/SSDFlag").InnerText;
             volume.bIsSSDRegardlessLicense = true;
             try
@@ -125,7 +111,7 @@ namespace Zalvodor.Tests
         public void ExpiredReportForTwoVolumesFillsBothEntriesAndThePercentages()
         {
             PerfReportDataManager manager = PerfReportDataManager.GetInstance();
-            string guid = FirstVolume().VolGUID;
+            string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
             manager.PctLowPerfFileAfterInstall = manager.PctLowPerfFileAfterExpire = 99;
 
             Assert.True(RequestExpiredReport(guid + "," + OtherVolumeGuid));

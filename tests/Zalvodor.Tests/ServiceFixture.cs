@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
+using IxtaNex;
 using Xunit;
 using Zalvodor.Core;
 
@@ -53,6 +55,35 @@ namespace Zalvodor.Tests
                     unsubscribe(handler);
                 }
             }
+        }
+
+        /// <summary>
+        /// The service's volume list, requested again.
+        /// </summary>
+        public static List<VolumeData> LoadVolumes()
+        {
+            VolumeListManager volumes = VolumeListManager.GetInstance();
+            Assert.True(WaitFor(h => VolumeListManager.OnUpdatedDriveData += h, h => VolumeListManager.OnUpdatedDriveData -= h, volumes.RequestData));
+            return volumes.volumeList;
+        }
+
+        public static ScheduleManager RequestSchedule()
+        {
+            ScheduleManager manager = ScheduleManager.GetInstance();
+            Assert.True(WaitFor(h => ScheduleManager.OnUpdatedScheduleData += h, h => ScheduleManager.OnUpdatedScheduleData -= h, manager.RequestScheduleData));
+            return manager;
+        }
+
+        /// <summary>
+        /// The folder holding Zalvodor.sln. CodeBase is where the test assembly was built, also
+        /// when the runner shadow-copies it.
+        /// </summary>
+        public static string RepositoryRoot()
+        {
+            string dir = Path.GetDirectoryName(new Uri(typeof(ServiceFixture).Assembly.CodeBase).LocalPath);
+            while (!File.Exists(Path.Combine(dir, "Zalvodor.sln")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
         }
     }
 

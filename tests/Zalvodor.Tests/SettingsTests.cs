@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using IxtaNex;
 using Xunit;
 using Zalvodor.Core;
@@ -52,12 +53,11 @@ namespace Zalvodor.Tests
         [Fact]
         public void VolumeListHoldsTheMachinesFixedDrives()
         {
-            VolumeListManager manager = VolumeListManager.GetInstance();
-            Assert.True(ServiceFixture.WaitFor(h => VolumeListManager.OnUpdatedDriveData += h, h => VolumeListManager.OnUpdatedDriveData -= h, manager.RequestData));
+            List<VolumeData> volumes = ServiceFixture.LoadVolumes();
 
-            Assert.NotEmpty(manager.volumeList);
-            Assert.All(manager.volumeList, v => Assert.StartsWith(@"\\?\Volume{", v.VolGUID));
-            Assert.All(manager.volumeList, v => Assert.True(v.DiskSize >= v.FreeSpace));
+            Assert.NotEmpty(volumes);
+            Assert.All(volumes, v => Assert.StartsWith(@"\\?\Volume{", v.VolGUID));
+            Assert.All(volumes, v => Assert.True(v.DiskSize >= v.FreeSpace));
         }
     }
 

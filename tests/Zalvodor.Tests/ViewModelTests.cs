@@ -25,10 +25,8 @@ namespace Zalvodor.Tests
         /// </summary>
         private static List<VolumeViewModel> LoadVolumes()
         {
-            VolumeListManager volumes = VolumeListManager.GetInstance();
-            Assert.True(ServiceFixture.WaitFor(h => VolumeListManager.OnUpdatedDriveData += h, h => VolumeListManager.OnUpdatedDriveData -= h, volumes.RequestData));
-            return volumes.volumeList.Select(v => new VolumeViewModel(v, null, ConfigManager.GetInstance().DKConfigData,
-                ScheduleManager.GetInstance(), volumes, selected => { })).ToList();
+            return ServiceFixture.LoadVolumes().Select(v => new VolumeViewModel(v, null, ConfigManager.GetInstance().DKConfigData,
+                ScheduleManager.GetInstance(), VolumeListManager.GetInstance(), selected => { })).ToList();
         }
 
         [Fact]
@@ -69,10 +67,8 @@ namespace Zalvodor.Tests
         [Fact]
         public void ExclusionTriggersReplacedInTheScheduleComeBackWithoutPastDates()
         {
-            ScheduleManager schedule = ScheduleManager.GetInstance();
             string guid = LoadVolumes()[0].GUID;
-            Assert.True(ServiceFixture.WaitFor(h => ScheduleManager.OnUpdatedScheduleData += h, h => ScheduleManager.OnUpdatedScheduleData -= h, schedule.RequestScheduleData));
-            ExclusionScheduleParser.GetExclusionSpans(schedule.scheduleXML, guid, DkJobType.Automatic);
+            ScheduleManager schedule = ServiceFixture.RequestSchedule();
 
             DateTime morning = DateTime.Today.AddHours(8);
             var weekly = new ExclusionSpan { IsWeekly = true, WeekDay = WeekDayEnum.Tuesday, StartTime = morning, EndTime = morning.AddHours(4.5) };
@@ -81,7 +77,7 @@ namespace Zalvodor.Tests
             ExclusionScheduleParser.ReplaceTriggers(schedule.scheduleXML, guid, DkJobType.Automatic,
                 new XElement("Triggers", weekly.AddXmlTrigger(), nextWeek.AddXmlTrigger(), yesterday.AddXmlTrigger()));
             schedule.SaveSchedule();
-            Assert.True(ServiceFixture.WaitFor(h => ScheduleManager.OnUpdatedScheduleData += h, h => ScheduleManager.OnUpdatedScheduleData -= h, schedule.RequestScheduleData));
+            ServiceFixture.RequestSchedule();
 
             List<ExclusionSpan> spans = ExclusionScheduleParser.GetExclusionSpans(schedule.scheduleXML, guid, DkJobType.Automatic);
 
