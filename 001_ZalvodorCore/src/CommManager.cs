@@ -1,5 +1,3 @@
-using System;
-
 namespace Zalvodor.Core
 {
     /// <summary>

@@ -69,9 +69,10 @@ namespace ZalvodorService
                 StringBuilder xml = new StringBuilder("<DiskHealthConfig>").Append(_healthConfig);
                 foreach (Volume volume in Volumes())
                 {
-                    int[] state = MonitorState(DiskGuid(volume));
+                    string diskGuid = DiskGuid(volume);
+                    int[] state = MonitorState(diskGuid);
                     xml.Append("<MonitorDisk>")
-                       .Append(Element("DiskGuid", DiskGuid(volume)))
+                       .Append(Element("DiskGuid", diskGuid))
                        .Append(Element("MonitorDiskHealth", state[0]))
                        .Append(Element("SsdFlag", state[1]))
                        .Append("</MonitorDisk>");

@@ -42,16 +42,6 @@ namespace ZalvodorService
             public ulong Fragments;
         }
 
-        /// <summary>
-        /// What a job counted beside its JobRecord: the excess fragments it found, and the free
-        /// clusters a free-space job reclaimed.
-        /// </summary>
-        internal class JobCounts
-        {
-            public ulong ExcessFragments;
-            public ulong ClustersReclaimed;
-        }
-
         private class EngineJob
         {
             public Volume Volume;
@@ -72,11 +62,19 @@ namespace ZalvodorService
         /// The last job of each volume, running or ended, by volume GUID.
         /// </summary>
         private static readonly Dictionary<string, EngineJob> _engineJobs = new Dictionary<string, EngineJob>(StringComparer.OrdinalIgnoreCase);
-        internal static readonly Dictionary<JobRecord, JobCounts> _jobCounts = new Dictionary<JobRecord, JobCounts>();
         /// <summary>
         /// The files the last analysis or defragmentation of each volume saw, by volume GUID.
         /// </summary>
         internal static readonly Dictionary<string, List<SeenFile>> _seenFiles = new Dictionary<string, List<SeenFile>>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The files the last job of the volume saw; none before its first job.
+        /// </summary>
+        private static List<SeenFile> SeenFilesOf(string volumeGuid)
+        {
+            List<SeenFile> seen;
+            return _seenFiles.TryGetValue(volumeGuid, out seen) ? seen : new List<SeenFile>();
+        }
 
         static partial void RegisterEngine()
         {
@@ -234,12 +232,9 @@ namespace ZalvodorService
             double wallMilliseconds = (record.Finished - record.Started).TotalMilliseconds * Environment.ProcessorCount;
             double cpuMilliseconds = (Process.GetCurrentProcess().TotalProcessorTime - job.CpuAtStart).TotalMilliseconds;
             record.CpuPercent = wallMilliseconds > 0 ? Math.Min(100, cpuMilliseconds * 100 / wallMilliseconds) : 0;
+            record.ExcessFragments = job.ExcessFragments;
+            record.ClustersReclaimed = record.JobType == JobSpaceFree ? (ulong)(job.Volume.FreeSpace / ClusterSize) : 0;
             _jobs.Add(record);
-            _jobCounts[record] = new JobCounts
-            {
-                ExcessFragments = job.ExcessFragments,
-                ClustersReclaimed = record.JobType == JobSpaceFree ? (ulong)(job.Volume.FreeSpace / ClusterSize) : 0
-            };
             if (record.JobType != JobSpaceFree)
             {
                 _seenFiles[record.VolumeGuid] = job.Seen;

@@ -40,15 +40,8 @@ namespace ZalvodorService
         static partial void RegisterExclusions()
         {
             // 9574: excluded items → 9575.
-            Command(9574, args =>
-            {
-                StringBuilder xml = new StringBuilder("<Exclusions>");
-                foreach (ListedItem item in _exclusions)
-                {
-                    xml.Append("<Item>").Append(EscapedElement("Name", item.Path)).Append(Element("IsDirectory", Bool(item.Flags[0]))).Append("</Item>");
-                }
-                Reply(9575, xml.Append("</Exclusions>").ToString());
-            });
+            Command(9574, args => Reply(9575, ItemList("Exclusions",
+                _exclusions.Select(item => EscapedElement("Name", item.Path) + Element("IsDirectory", Bool(item.Flags[0]))))));
 
             // 9576: save the excluded items (a list with one flag: folder).
             Command(9576, args => ReadItems(_exclusions, args[0], 1));
@@ -57,17 +50,13 @@ namespace ZalvodorService
             // a folder that can't be read lists nothing.
             Command(8638, args =>
             {
-                StringBuilder xml = new StringBuilder("<DirContent>").Append(EscapedElement("Path", args[0]));
+                List<string> items = new List<string>();
                 try
                 {
-                    foreach (string folder in Directory.GetDirectories(args[0]).OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
-                    {
-                        xml.Append("<Item>").Append(EscapedElement("Name", Path.GetFileName(folder))).Append(Element("bDir", Bool(true))).Append("</Item>");
-                    }
-                    foreach (string file in Directory.GetFiles(args[0]).OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
-                    {
-                        xml.Append("<Item>").Append(EscapedElement("Name", Path.GetFileName(file))).Append(Element("bDir", Bool(false))).Append("</Item>");
-                    }
+                    items.AddRange(Directory.GetDirectories(args[0]).OrderBy(f => f, StringComparer.OrdinalIgnoreCase)
+                        .Select(folder => EscapedElement("Name", Path.GetFileName(folder)) + Element("bDir", Bool(true))));
+                    items.AddRange(Directory.GetFiles(args[0]).OrderBy(f => f, StringComparer.OrdinalIgnoreCase)
+                        .Select(file => EscapedElement("Name", Path.GetFileName(file)) + Element("bDir", Bool(false))));
                 }
                 catch (IOException)
                 {
@@ -75,7 +64,7 @@ namespace ZalvodorService
                 catch (UnauthorizedAccessException)
                 {
                 }
-                Reply(8639, xml.Append("</DirContent>").ToString());
+                Reply(8639, ItemList("DirContent", items));
             });
 
             // 9614: IFAAST files ("<"-joined drive ids) → 9615, those on the drives named.

@@ -26,27 +26,27 @@ namespace ZalvodorService
                 DateTime start = new DateTime(Int32.Parse(args[2]), Int32.Parse(args[3]), Int32.Parse(args[4]));
                 DateTime end = start.AddDays(UInt32.Parse(args[1]));
                 StringBuilder xml = new StringBuilder("<JobLog>");
-                foreach (JobRecord job in _jobs.Where(j => guids.Contains(j.VolumeGuid, StringComparer.OrdinalIgnoreCase) && j.Started >= start && j.Started < end))
+                foreach (JobRecord job in JobsOn(guids).Where(j => j.Started >= start && j.Started < end))
                 {
                     // For analysis and free-space jobs the log's FragmentsEliminated holds the
                     // clusters reclaimed.
                     xml.Append("<Job>")
                        .Append(Element("VolumeID", job.VolumeGuid))
-                       .Append(Element("Date", job.Started.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)))
+                       .Append(Element("Date", job.Started.ToString("s", CultureInfo.InvariantCulture)))
                        .Append(Element("JobType", job.JobType))
-                       .Append(Element("FragmentsPrevented", job.FragmentsPrevented))
-                       .Append(Element("FragmentsEliminated", job.JobType == JobDefrag ? job.FragmentsEliminated : Counts(job).ClustersReclaimed))
+                       .Append(Element("FragmentsPrevented", 0))
+                       .Append(Element("FragmentsEliminated", job.JobType == JobDefrag ? job.FragmentsEliminated : job.ClustersReclaimed))
                        .Append("</Job>");
                 }
                 Reply(9552, xml.Append("</JobLog>").ToString());
             });
 
             // 9538: system read/write summary (days) → 9539.
-            Command(9538, args => Reply(9539, "<RWSummary>" + RwSummaryXml(String.Empty, UInt32.Parse(args[0])) + "</RWSummary>"));
+            Command(9538, args => Reply(9539, "<RWSummary>" + VolumeSummaryXml(String.Empty, JobsSince(DaysAgo(args[0]))) + "</RWSummary>"));
 
             // 9540: volume read/write summaries (comma-joined volume GUIDs, days) → 9541.
             Command(9540, args => Reply(9541, "<RWVolumeSummary>" +
-                String.Concat(Guids(args[0]).Select(guid => RwSummaryXml(guid, UInt32.Parse(args[1])))) + "</RWVolumeSummary>"));
+                String.Concat(Guids(args[0]).Select(guid => VolumeSummaryXml(guid, JobsSince(DaysAgo(args[1]))))) + "</RWVolumeSummary>"));
 
             // 9553: fragments eliminated (volume GUID) → 9554.
             Command(9553, args =>
@@ -55,7 +55,7 @@ namespace ZalvodorService
                 Reply(9554, "<PerfRel><Volume>" +
                     Element("VolumeID", args[0]) +
                     Element("FragsEliminated", Total(jobs, j => j.FragmentsEliminated)) +
-                    Element("FragsPrevented", Total(jobs, j => j.FragmentsPrevented)) +
+                    Element("FragsPrevented", 0) +
                     "</Volume></PerfRel>");
             });
 
@@ -66,12 +66,7 @@ namespace ZalvodorService
                 StringBuilder xml = new StringBuilder("<FraggedFiles>");
                 foreach (string guid in Guids(args[0]))
                 {
-                    List<SeenFile> seen;
-                    if (!_seenFiles.TryGetValue(guid, out seen))
-                    {
-                        continue;
-                    }
-                    foreach (SeenFile file in seen.Where(f => f.Fragments > 0).OrderByDescending(f => f.Fragments).ThenBy(f => f.Path, StringComparer.Ordinal).Take(RecentlyFraggedFiles))
+                    foreach (SeenFile file in SeenFilesOf(guid).Where(f => f.Fragments > 0).OrderByDescending(f => f.Fragments).ThenBy(f => f.Path, StringComparer.Ordinal).Take(RecentlyFraggedFiles))
                     {
                         xml.Append("<File>")
                            .Append(Element("VolumeID", guid))
@@ -85,36 +80,17 @@ namespace ZalvodorService
             });
         }
 
-        private static List<string> Guids(string list)
-        {
-            return list.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-        }
-
         /// <summary>
         /// The jobs of one volume, or of all volumes when volumeGuid is empty.
         /// </summary>
         private static IEnumerable<JobRecord> JobsOf(string volumeGuid)
         {
-            return _jobs.Where(j => volumeGuid.Length == 0 || String.Equals(j.VolumeGuid, volumeGuid, StringComparison.OrdinalIgnoreCase));
+            return volumeGuid.Length == 0 ? _jobs : JobsOn(new[] { volumeGuid });
         }
 
-        private static JobCounts Counts(JobRecord job)
+        private static DateTime DaysAgo(string days)
         {
-            JobCounts counts;
-            return _jobCounts.TryGetValue(job, out counts) ? counts : new JobCounts();
-        }
-
-        private static ulong Total(IEnumerable<JobRecord> jobs, Func<JobRecord, ulong> value)
-        {
-            return jobs.Aggregate(0UL, (sum, job) => sum + value(job));
-        }
-
-        /// <summary>
-        /// Each fragment eliminated or prevented saves one I/O when its file is read.
-        /// </summary>
-        private static ulong IOsSaved(JobRecord job)
-        {
-            return job.FragmentsEliminated + job.FragmentsPrevented;
+            return DateTime.Now.AddDays(-(double)UInt32.Parse(days));
         }
 
         /// <summary>
@@ -130,38 +106,40 @@ namespace ZalvodorService
             for (int i = 1; i <= points; i++)
             {
                 DateTime end = start.AddDays(i * unitDays);
-                List<JobRecord> system = _jobs.Where(j => j.Finished >= start && j.Finished < end).ToList();
+                List<JobRecord> system = JobsSince(start).Where(j => j.Finished < end).ToList();
                 List<JobRecord> volume = system.Intersect(JobsOf(volumeGuid)).ToList();
                 xml.Append("<Point>")
                    .Append(Element("CumFragmentsEliminated", Total(volume, j => j.FragmentsEliminated)))
-                   .Append(Element("WRCumFragsPrevented", Total(volume, j => j.FragmentsPrevented)))
-                   .Append(Element("IOsSaved", Total(volume, IOsSaved)))
+                   .Append(Element("WRCumFragsPrevented", 0))
+                   .Append(Element("IOsSaved", Total(volume, j => j.FragmentsEliminated)))
                    .Append(Element("SysCumFragmentsEliminated", Total(system, j => j.FragmentsEliminated)))
-                   .Append(Element("SysWRCumFragsPrevented", Total(system, j => j.FragmentsPrevented)))
-                   .Append(Element("SysHighestTotalExcessFragments", system.Select(j => Counts(j).ExcessFragments).DefaultIfEmpty(0UL).Max()))
-                   .Append(Element("SysIOsSaved", Total(system, IOsSaved)))
+                   .Append(Element("SysWRCumFragsPrevented", 0))
+                   .Append(Element("SysHighestTotalExcessFragments", system.Select(j => j.ExcessFragments).DefaultIfEmpty(0UL).Max()))
+                   .Append(Element("SysIOsSaved", Total(system, j => j.FragmentsEliminated)))
                    .Append("</Point>");
             }
             return xml.Append("</History>").ToString();
         }
 
         /// <summary>
-        /// Read time improvement: a file in n + 1 pieces takes n + 1 reads, and one once whole, so
-        /// the defragmented files need eliminated / (files + eliminated) fewer reads.
+        /// A volume's read/write summary over the jobs given. Read time improvement: a file in
+        /// n + 1 pieces takes n + 1 reads, and one once whole, so the defragmented files need
+        /// eliminated / (files + eliminated) fewer reads. Each fragment eliminated saves one I/O
+        /// when its file is read.
         /// </summary>
-        private static string RwSummaryXml(string volumeGuid, uint days)
+        private static string VolumeSummaryXml(string volumeGuid, IEnumerable<JobRecord> jobs)
         {
-            DateTime since = DateTime.Now.AddDays(-(double)days);
-            List<JobRecord> jobs = JobsOf(volumeGuid).Where(j => j.Finished >= since).ToList();
-            ulong eliminated = Total(jobs, j => j.FragmentsEliminated);
-            ulong files = Total(jobs.Where(j => j.JobType == JobDefrag), j => j.FilesProcessed);
+            List<JobRecord> volume = jobs.Intersect(JobsOf(volumeGuid)).ToList();
+            ulong eliminated = Total(volume, j => j.FragmentsEliminated);
+            ulong files = Total(volume.Where(j => j.JobType == JobDefrag), j => j.FilesProcessed);
             return "<Volume>" +
                 Element("VolumeID", volumeGuid) +
-                Element("PctReadTimeImprovement", files + eliminated == 0 ? 0 : eliminated * 100 / (files + eliminated)) +
+                Element("IOsSaved", eliminated) +
+                Element("PctReadTimeImprovement", Percent(eliminated, files + eliminated)) +
                 Element("PRCumulativeFragsEliminated", eliminated) +
                 // No job of the stand-in defragments files as they are written.
                 Element("PRCumulativeFragsEliminatedByJIT", 0) +
-                Element("RWCumulativeFragsPrevented", Total(jobs, j => j.FragmentsPrevented)) +
+                Element("RWCumulativeFragsPrevented", 0) +
                 "</Volume>";
         }
     }

@@ -13,30 +13,6 @@ namespace ZalvodorService
 {
     public static partial class Service
     {
-        private class JobTotals
-        {
-            public ulong Files;
-            public ulong Eliminated;
-            public ulong Prevented;
-
-            public ulong Excess { get { return Eliminated + Prevented; } }
-
-            public JobTotals(IEnumerable<JobRecord> jobs)
-            {
-                foreach (JobRecord job in jobs)
-                {
-                    Files += job.FilesProcessed;
-                    Eliminated += job.FragmentsEliminated;
-                    Prevented += job.FragmentsPrevented;
-                }
-            }
-        }
-
-        private static IEnumerable<JobRecord> JobsOn(IEnumerable<string> volumeGuids)
-        {
-            return _jobs.Where(j => volumeGuids.Contains(j.VolumeGuid, StringComparer.OrdinalIgnoreCase));
-        }
-
         private static uint Percent(ulong part, ulong whole)
         {
             return whole == 0 ? 0 : (uint)Math.Min(100, part * 100 / whole);
@@ -44,45 +20,35 @@ namespace ZalvodorService
 
         static partial void RegisterPerfReports()
         {
-            // 9601: active report for the comma-separated volume GUIDs → 9602.
-            Command(9601, args =>
-            {
-                StringBuilder xml = new StringBuilder("<PerfReport>");
-                foreach (string guid in args[0].Split(','))
-                {
-                    JobTotals totals = new JobTotals(JobsOn(new[] { guid }));
-                    xml.Append("<Volume>")
-                       .Append(Element("VolumeID", guid))
-                       .Append(Element("IOsSaved", totals.Excess))
-                       .Append(Element("PctReadTimeImprovement", Percent(totals.Excess, totals.Files + totals.Excess)))
-                       .Append(Element("PRCumulativeFragsEliminated", totals.Eliminated))
-                       .Append(Element("PRCumulativeFragsEliminatedByJIT", 0))
-                       .Append(Element("RWCumulativeFragsPrevented", totals.Prevented))
-                       .Append("</Volume>");
-                }
-                Reply(9602, xml.Append("</PerfReport>").ToString());
-            });
+            // 9601: active report for the comma-separated volume GUIDs → 9602, the read/write
+            // summary of each over all its jobs.
+            Command(9601, args => Reply(9602, "<PerfReport>" + String.Concat(Guids(args[0]).Select(guid => VolumeSummaryXml(guid, _jobs))) + "</PerfReport>"));
 
             // 9603: expired report for the comma-separated volume GUIDs → 9604. With the product
             // active only the fragments the jobs eliminated made files perform low.
             Command(9603, args =>
             {
-                string[] guids = args[0].Split(',');
-                JobTotals all = new JobTotals(JobsOn(guids));
+                List<string> guids = Guids(args[0]);
+                List<JobRecord> all = JobsOn(guids).ToList();
+                ulong allFiles = Total(all, j => j.FilesProcessed);
+                // Without prevented fragments the files perform as low after expiry as now.
+                uint lowPerformingFiles = Percent(Math.Min(allFiles, Total(all, j => j.FragmentsEliminated)), allFiles);
                 StringBuilder xml = new StringBuilder("<PerfReport><Header>")
-                    .Append(Element("PctLowPerfFileAfterInstall", Percent(Math.Min(all.Files, all.Eliminated), all.Files)))
-                    .Append(Element("PctLowPerfFileAfterExpire", Percent(Math.Min(all.Files, all.Excess), all.Files)))
+                    .Append(Element("PctLowPerfFileAfterInstall", lowPerformingFiles))
+                    .Append(Element("PctLowPerfFileAfterExpire", lowPerformingFiles))
                     .Append("</Header>");
                 foreach (string guid in guids)
                 {
-                    JobTotals totals = new JobTotals(JobsOn(new[] { guid }));
-                    ulong filesWithLoss = Math.Min(totals.Files, totals.Excess);
+                    List<JobRecord> jobs = JobsOn(new[] { guid }).ToList();
+                    ulong files = Total(jobs, j => j.FilesProcessed);
+                    ulong excess = Total(jobs, j => j.FragmentsEliminated);
+                    ulong filesWithLoss = Math.Min(files, excess);
                     xml.Append("<Volume>")
                        .Append(Element("VolumeID", guid))
                        .Append(Element("FileWithPerfLoss", filesWithLoss))
-                       .Append(Element("PctFileFragmentation", Percent(filesWithLoss, totals.Files)))
-                       .Append(Element("TotalExcessFragments", totals.Excess))
-                       .Append(Element("PctLowPerfFS", Percent(totals.Prevented, totals.Excess)))
+                       .Append(Element("PctFileFragmentation", Percent(filesWithLoss, files)))
+                       .Append(Element("TotalExcessFragments", excess))
+                       .Append(Element("PctLowPerfFS", 0))
                        .Append("</Volume>");
                 }
                 Reply(9604, xml.Append("</PerfReport>").ToString());
@@ -91,14 +57,13 @@ namespace ZalvodorService
             // 9597: time spent handling fragments by the jobs of the last rangeDays days → 9598.
             Command(9597, args =>
             {
-                DateTime since = DateTime.Now.AddDays(-(double)UInt32.Parse(args[0]));
-                List<JobRecord> jobs = _jobs.Where(j => j.Finished >= since).ToList();
+                List<JobRecord> jobs = JobsSince(DaysAgo(args[0])).ToList();
                 double milliseconds = jobs.Sum(j => (j.Finished - j.Started).TotalMilliseconds);
                 Reply(9598, "<FragAverageTime><HandleFrag>" +
                     Element("FragHandleTimeJIT", 0) +
                     Element("FragsHandled", 0) +
                     Element("FragHandleTimeLegacy", (ulong)milliseconds) +
-                    Element("FragsEliminatedLegacy", new JobTotals(jobs).Eliminated) +
+                    Element("FragsEliminatedLegacy", Total(jobs, j => j.FragmentsEliminated)) +
                     "</HandleFrag></FragAverageTime>");
             });
         }

@@ -11,6 +11,7 @@ namespace ZalvodorService
     public static partial class Service
     {
         public const string TrialStartFileName = "trial-start.txt";
+        private const string DateFormat = "yyyy-MM-dd";
         private const int TotalTrialDays = 30;
         // The edition code as the UI's EditionHelper numbers them: 4 is the Pro edition.
         private const uint ProductEdition = 4;
@@ -30,9 +31,9 @@ namespace ZalvodorService
             string path = Path.Combine(StateFolder, TrialStartFileName);
             if (!File.Exists(path))
             {
-                File.WriteAllText(path, DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+                File.WriteAllText(path, DateTime.Today.ToString(DateFormat, CultureInfo.InvariantCulture));
             }
-            return DateTime.ParseExact(File.ReadAllText(path).Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            return DateTime.ParseExact(File.ReadAllText(path).Trim(), DateFormat, CultureInfo.InvariantCulture);
         }
 
         private static int TrialDaysLeft(DateTime start)
@@ -86,9 +87,9 @@ namespace ZalvodorService
                 Reply(8235, ProductDataXml());
             });
             Command(9462, args => Reply(9463, "<Product>" +
-                Element("ExpirationDate", TrialStart().AddDays(TotalTrialDays).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)) + "</Product>"));
+                Element("ExpirationDate", TrialStart().AddDays(TotalTrialDays).ToString(DateFormat, CultureInfo.InvariantCulture)) + "</Product>"));
             Command(9464, args => Reply(9465, "<Product>" +
-                Element("InstallDate", TrialStart().ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)) + "</Product>"));
+                Element("InstallDate", TrialStart().ToString(DateFormat, CultureInfo.InvariantCulture)) + "</Product>"));
             Command(9460, args => ReplyUrl(9461, "profile"));
             Command(9474, args => ReplyUrl(9475, "feedback"));
             Command(8214, args => ReplyUrl(8215, "store"));

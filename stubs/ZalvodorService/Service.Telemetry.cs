@@ -43,9 +43,8 @@ namespace ZalvodorService
         {
             bool enabled = _telemetryLevel != TelemetryDisabled;
             DateTime since = DateTime.Now.AddHours(-24);
-            List<JobRecord> jobs = enabled ? _jobs.Where(j => j.Finished >= since).ToList() : new List<JobRecord>();
-            List<SeenFile> files = jobs.Select(j => j.VolumeGuid).Distinct()
-                .SelectMany(guid => _seenFiles.ContainsKey(guid) ? _seenFiles[guid] : new List<SeenFile>()).ToList();
+            List<JobRecord> jobs = enabled ? JobsSince(since).ToList() : new List<JobRecord>();
+            List<SeenFile> files = jobs.Select(j => j.VolumeGuid).Distinct().SelectMany(SeenFilesOf).ToList();
             double peak = jobs.Select(j => j.CpuPercent).DefaultIfEmpty(0).Max();
             uint average = (uint)jobs.Select(j => j.CpuPercent).DefaultIfEmpty(0).Average();
             string engine = Process.GetCurrentProcess().ProcessName;
@@ -57,9 +56,9 @@ namespace ZalvodorService
                 Element("telemetryDataStatus", enabled ? 0 : 1) +
                 Element("ExcessiveCPUUsage", Bool(peak >= ExcessiveCpuPercent)) +
                 Element("IODataUnavailable", Bool(jobs.Count == 0)) +
-                TelemetryList("ExcessiveCpuUsageProcessList", peak >= HighCpuPercent,
+                ItemList("ExcessiveCpuUsageProcessList", peak >= HighCpuPercent,
                     EscapedElement("Name", engine) + Element("PeakPercentage", (uint)peak)) +
-                TelemetryList("trendsAndAlertsVolumeList", (enabled ? Volumes() : new List<Volume>()).Select(v =>
+                ItemList("trendsAndAlertsVolumeList", (enabled ? Volumes() : new List<Volume>()).Select(v =>
                     EscapedElement("Name", v.Name) +
                     Element("UsedSpace", v.Size - v.FreeSpace) +
                     Element("Size", v.Size) +
@@ -67,38 +66,23 @@ namespace ZalvodorService
                     Element("DiskSizeGrowthLevel", 0) +
                     Element("IO_ThroughputLevel", 0) +
                     Element("IO_ThroughputSpike", 0))) +
-                TelemetryList("cpu_UsageList", Enumerable.Range(0, enabled ? 24 : 0).Select(hour =>
+                ItemList("cpu_UsageList", Enumerable.Range(0, enabled ? 24 : 0).Select(hour =>
                     Element("Hour", hour) +
                     Element("Percentage", (uint)jobs.Where(j => j.Started.Hour == hour).Select(j => j.CpuPercent).DefaultIfEmpty(0).Average()))) +
-                TelemetryList("io_activityList", Enumerable.Range(0, enabled ? 24 : 0).Select(hour =>
+                ItemList("io_activityList", Enumerable.Range(0, enabled ? 24 : 0).Select(hour =>
                     Element("Hour", hour) +
                     Element("TotalNumberOfIOs", Total(jobs.Where(j => j.Started.Hour == hour), j => j.IOs)))) +
-                TelemetryList("pwhru_cpu_UsageList", jobs.Count > 0,
+                ItemList("pwhru_cpu_UsageList", jobs.Count > 0,
                     EscapedElement("Name", engine) + EscapedElement("Description", engineDescription) + Element("Percentage", average)) +
-                TelemetryList("pwhru_io_UsageList", jobs.Count > 0,
+                ItemList("pwhru_io_UsageList", jobs.Count > 0,
                     EscapedElement("Name", engine) + EscapedElement("Description", engineDescription) + Element("CumulativeIOs", Total(jobs, j => j.IOs))) +
-                TelemetryList("pwhru_splitIo_UsageList", jobs.Count > 0,
-                    EscapedElement("Name", engine) + EscapedElement("Description", engineDescription) + Element("SplitIOs", Total(jobs, j => Counts(j).ExcessFragments))) +
-                TelemetryList("ftwhr_io_UsageList", fileTypes.OrderByDescending(t => t.Files).ThenBy(t => t.Name, StringComparer.Ordinal).Take(TopFileTypes).Select(t =>
+                ItemList("pwhru_splitIo_UsageList", jobs.Count > 0,
+                    EscapedElement("Name", engine) + EscapedElement("Description", engineDescription) + Element("SplitIOs", Total(jobs, j => j.ExcessFragments))) +
+                ItemList("ftwhr_io_UsageList", fileTypes.OrderByDescending(t => t.Files).ThenBy(t => t.Name, StringComparer.Ordinal).Take(TopFileTypes).Select(t =>
                     EscapedElement("Name", t.Name) + EscapedElement("Description", t.Files + " files") + Element("CumulativeIOs", t.Files))) +
-                TelemetryList("ftwhr_splitIo_UsageList", fileTypes.Where(t => t.Fragments > 0).OrderByDescending(t => t.Fragments).ThenBy(t => t.Name, StringComparer.Ordinal).Take(TopFileTypes).Select(t =>
+                ItemList("ftwhr_splitIo_UsageList", fileTypes.Where(t => t.Fragments > 0).OrderByDescending(t => t.Fragments).ThenBy(t => t.Name, StringComparer.Ordinal).Take(TopFileTypes).Select(t =>
                     EscapedElement("Name", t.Name) + EscapedElement("Description", t.Files + " files") + Element("SplitIOs", t.Fragments))) +
                 "</Telemetry>";
-        }
-
-        private static string TelemetryList(string name, IEnumerable<string> items)
-        {
-            StringBuilder xml = new StringBuilder("<" + name + ">");
-            foreach (string item in items)
-            {
-                xml.Append("<Item>").Append(item).Append("</Item>");
-            }
-            return xml.Append("</" + name + ">").ToString();
-        }
-
-        private static string TelemetryList(string name, bool hasItem, string item)
-        {
-            return TelemetryList(name, hasItem ? new[] { item } : new string[0]);
         }
     }
 }

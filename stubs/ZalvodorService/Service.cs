@@ -26,7 +26,8 @@ namespace ZalvodorService
 
         /// <summary>
         /// One engine job the service ran; the job log, history, performance and telemetry
-        /// answers are counted from these, so they start at zero.
+        /// answers are counted from these, so they start at zero. Nothing in the stand-in
+        /// prevents fragments as files are written, so every "prevented" figure is zero.
         /// </summary>
         internal class JobRecord
         {
@@ -36,12 +37,36 @@ namespace ZalvodorService
             public DateTime Finished;
             public ulong FilesProcessed;
             public ulong FragmentsEliminated;
-            public ulong FragmentsPrevented;
+            public ulong ExcessFragments;
+            public ulong ClustersReclaimed;
             public ulong IOs;
             public double CpuPercent;
         }
 
         internal static readonly List<JobRecord> _jobs = new List<JobRecord>();
+
+        /// <summary>
+        /// The jobs of the listed volumes.
+        /// </summary>
+        private static IEnumerable<JobRecord> JobsOn(IEnumerable<string> volumeGuids)
+        {
+            return _jobs.Where(j => volumeGuids.Contains(j.VolumeGuid, StringComparer.OrdinalIgnoreCase));
+        }
+
+        private static IEnumerable<JobRecord> JobsSince(DateTime since)
+        {
+            return _jobs.Where(j => j.Finished >= since);
+        }
+
+        private static ulong Total(IEnumerable<JobRecord> jobs, Func<JobRecord, ulong> value)
+        {
+            return jobs.Aggregate(0UL, (sum, job) => sum + value(job));
+        }
+
+        private static List<string> Guids(string list)
+        {
+            return list.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+        }
 
         static Service()
         {
@@ -172,6 +197,19 @@ namespace ZalvodorService
         internal static string EscapedElement(string name, string value)
         {
             return Element(name, SecurityElement.Escape(value ?? String.Empty));
+        }
+
+        /// <summary>
+        /// A list element with one Item element around each entry.
+        /// </summary>
+        internal static string ItemList(string name, IEnumerable<string> items)
+        {
+            return "<" + name + ">" + String.Concat(items.Select(item => "<Item>" + item + "</Item>")) + "</" + name + ">";
+        }
+
+        internal static string ItemList(string name, bool hasItem, string item)
+        {
+            return ItemList(name, hasItem ? new[] { item } : new string[0]);
         }
 
         internal static string Bool(bool value)
