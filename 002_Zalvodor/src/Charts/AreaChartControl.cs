@@ -34,10 +34,12 @@ namespace Zalvodor.Charts
                 return;
 
             double step = points > 1 ? plot.Width / (points - 1) : 0;
+            var below = new double[points];
             for (int s = 0; s < ChartSeriesData.Count; s++)
             {
-                double[] below = StackedTotals(s);
-                double[] top = StackedTotals(s + 1);
+                var top = (double[])below.Clone();
+                for (int i = 0; i < ChartSeriesData[s].Count; i++)
+                    top[i] += ChartSeriesData[s][i].Value;
                 var outline = new List<Point>();
                 for (int i = 0; i < points; i++)
                     outline.Add(new Point(plot.Left + i * step, toY(top[i])));
@@ -48,6 +50,7 @@ namespace Zalvodor.Charts
                 Brush fill = config != null ? config.FillColor : TickmarkBrush;
                 Pen pen = config != null && config.Color != null ? new Pen(config.Color, config.StrokeThickness) : null;
                 dc.DrawGeometry(fill, pen, Polygon(outline.ToArray()));
+                below = top;
             }
         }
 

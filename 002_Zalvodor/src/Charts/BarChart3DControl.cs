@@ -54,15 +54,13 @@ namespace Zalvodor.Charts
         }
 
         /// <summary>
-        /// The last point index; a longer series widens the chart to fit.
+        /// The owners set MaxX to the last point index of their vertical charts, which the
+        /// longest series gives anyway, and to the top of the value scale of the horizontal one;
+        /// neither is needed to draw. So are the value-axis settings below: whether the chart
+        /// picks the scale, the ticks on it, its start, the text of its labels and whether they
+        /// stand upright.
         /// </summary>
         public double MaxX { get; set; }
-
-        /// <summary>
-        /// The scale of a horizontal chart's value axis as its owner sets it: whether the chart
-        /// picks it, the ticks on it, its start, the text of its labels and whether they stand
-        /// upright.
-        /// </summary>
         public bool AutoScale { get; set; }
         public int NumScaleTicks { get; set; }
         public double MinX { get; set; }
@@ -76,7 +74,7 @@ namespace Zalvodor.Charts
 
         protected override void DrawSeries(DrawingContext dc, Rect plot, Func<double, double> toY)
         {
-            int slots = Math.Max((int)MaxX + 1, ChartSeriesData.Select(series => series.Count).DefaultIfEmpty(0).Max());
+            int slots = ChartSeriesData.Select(series => series.Count).DefaultIfEmpty(0).Max();
             if (slots <= 0 || ChartSeriesData.Count == 0)
                 return;
 
@@ -87,7 +85,7 @@ namespace Zalvodor.Charts
             for (int s = 0; s < ChartSeriesData.Count; s++)
             {
                 BarChartSeries3D config = ChartSeriesConfig.Count == 0 ? null : ChartSeriesConfig[Math.Min(s, ChartSeriesConfig.Count - 1)];
-                for (int i = 0; i < ChartSeriesData[s].Count && i < slots; i++)
+                for (int i = 0; i < ChartSeriesData[s].Count; i++)
                 {
                     double left = plot.Left + i * slotWidth + slotWidth * 0.2 + s * barWidth;
                     DrawBar(dc, config, left, toY(ChartSeriesData[s][i].Value), barWidth - depth, plot.Bottom, depth);

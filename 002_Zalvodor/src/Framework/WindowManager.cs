@@ -1,6 +1,7 @@
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Windows;
+using Zalvodor.Utils;
 
 namespace Zalvodor.Framework
 {
@@ -26,8 +27,8 @@ namespace Zalvodor.Framework
         public bool ShowDialog(object viewModel)
         {
             Window window = CreateWindow(viewModel);
-            Window owner = Application.Current == null ? null : Application.Current.MainWindow;
-            if (owner != null && owner != window && owner.IsVisible)
+            Window owner = WindowExtensions.VisibleMainWindow();
+            if (owner != null && owner != window)
                 window.Owner = owner;
             return window.ShowDialog() == true;
         }

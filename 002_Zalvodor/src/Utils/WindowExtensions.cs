@@ -8,6 +8,15 @@ namespace Zalvodor.Utils
     public static class WindowExtensions
     {
         /// <summary>
+        /// The main window when it is showing, as the owner of a dialog; else null.
+        /// </summary>
+        public static Window VisibleMainWindow()
+        {
+            Window main = Application.Current == null ? null : Application.Current.MainWindow;
+            return main != null && main.IsVisible ? main : null;
+        }
+
+        /// <summary>
         /// Nothing persists a window's size, so this restores a minimised window to normal and
         /// keeps the window, widened to its minimum, inside the work area.
         /// </summary>

@@ -62,10 +62,11 @@ namespace Zalvodor.ViewModels
                     _volumeDataManager.volumeRWData.TryGetValue(_volumeGuid, out summary);
                 }
 
-                _preventedByIntelliWrite = summary == null ? 0 : summary.RWCumulativeFragsPrevented;
-                _eliminatedByInstantDefragmentation = summary == null ? 0 : summary.PRCumulativeFragsEliminatedByJIT;
-                _eliminatedByDefragmentation = summary == null ? 0 : summary.PRCumulativeFragsEliminated;
-                _readTimeImprovement = summary == null ? 0 : summary.PctReadTimeImprovement / 100.0;
+                summary = summary ?? new VOLUME_RW_SUMMARY();
+                _preventedByIntelliWrite = summary.RWCumulativeFragsPrevented;
+                _eliminatedByInstantDefragmentation = summary.PRCumulativeFragsEliminatedByJIT;
+                _eliminatedByDefragmentation = summary.PRCumulativeFragsEliminated;
+                _readTimeImprovement = summary.PctReadTimeImprovement / 100.0;
             }
 
             NotifyAllPropertiesChange();
@@ -82,6 +83,11 @@ namespace Zalvodor.ViewModels
         private double ShareOf(ulong count)
         {
             return Total == 0 ? 0 : (double)count / Total;
+        }
+
+        public ulong PreventedByIntelliWriteCount
+        {
+            get { return _preventedByIntelliWrite; }
         }
 
         public string PreventedByIntelliWrite

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Zalvodor.Core;
 using Zalvodor.Framework;
@@ -13,9 +12,6 @@ namespace Zalvodor.ViewModels
     public class ExpiredVolumeListDetails : List<TrialwareExpiredVolumeDetail>
     {
         private readonly PerfReportDataManager _perfReportDataManager;
-
-        public event Action Updated;
-        public bool IsDataAvailable { get; private set; }
 
         /// <summary>
         /// The handler is attached to a static event and never removed, as in
@@ -52,9 +48,6 @@ namespace Zalvodor.ViewModels
                 }
             }
             LogHelper.Log("After:   ExpiredVolumeListDetails.UpdateData(): PerfReportDataManager.PerfExpiredVolumeDataLock");
-
-            IsDataAvailable = true;
-            Execute.OnUIThread(Updated);
         }
     }
 }

@@ -84,7 +84,10 @@ namespace Zalvodor.ViewModels
         /// <summary>
         /// The system's read/write access time improvement as a fraction, e.g. 0.25 for 25 %.
         /// </summary>
-        public double SystemReadWriteAccessTimeImprovement { get; private set; }
+        public double SystemReadWriteAccessTimeImprovement
+        {
+            get { return DefragmentationStats.CurrentAccessTimeImprovementPercentValue; }
+        }
 
         /// <summary>
         /// The fragments IntelliWrite prevented since the previous summary.
@@ -120,13 +123,7 @@ namespace Zalvodor.ViewModels
         {
             LogHelper.Log(LogLevel.Verbose, "<-- API Callback: VolumeDataManager.OnUpdatedRwSummaryData (StatManager)");
             DefragmentationStats.Update();
-
-            ulong prevented;
-            lock (_volumeDataManager.VolumeRWDataLock)
-            {
-                SystemReadWriteAccessTimeImprovement = _volumeDataManager.RWSummaryData.PctReadTimeImprovement / 100.0;
-                prevented = _volumeDataManager.RWSummaryData.RWCumulativeFragsPrevented;
-            }
+            ulong prevented = DefragmentationStats.PreventedByIntelliWriteCount;
 
             // The summary covers a moving window, so a count lower than the last one shows as 0.
             FragmentationPreventedCurrentStat = _lastFragmentsPrevented.HasValue && prevented > _lastFragmentsPrevented.Value
@@ -176,13 +173,8 @@ namespace Zalvodor.ViewModels
             LogHelper.Log(LogLevel.Verbose, "<-- API Callback: VolumeDataManager.OnUpdatedMostRecFragFiles (StatManager)");
             lock (_volumeDataManager.MostRecFragFilesLock)
             {
-                RecentDefragmentedFiles = _volumeDataManager.mostRecFragFiles.Select(file => new FragmentedFileInfo
-                {
-                    FilePath = file.FilePath,
-                    Volume = _settingsManager.GetVolumeName(file.VolumeID),
-                    FragmentsText = file.Fragments.ToString("n0"),
-                    FileSize = file.FileSize.ToFileSize()
-                }).ToList();
+                RecentDefragmentedFiles = _volumeDataManager.mostRecFragFiles
+                    .Select(file => VolumeViewModel.ToFragmentedFileInfo(file, _settingsManager.GetVolumeName(file.VolumeID))).ToList();
             }
             Execute.OnUIThread(RecentlyFragmentedFilesUpdate);
         }

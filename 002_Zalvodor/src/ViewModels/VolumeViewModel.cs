@@ -743,15 +743,23 @@ namespace Zalvodor.ViewModels
             {
                 lock (_volumeDataManager.MostRecFragFilesLock)
                 {
-                    return _volumeDataManager.mostRecFragFiles.Where(f => f.VolumeID == GUID).Select(f => new FragmentedFileInfo
-                    {
-                        FilePath = f.FilePath,
-                        Volume = Volume,
-                        FragmentsText = f.Fragments.ToString("n0"),
-                        FileSize = f.FileSize.ToFileSize()
-                    }).ToList();
+                    return _volumeDataManager.mostRecFragFiles.Where(f => f.VolumeID == GUID).Select(f => ToFragmentedFileInfo(f, Volume)).ToList();
                 }
             }
+        }
+
+        /// <summary>
+        /// The row of one of the engine's recently fragmented files, on the volume named.
+        /// </summary>
+        internal static FragmentedFileInfo ToFragmentedFileInfo(FRAGGED_FILE file, string volume)
+        {
+            return new FragmentedFileInfo
+            {
+                FilePath = file.FilePath,
+                Volume = volume,
+                FragmentsText = file.Fragments.ToString("n0"),
+                FileSize = file.FileSize.ToFileSize()
+            };
         }
 
         /// <summary>

@@ -18,7 +18,13 @@ namespace Zalvodor.Views
             DataContextChanged += (sender, args) =>
             {
                 _viewModel = (AdvancedVolumeConfigurationViewModel)DataContext;
-                _viewModel.Schedule.PropertyChanged += (s, e) => ShowSchedule();
+                // The grid shows the week or the dates and the exclusion spans; the enabled state
+                // is bound, and a change of the selected volumes also announces their spans.
+                _viewModel.Schedule.PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName != nameof(Schedule.IsEnabled) && e.PropertyName != nameof(Schedule.SelectedVolumes))
+                        ShowSchedule();
+                };
             };
             // A PasswordBox cannot be bound, so the passwords are copied in and out here.
             Loaded += (sender, args) =>

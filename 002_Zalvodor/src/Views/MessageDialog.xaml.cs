@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
+using Zalvodor.Utils;
 
 namespace Zalvodor.Views
 {
@@ -55,9 +56,7 @@ namespace Zalvodor.Views
         {
             var dialog = new MessageDialog(title, message, details, img, btns, button1Text, button2Text);
 
-            if (owner == null && Application.Current != null && Application.Current.MainWindow != null
-                && Application.Current.MainWindow.IsVisible)
-                owner = Application.Current.MainWindow;
+            owner = owner ?? WindowExtensions.VisibleMainWindow();
             if (owner != null)
                 dialog.Owner = owner;
             else

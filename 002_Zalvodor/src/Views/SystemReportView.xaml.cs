@@ -14,9 +14,18 @@ namespace Zalvodor.Views
             {
                 _viewModel = (SystemReportViewModel)DataContext;
                 _viewModel.Updated += UpdateUI;
-                _viewModel.FragmentationLogUpdated += UpdateUI;
+                _viewModel.FragmentationLogUpdated += UpdateLog;
             };
-            Loaded += (sender, args) => UpdateUI();
+            Loaded += (sender, args) =>
+            {
+                UpdateUI();
+                UpdateLog();
+            };
+        }
+
+        private void UpdateLog()
+        {
+            DailyFragmentationLogList.UpdateList(_viewModel.FragmentationLog);
         }
 
         private void UpdateUI()
@@ -30,7 +39,6 @@ namespace Zalvodor.Views
             if (_viewModel.DiskAccessesSavedSeries != null)
                 DiskAccessSavedChart.ProvideChartData(_viewModel.DiskAccessesSavedSeries);
 
-            DailyFragmentationLogList.UpdateList(_viewModel.FragmentationLog);
             defragmentationStatsControl.UpdateUI();
         }
     }

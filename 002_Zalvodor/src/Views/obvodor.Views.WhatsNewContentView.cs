@@ -2,7 +2,7 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Interop;
+using Zalvodor.ViewModels;
 
 namespace Zalvodor.Views
 {
@@ -27,9 +27,9 @@ namespace Zalvodor.Views
         parent = (FrameworkElement)parent.Parent;
         window = parent as Window;
       };
-      // Reaching the top without a Window leaves nothing to close; embedded in the shell (no
-      // modal dialog) there is no DialogResult to set.
-      if (parent == null || !ComponentDispatcher.IsThreadModal)
+      // Reaching the top without a Window leaves nothing to close; embedded in the shell (not
+      // shown as a dialog) there is no DialogResult to set.
+      if (parent == null || ((WhatsNewContentViewModel)DataContext).IsEmbedded)
         return;
 
       window.DialogResult = true;
