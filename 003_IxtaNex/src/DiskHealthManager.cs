@@ -323,13 +323,12 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
 
-            List<HealthAlertHistory> alerts = new List<HealthAlertHistory>();
-            foreach (XmlNode item in xmlDoc.SelectNodes("//Alert"))
+            List<HealthAlertHistory> alerts = XmlHelper.ReadList(xmlDoc, "//Alert", item =>
             {
                 HealthAlertHistory alert = new HealthAlertHistory();
                 ReadFields(item, alert);
-                alerts.Add(alert);
-            }
+                return alert;
+            });
 
             lock (HealthAlertHistoryLock)
             {

@@ -44,22 +44,6 @@ namespace IxtaNex
         public static event UpdateEventHandler OnUpdatedDirContentData;
         #endregion
 
-        /// <summary>
-        /// Reads each Item element of a reply.
-        /// </summary>
-        private static List<T> ReadItems<T>(string xml, Func<XmlNode, T> read)
-        {
-            XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml(xml);
-
-            List<T> items = new List<T>();
-            foreach (XmlNode item in xmlDoc.SelectNodes("//Item"))
-            {
-                items.Add(read(item));
-            }
-            return items;
-        }
-
         #region Exclusions
         protected void getExclusionData(object sender, DkUIEventArgs e)
         {
@@ -68,7 +52,9 @@ namespace IxtaNex
                 return;
             }
 
-            List<ExcData> items = ReadItems(e.CmdXml, item => new ExcData
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(e.CmdXml);
+            List<ExcData> items = XmlHelper.ReadList(xmlDoc, "//Item", item => new ExcData
             {
                 Name = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "Name")),
                 IsDirectory = XmlHelper.GetXmlBoolValue(item, "IsDirectory")
@@ -112,7 +98,9 @@ namespace IxtaNex
                 return;
             }
 
-            List<DIRFILEDATA> items = ReadItems(e.CmdXml, item => new DIRFILEDATA
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(e.CmdXml);
+            List<DIRFILEDATA> items = XmlHelper.ReadList(xmlDoc, "//Item", item => new DIRFILEDATA
             {
                 Name = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "Name")),
                 bDir = XmlHelper.GetXmlBoolValue(item, "bDir")

@@ -59,19 +59,16 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
 
-            ArrayList points = new ArrayList();
-            foreach (XmlNode item in xmlDoc.SelectNodes("//Point"))
+            ArrayList points = new ArrayList(XmlHelper.ReadList(xmlDoc, "//Point", item => new HistoryData
             {
-                HistoryData data = new HistoryData();
-                data.CumFragmentsEliminated = (long)XmlHelper.GetXmlUInt64Value(item, "CumFragmentsEliminated");
-                data.WRCumFragsPrevented = (long)XmlHelper.GetXmlUInt64Value(item, "WRCumFragsPrevented");
-                data.IOsSaved = (long)XmlHelper.GetXmlUInt64Value(item, "IOsSaved");
-                data.SysCumFragmentsEliminated = (long)XmlHelper.GetXmlUInt64Value(item, "SysCumFragmentsEliminated");
-                data.SysWRCumFragsPrevented = (long)XmlHelper.GetXmlUInt64Value(item, "SysWRCumFragsPrevented");
-                data.SysHighestTotalExcessFragments = (long)XmlHelper.GetXmlUInt64Value(item, "SysHighestTotalExcessFragments");
-                data.SysIOsSaved = (long)XmlHelper.GetXmlUInt64Value(item, "SysIOsSaved");
-                points.Add(data);
-            }
+                CumFragmentsEliminated = (long)XmlHelper.GetXmlUInt64Value(item, "CumFragmentsEliminated"),
+                WRCumFragsPrevented = (long)XmlHelper.GetXmlUInt64Value(item, "WRCumFragsPrevented"),
+                IOsSaved = (long)XmlHelper.GetXmlUInt64Value(item, "IOsSaved"),
+                SysCumFragmentsEliminated = (long)XmlHelper.GetXmlUInt64Value(item, "SysCumFragmentsEliminated"),
+                SysWRCumFragsPrevented = (long)XmlHelper.GetXmlUInt64Value(item, "SysWRCumFragsPrevented"),
+                SysHighestTotalExcessFragments = (long)XmlHelper.GetXmlUInt64Value(item, "SysHighestTotalExcessFragments"),
+                SysIOsSaved = (long)XmlHelper.GetXmlUInt64Value(item, "SysIOsSaved")
+            }));
 
             lock (HistoryDataLock)
             {

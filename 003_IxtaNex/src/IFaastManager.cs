@@ -50,17 +50,13 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
 
-            List<FILE_REC_UI> files = new List<FILE_REC_UI>();
-            foreach (XmlNode item in xmlDoc.SelectNodes("//File"))
+            List<FILE_REC_UI> files = XmlHelper.ReadList(xmlDoc, "//File", item => new FILE_REC_UI
             {
-                files.Add(new FILE_REC_UI
-                {
-                    FilePath = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "FilePath")),
-                    bExcOverride = XmlHelper.GetXmlBoolValue(item, "bExcOverride"),
-                    bIsInBuiltInExclusion = XmlHelper.GetXmlBoolValue(item, "bIsInBuiltInExclusion"),
-                    bReconciled = XmlHelper.GetXmlBoolValue(item, "bReconciled")
-                });
-            }
+                FilePath = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "FilePath")),
+                bExcOverride = XmlHelper.GetXmlBoolValue(item, "bExcOverride"),
+                bIsInBuiltInExclusion = XmlHelper.GetXmlBoolValue(item, "bIsInBuiltInExclusion"),
+                bReconciled = XmlHelper.GetXmlBoolValue(item, "bReconciled")
+            });
 
             lock (IfaastListLock)
             {

@@ -63,17 +63,14 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
 
-            List<JOB_LOG_ENTRY> entries = new List<JOB_LOG_ENTRY>();
-            foreach (XmlNode item in xmlDoc.SelectNodes("//Job"))
+            List<JOB_LOG_ENTRY> entries = XmlHelper.ReadList(xmlDoc, "//Job", item => new JOB_LOG_ENTRY
             {
-                JOB_LOG_ENTRY entry = new JOB_LOG_ENTRY();
-                entry.VolumeID = XmlHelper.GetXmlStringValue(item, "VolumeID");
-                entry.Date = DateTime.ParseExact(XmlHelper.GetXmlStringValue(item, "Date"), "yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
-                entry.JobType = (JOBTYPE)XmlHelper.GetXmlUIntValue(item, "JobType");
-                entry.FragmentsPrevented = XmlHelper.GetXmlUInt64Value(item, "FragmentsPrevented");
-                entry.FragmentsEliminated = XmlHelper.GetXmlUInt64Value(item, "FragmentsEliminated");
-                entries.Add(entry);
-            }
+                VolumeID = XmlHelper.GetXmlStringValue(item, "VolumeID"),
+                Date = DateTime.ParseExact(XmlHelper.GetXmlStringValue(item, "Date"), "s", CultureInfo.InvariantCulture),
+                JobType = (JOBTYPE)XmlHelper.GetXmlUIntValue(item, "JobType"),
+                FragmentsPrevented = XmlHelper.GetXmlUInt64Value(item, "FragmentsPrevented"),
+                FragmentsEliminated = XmlHelper.GetXmlUInt64Value(item, "FragmentsEliminated")
+            });
 
             lock (JobLogLock)
             {

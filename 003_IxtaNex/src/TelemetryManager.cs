@@ -14,7 +14,7 @@ namespace IxtaNex
     public class TelemetryManager
     {
         #region constants
-        public const uint CONFIG_SAVE_REQUEST = 9565u;
+        private const uint CONFIG_SAVE_REQUEST = 9565u;
         #endregion
 
         #region fields
@@ -122,12 +122,12 @@ namespace IxtaNex
                 telemetryDataStatus = XmlHelper.GetXmlIntValue(root, "telemetryDataStatus");
                 ExcessiveCPUUsage = XmlHelper.GetXmlBoolValue(root, "ExcessiveCPUUsage");
                 IODataUnavailable = XmlHelper.GetXmlBoolValue(root, "IODataUnavailable");
-                ExcessiveCpuUsageProcessList = Items(root, "ExcessiveCpuUsageProcessList", n => new TrCPU_Usage
+                ExcessiveCpuUsageProcessList = XmlHelper.ReadList(root, "ExcessiveCpuUsageProcessList/Item", n => new TrCPU_Usage
                 {
                     Name = Text(n, "Name"),
                     PeakPercentage = XmlHelper.GetXmlUIntValue(n, "PeakPercentage")
                 });
-                trendsAndAlertsVolumeList = Items(root, "trendsAndAlertsVolumeList", n => new TrVolumeTrends
+                trendsAndAlertsVolumeList = XmlHelper.ReadList(root, "trendsAndAlertsVolumeList/Item", n => new TrVolumeTrends
                 {
                     Name = Text(n, "Name"),
                     UsedSpace = XmlHelper.GetXmlUInt64Value(n, "UsedSpace"),
@@ -137,39 +137,29 @@ namespace IxtaNex
                     IO_ThroughputLevel = XmlHelper.GetXmlIntValue(n, "IO_ThroughputLevel"),
                     IO_ThroughputSpike = XmlHelper.GetXmlIntValue(n, "IO_ThroughputSpike")
                 });
-                cpu_UsageList = Items(root, "cpu_UsageList", n => new TrHourlyCPU_Usage
+                cpu_UsageList = XmlHelper.ReadList(root, "cpu_UsageList/Item", n => new TrHourlyCPU_Usage
                 {
                     Hour = XmlHelper.GetXmlUIntValue(n, "Hour"),
                     Percentage = XmlHelper.GetXmlUIntValue(n, "Percentage")
                 });
-                io_activityList = Items(root, "io_activityList", n => new TrHourlyIO_Activity
+                io_activityList = XmlHelper.ReadList(root, "io_activityList/Item", n => new TrHourlyIO_Activity
                 {
                     Hour = XmlHelper.GetXmlUIntValue(n, "Hour"),
                     TotalNumberOfIOs = XmlHelper.GetXmlUInt64Value(n, "TotalNumberOfIOs")
                 });
-                pwhru_cpu_UsageList = Items(root, "pwhru_cpu_UsageList", n => new TrProcessCPU_Usage
+                pwhru_cpu_UsageList = XmlHelper.ReadList(root, "pwhru_cpu_UsageList/Item", n => new TrProcessCPU_Usage
                 {
                     Name = Text(n, "Name"),
                     Description = Text(n, "Description"),
                     Percentage = XmlHelper.GetXmlUIntValue(n, "Percentage")
                 });
-                pwhru_io_UsageList = Items(root, "pwhru_io_UsageList", IoUsage);
-                ftwhr_io_UsageList = Items(root, "ftwhr_io_UsageList", IoUsage);
-                pwhru_splitIo_UsageList = Items(root, "pwhru_splitIo_UsageList", SplitIoUsage);
-                ftwhr_splitIo_UsageList = Items(root, "ftwhr_splitIo_UsageList", SplitIoUsage);
+                pwhru_io_UsageList = XmlHelper.ReadList(root, "pwhru_io_UsageList/Item", IoUsage);
+                ftwhr_io_UsageList = XmlHelper.ReadList(root, "ftwhr_io_UsageList/Item", IoUsage);
+                pwhru_splitIo_UsageList = XmlHelper.ReadList(root, "pwhru_splitIo_UsageList/Item", SplitIoUsage);
+                ftwhr_splitIo_UsageList = XmlHelper.ReadList(root, "ftwhr_splitIo_UsageList/Item", SplitIoUsage);
             }
 
             Raise(OnUpdatedTelemetryData);
-        }
-
-        private static List<T> Items<T>(XmlNode root, string listName, Func<XmlNode, T> read)
-        {
-            List<T> items = new List<T>();
-            foreach (XmlNode item in root.SelectNodes(listName + "/Item"))
-            {
-                items.Add(read(item));
-            }
-            return items;
         }
 
         private static string Text(XmlNode node, string name)

@@ -10,7 +10,6 @@ namespace IxtaNex
         public JOBTYPE JobType;
         public ENGINE_STATE State;
         public uint ProgressPercent;
-        public ulong FilesProcessed;
         public ulong ExcessFragments;
     }
 }

@@ -15,12 +15,12 @@ namespace IxtaNex
     {
         #region constants
         // Engine commands sent with SendVolumeCommand; an analysis goes through StartAnalysis.
-        public const uint DEFRAG_REQUEST = 8540u;
-        public const uint SPACE_FREE_REQUEST = 8541u;
-        public const uint PAUSE_REQUEST = 8542u;
-        public const uint RESUME_REQUEST = 8543u;
-        public const uint STOP_REQUEST = 8544u;
-        public const uint ENGINE_DATA_REQUEST = 8537u;
+        private const uint DEFRAG_REQUEST = 8540u;
+        private const uint SPACE_FREE_REQUEST = 8541u;
+        private const uint PAUSE_REQUEST = 8542u;
+        private const uint RESUME_REQUEST = 8543u;
+        private const uint STOP_REQUEST = 8544u;
+        private const uint ENGINE_DATA_REQUEST = 8537u;
         #endregion
 
         #region fields
@@ -112,7 +112,6 @@ namespace IxtaNex
                 data.JobType = (JOBTYPE)XmlHelper.GetXmlUIntValue(item, "JobType");
                 data.State = (ENGINE_STATE)XmlHelper.GetXmlUIntValue(item, "State");
                 data.ProgressPercent = XmlHelper.GetXmlUIntValue(item, "ProgressPercent");
-                data.FilesProcessed = XmlHelper.GetXmlUInt64Value(item, "FilesProcessed");
                 data.ExcessFragments = XmlHelper.GetXmlUInt64Value(item, "ExcessFragments");
 
                 lock (DisplayDataLock)
@@ -283,16 +282,13 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
 
-            List<FRAGGED_FILE> files = new List<FRAGGED_FILE>();
-            foreach (XmlNode item in xmlDoc.SelectNodes("//File"))
+            List<FRAGGED_FILE> files = XmlHelper.ReadList(xmlDoc, "//File", item => new FRAGGED_FILE
             {
-                FRAGGED_FILE file = new FRAGGED_FILE();
-                file.VolumeID = XmlHelper.GetXmlStringValue(item, "VolumeID");
-                file.FilePath = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "FilePath"));
-                file.Fragments = XmlHelper.GetXmlUInt64Value(item, "Fragments");
-                file.FileSize = XmlHelper.GetXmlUInt64Value(item, "FileSize");
-                files.Add(file);
-            }
+                VolumeID = XmlHelper.GetXmlStringValue(item, "VolumeID"),
+                FilePath = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "FilePath")),
+                Fragments = XmlHelper.GetXmlUInt64Value(item, "Fragments"),
+                FileSize = XmlHelper.GetXmlUInt64Value(item, "FileSize")
+            });
 
             lock (MostRecFragFilesLock)
             {

@@ -59,21 +59,18 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
 
-            List<VolumeData> volumes = new List<VolumeData>();
-            foreach (XmlNode item in xmlDoc.SelectNodes("//Volume"))
+            List<VolumeData> volumes = XmlHelper.ReadList(xmlDoc, "//Volume", item => new VolumeData
             {
-                VolumeData volume = new VolumeData();
-                volume.VolGUID = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "VolGUID"));
-                volume.DriveLetter = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "DriveLetter"));
-                volume.VolumeLabel = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "VolumeLabel"));
-                volume.FileSystem = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "FileSystem"));
-                volume.DiskSize = XmlHelper.GetXmlUInt64Value(item, "DiskSize");
-                volume.FreeSpace = XmlHelper.GetXmlUInt64Value(item, "FreeSpace");
-                volume.uDriveType = XmlHelper.GetXmlUIntValue(item, "uDriveType");
-                volume.bIsVSSEnabledVol = XmlHelper.GetXmlBoolValue(item, "bIsVSSEnabledVol");
-                volume.bIsSSDRegardlessLicense = XmlHelper.GetXmlBoolValue(item, "bIsSSDRegardlessLicense");
-                volumes.Add(volume);
-            }
+                VolGUID = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "VolGUID")),
+                DriveLetter = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "DriveLetter")),
+                VolumeLabel = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "VolumeLabel")),
+                FileSystem = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "FileSystem")),
+                DiskSize = XmlHelper.GetXmlUInt64Value(item, "DiskSize"),
+                FreeSpace = XmlHelper.GetXmlUInt64Value(item, "FreeSpace"),
+                uDriveType = XmlHelper.GetXmlUIntValue(item, "uDriveType"),
+                bIsVSSEnabledVol = XmlHelper.GetXmlBoolValue(item, "bIsVSSEnabledVol"),
+                bIsSSDRegardlessLicense = XmlHelper.GetXmlBoolValue(item, "bIsSSDRegardlessLicense")
+            });
 
             lock (VolumeListLock)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
 
@@ -51,6 +52,19 @@ namespace IxtaNex
             ulong value;
             UInt64.TryParse(GetXmlStringValue(node, name), NumberStyles.Integer, CultureInfo.InvariantCulture, out value);
             return value;
+        }
+
+        /// <summary>
+        /// Reads each node the XPath selects under node.
+        /// </summary>
+        public static List<T> ReadList<T>(XmlNode node, string xpath, Func<XmlNode, T> read)
+        {
+            List<T> items = new List<T>();
+            foreach (XmlNode item in node.SelectNodes(xpath))
+            {
+                items.Add(read(item));
+            }
+            return items;
         }
 
         /// <summary>

@@ -254,7 +254,6 @@ namespace ZalvodorService
                 Element("JobType", job.Record.JobType) +
                 Element("State", job.State) +
                 Element("ProgressPercent", job.State == StateFinished ? 100 : job.Step * 100 / JobSteps) +
-                Element("FilesProcessed", job.Seen.Count) +
                 Element("ExcessFragments", job.ExcessFragments) +
                 "</Volume>";
         }
