@@ -38,6 +38,7 @@ namespace Zalvodor.Core
                 // the enum are written.
                 LogLevel = LogLevel.Error;
                 
+                Directory.CreateDirectory(Path.GetDirectoryName(LogFilePath));
                 bool appendLog = true;
                 // Daily rotation: a file created before today is truncated instead of appended to.
                 if (File.Exists(LogFilePath) &&

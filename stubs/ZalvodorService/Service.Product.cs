@@ -15,7 +15,7 @@ namespace ZalvodorService
         private const int TotalTrialDays = 30;
         // The edition code as the UI's EditionHelper numbers them: 4 is the Pro edition.
         private const uint ProductEdition = 4;
-        private const string ProductSite = "https://www.zalvodor.com/";
+        private const string ProductSite = "https://www.example.com/zalvodor/";
 
         // Values of the UI's ProductStatus and ManualStatus.
         private const uint InvalidProductKey = 3;

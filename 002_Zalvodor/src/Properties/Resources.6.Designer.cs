@@ -787,6 +787,12 @@ namespace Zalvodor.Properties {
             }
         }
         
+        public static string WhatsNew_Continue_Button_Text {
+            get {
+                return ResourceManager.GetString("WhatsNew_Continue_Button_Text", resourceCulture);
+            }
+        }
+        
         public static string WhatsNew_DiskHealth_Description {
             get {
                 return ResourceManager.GetString("WhatsNew_DiskHealth_Description", resourceCulture);

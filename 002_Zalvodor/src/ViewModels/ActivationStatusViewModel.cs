@@ -68,15 +68,18 @@ namespace Zalvodor.ViewModels
             }
         }
 
+        /// <summary>
+        /// Shown only once a manual attempt has finished: the manual status says nothing about an
+        /// automatic attempt.
+        /// </summary>
         public string ManualActivationFailureMessage
         {
-            get { return _activationData.ManualActivationStatus; }
+            get { return IsManualActivation && !IsActivating ? _activationData.ManualActivationStatus : null; }
         }
 
         public bool IsManualActivation
         {
-            // Always false here, whatever mode the attempt used.
-            get { return false; }
+            get { return _activationData.IsManualActivation; }
         }
     }
 }

@@ -248,7 +248,7 @@ namespace Zalvodor.ViewModels
             Process.Start(ProductData.FeedbackUrl);
         }
 
-        private static ProductData ProductData
+        public ProductData ProductData
         {
             get { return (ProductData)Container.Get<IProductData>(); }
         }

@@ -14,10 +14,10 @@ namespace Zalvodor.Views
     public partial class DebugWindow
     {
         /// <summary>
-        /// Created eagerly by the static initializer, so the first use of this type builds the
-        /// window and resolves its dependencies.
+        /// The window last opened. A closed window can't be shown again, so GetDebugWindow makes a
+        /// new one unless this one is still open.
         /// </summary>
-        private static DebugWindow _debugWindow = new DebugWindow();
+        private static DebugWindow _debugWindow;
         private readonly SettingsManager _settingsManager;
         private readonly VolumeListViewModel _volumeList;
         private readonly VolumeDataManager _volumeDataManager;
@@ -42,7 +42,12 @@ namespace Zalvodor.Views
             _volumeDataManager = VolumeDataManager.GetInstance();
         }
 
-        public static DebugWindow GetDebugWindow() { return _debugWindow; }
+        public static DebugWindow GetDebugWindow()
+        {
+            if (_debugWindow == null || !_debugWindow.IsVisible)
+                _debugWindow = new DebugWindow();
+            return _debugWindow;
+        }
 
         public string DebugText
         {

@@ -41,17 +41,10 @@ namespace Zalvodor.Views
 				NavigateForwardButton.Visibility = Visibility.Collapsed;
 				return;
 			}
-			// Applied once before subscribing so the home highlight is correct on first display.
+			// Applied once before subscribing so the home highlight and the buttons' enabled state
+			// are correct on first display.
 			ViewModelOnNavigated();
 			_viewModel.Navigated += ViewModelOnNavigated;
-
-			// Button enablement changes only on Navigated, so until the first navigation the
-			// buttons keep their default enabled state.
-			_viewModel.Navigated += () =>
-			                        	{
-			                        		NavigateBackButton.IsEnabled = _viewModel.IsNavigateBackEnabled;
-			                        		NavigateForwardButton.IsEnabled = _viewModel.IsNavigateForwardEnabled;
-			                        	};
 
 			NavigateBackButton.Click += (sender, args) => _viewModel.NavigateBack();
 			NavigateForwardButton.Click += (sender, args) => _viewModel.NavigateForward();
@@ -86,6 +79,8 @@ namespace Zalvodor.Views
 			ShowHomePage.Background = _viewModel.IsOnHomePage
 			                          	? new SolidColorBrush(Color.FromArgb(0xff, 0x35, 0x4b, 0x63))
 			                          	: Brushes.Transparent;
+			NavigateBackButton.IsEnabled = _viewModel.IsNavigateBackEnabled;
+			NavigateForwardButton.IsEnabled = _viewModel.IsNavigateForwardEnabled;
 		}
 
 		private void HelpExecuted(object sender, ExecutedRoutedEventArgs e)

@@ -27,9 +27,16 @@ namespace Zalvodor.Views
         parent = (FrameworkElement)parent.Parent;
         window = parent as Window;
       };
-      // Reaching the top without a Window leaves nothing to close; embedded in the shell (not
-      // shown as a dialog) there is no DialogResult to set.
-      if (parent == null || ((WhatsNewContentViewModel)DataContext).IsEmbedded)
+      // Embedded in the shell (not shown as a dialog) there is no DialogResult to set: the shell
+      // goes on to the home page.
+      var viewModel = (WhatsNewContentViewModel)DataContext;
+      if (viewModel.IsEmbedded)
+      {
+        viewModel.Shell.ShowHomePage();
+        return;
+      }
+      // Reaching the top without a Window leaves nothing to close.
+      if (parent == null)
         return;
 
       window.DialogResult = true;
