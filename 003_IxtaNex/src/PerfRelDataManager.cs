@@ -55,6 +55,10 @@ namespace IxtaNex
                 data.VolumeID = XmlHelper.GetXmlStringValue(item, "VolumeID");
                 data.FragsEliminated = XmlHelper.GetXmlUInt64Value(item, "FragsEliminated");
                 data.FragsPrevented = XmlHelper.GetXmlUInt64Value(item, "FragsPrevented");
+                data.FileRecordExaminations = XmlHelper.GetXmlUInt64Value(item, "FileRecordExaminations");
+                data.FragmentedFileExaminations = XmlHelper.GetXmlUInt64Value(item, "FragmentedFileExaminations");
+                data.ContiguousFileExaminations = XmlHelper.GetXmlUInt64Value(item, "ContiguousFileExaminations");
+                data.FilesNotProcessed = XmlHelper.GetXmlUInt64Value(item, "FilesNotProcessed");
 
                 lock (PerfRelDataLock)
                 {

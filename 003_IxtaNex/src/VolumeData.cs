@@ -11,6 +11,7 @@ namespace IxtaNex
         public string FileSystem;
         public ulong FreeSpace;
         public ulong DiskSize;
+        public uint ClusterSize;
         public uint uDriveType;
         public bool bIsVSSEnabledVol;
         public bool bIsSSDRegardlessLicense;

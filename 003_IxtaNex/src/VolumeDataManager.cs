@@ -113,6 +113,7 @@ namespace IxtaNex
                 data.State = (ENGINE_STATE)XmlHelper.GetXmlUIntValue(item, "State");
                 data.ProgressPercent = XmlHelper.GetXmlUIntValue(item, "ProgressPercent");
                 data.ExcessFragments = XmlHelper.GetXmlUInt64Value(item, "ExcessFragments");
+                data.Map = Convert.FromBase64String(XmlHelper.GetXmlStringValue(item, "Map"));
 
                 lock (DisplayDataLock)
                 {

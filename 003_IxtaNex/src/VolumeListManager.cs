@@ -67,6 +67,7 @@ namespace IxtaNex
                 FileSystem = XmlHelper.UnescapeXML(XmlHelper.GetXmlStringValue(item, "FileSystem")),
                 DiskSize = XmlHelper.GetXmlUInt64Value(item, "DiskSize"),
                 FreeSpace = XmlHelper.GetXmlUInt64Value(item, "FreeSpace"),
+                ClusterSize = XmlHelper.GetXmlUIntValue(item, "ClusterSize"),
                 uDriveType = XmlHelper.GetXmlUIntValue(item, "uDriveType"),
                 bIsVSSEnabledVol = XmlHelper.GetXmlBoolValue(item, "bIsVSSEnabledVol"),
                 bIsSSDRegardlessLicense = XmlHelper.GetXmlBoolValue(item, "bIsSSDRegardlessLicense")

@@ -40,6 +40,7 @@ namespace ZalvodorService
             public string Path;
             public long Size;
             public ulong Fragments;
+            public bool IsSystem;
         }
 
         private class EngineJob
@@ -185,6 +186,7 @@ namespace ZalvodorService
             {
                 KeyValuePair<string, bool> entry = job.Pending.Pop();
                 job.Record.IOs++;
+                job.Record.Folders += entry.Value ? 1UL : 0UL;
                 try
                 {
                     if (entry.Value)
@@ -200,9 +202,11 @@ namespace ZalvodorService
                     }
                     else
                     {
-                        long size = new FileInfo(entry.Key).Length;
-                        SeenFile seen = new SeenFile { Path = entry.Key, Size = size, Fragments = (ulong)(size / FragmentSize) };
+                        FileInfo info = new FileInfo(entry.Key);
+                        long size = info.Length;
+                        SeenFile seen = new SeenFile { Path = entry.Key, Size = size, Fragments = (ulong)(size / FragmentSize), IsSystem = (info.Attributes & FileAttributes.System) != 0 };
                         job.Seen.Add(seen);
+                        job.Record.FragmentedFiles += seen.Fragments > 0 ? 1UL : 0UL;
                         job.ExcessFragments += seen.Fragments;
                     }
                 }
@@ -255,6 +259,7 @@ namespace ZalvodorService
                 Element("State", job.State) +
                 Element("ProgressPercent", job.State == StateFinished ? 100 : job.Step * 100 / JobSteps) +
                 Element("ExcessFragments", job.ExcessFragments) +
+                Element("Map", Convert.ToBase64String(VolumeMap(job.Volume, job.Record.JobType == JobSpaceFree ? SeenFilesOf(job.Volume.Guid) : job.Seen, job.Record.JobType == JobDefrag))) +
                 "</Volume>";
         }
     }

@@ -48,7 +48,9 @@ namespace ZalvodorService
             Command(9540, args => Reply(9541, "<RWVolumeSummary>" +
                 String.Concat(Guids(args[0]).Select(guid => VolumeSummaryXml(guid, JobsSince(DaysAgo(args[1]))))) + "</RWVolumeSummary>"));
 
-            // 9553: fragments eliminated (volume GUID) → 9554.
+            // 9553: fragments eliminated (volume GUID) → 9554, with what the volume's jobs examined:
+            // every folder listed and file looked at, the fragmented and the contiguous files, and
+            // the files that could not be read.
             Command(9553, args =>
             {
                 List<JobRecord> jobs = JobsOf(args[0]).ToList();
@@ -56,6 +58,10 @@ namespace ZalvodorService
                     Element("VolumeID", args[0]) +
                     Element("FragsEliminated", Total(jobs, j => j.FragmentsEliminated)) +
                     Element("FragsPrevented", 0) +
+                    Element("FileRecordExaminations", Total(jobs, j => j.IOs)) +
+                    Element("FragmentedFileExaminations", Total(jobs, j => j.FragmentedFiles)) +
+                    Element("ContiguousFileExaminations", Total(jobs, j => j.FilesProcessed - j.FragmentedFiles)) +
+                    Element("FilesNotProcessed", Total(jobs, j => j.IOs - j.Folders - j.FilesProcessed)) +
                     "</Volume></PerfRel>");
             });
 

@@ -83,6 +83,7 @@ namespace ZalvodorService
                        .Append(EscapedElement("FileSystem", volume.FileSystem))
                        .Append(Element("DiskSize", volume.Size))
                        .Append(Element("FreeSpace", volume.FreeSpace))
+                       .Append(Element("ClusterSize", ClusterSize))
                        .Append(Element("uDriveType", (uint)DriveType.Fixed))
                        .Append(Element("bIsVSSEnabledVol", Bool(false)))
                        .Append(Element("bIsSSDRegardlessLicense", Bool(false)))

@@ -40,6 +40,8 @@ namespace ZalvodorService
             public ulong ExcessFragments;
             public ulong ClustersReclaimed;
             public ulong IOs;
+            public ulong Folders;
+            public ulong FragmentedFiles;
             public double CpuPercent;
         }
 

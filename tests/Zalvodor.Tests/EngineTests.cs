@@ -71,6 +71,14 @@ namespace Zalvodor.Tests
         }
 
         [Fact]
+        public void AnalysisPostsAMapWithBlocksOfMoreThanOneClass()
+        {
+            string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
+
+            Assert.True(RunJob(guid, _manager.StartAnalysis).Last().Map.Distinct().Count() > 1);
+        }
+
+        [Fact]
         public void HistoryAfterADefragmentationHasADailyPointWithItsFragments()
         {
             string guid = ServiceFixture.LoadVolumes()[0].VolGUID;

@@ -89,8 +89,9 @@ namespace Zalvodor.Charts
                 {
                     double left = plot.Left + i * slotWidth + slotWidth * 0.2 + s * barWidth;
                     DrawBar(dc, config, left, toY(ChartSeriesData[s][i].Value), barWidth - depth, plot.Bottom, depth);
-                    if (s == 0)
-                        DrawText(dc, Convert.ToString(ChartSeriesData[s][i].Label), new Point(plot.Left + (i + 0.5) * slotWidth, plot.Bottom + 2), 0.5, 0);
+                    // Each bar is labelled under itself, unless the series before gave the slot the same label.
+                    if (s == 0 || ChartSeriesData[s - 1].Count <= i || !Equals(ChartSeriesData[s][i].Label, ChartSeriesData[s - 1][i].Label))
+                        DrawText(dc, Convert.ToString(ChartSeriesData[s][i].Label), new Point(left + (barWidth - depth) / 2, plot.Bottom + 2), 0.5, 0);
                 }
             }
         }

@@ -60,6 +60,7 @@ namespace Zalvodor.UserControls
 
             Volume.ProcessingStatusChanged += OnChangedStatus;
             Volume.MostFragmentedFilesUpdated += UpdateMostFragmentedFilesList;
+            Volume.ReadWriteSummaryUpdated += ShowDetailedStats;
             Volume.Finished += VolumeFinished;
             // Redraws the map only when this volume becomes the selected one, not when it is
             // deselected.
@@ -100,6 +101,7 @@ namespace Zalvodor.UserControls
 
             // Resets the map and statistics on first load, the same as when processing starts.
             ProcessingStarting();
+            Volume.RequestDetailsData();
         }
 
         /// <summary>

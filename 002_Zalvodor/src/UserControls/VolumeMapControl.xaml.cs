@@ -1,5 +1,9 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Shapes;
+using IxtaNex;
 using Zalvodor.Core;
 using Zalvodor.CustomControls;
 using Zalvodor.ViewModels;
@@ -14,7 +18,22 @@ namespace Zalvodor.UserControls
         public VolumeMapControl()
         {
             InitializeComponent();
+            FillLegend(performanceLegend, VolumeViewModel.GetMapClasses(false, false));
+            FillLegend(structureLegend, VolumeViewModel.GetMapClasses(false, true));
+            FillLegend(ssdLegend, VolumeViewModel.GetMapClasses(true, false));
             Loaded += (sender, args) => OnLoaded();
+        }
+
+        /// <summary>
+        /// One swatch in its class's brush, followed by the class's name, per class.
+        /// </summary>
+        private static void FillLegend(Panel legend, Tuple<string, SolidColorBrush, MAP_STATUS[]>[] mapClasses)
+        {
+            foreach (Tuple<string, SolidColorBrush, MAP_STATUS[]> mapClass in mapClasses)
+            {
+                legend.Children.Add(new Rectangle { Fill = mapClass.Item2, Stroke = Brushes.Gray, Width = 12, Height = 12 });
+                legend.Children.Add(new TextBlock { Text = mapClass.Item1, Margin = new Thickness(4, 0, 12, 0) });
+            }
         }
 
         public void ClearData()

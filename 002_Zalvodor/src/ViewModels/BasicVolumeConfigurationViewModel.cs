@@ -37,8 +37,8 @@ namespace Zalvodor.ViewModels
             SetSubHeaderText();
 
             _settingsManager.VolumeChange += Refresh;
-            // Volumes added to VolumeHealthDetails after construction get no settings-changed
-            // handler.
+            // Volumes added to VolumeHealthDetails after construction get their settings-changed
+            // handler from SettingsManager.
             foreach (var volume in VolumeHealthDetails)
             {
                 volume.VolumeSettingsChanged += () => Execute.OnUIThread(Refresh);
@@ -114,6 +114,7 @@ namespace Zalvodor.ViewModels
             {
                 Configuration.NewVolEnableIntelliwrite = value;
                 NotifyOfPropertyChange(() => IsIntelliWriteOnNewVolumeEnabled);
+                NotifyOfPropertyChange(() => StatusAndRecommendations);
             }
         }
 

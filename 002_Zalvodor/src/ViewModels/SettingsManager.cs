@@ -590,7 +590,7 @@ namespace Zalvodor.ViewModels
             LogHelper.Log(LogLevel.Verbose, "Adding Volume: " + viewModel.Volume);
             _volumeHealthDetails.Insert(insertIndex, viewModel);
 
-            viewModel.VolumeSettingsChanged += () => Execute.OnUIThread(_basicVolumeConfiguration.Refresh);
+            viewModel.VolumeSettingsChanged += RefreshBasicVolumeConfiguration;
 
             _advancedVolumeConfiguration.ExcludeFileSelectionViewModel.AddDrive(viewModel.Drive);
 
@@ -1021,6 +1021,11 @@ namespace Zalvodor.ViewModels
             return a < b ? -1 : 1;
         }
 
+        private void RefreshBasicVolumeConfiguration()
+        {
+            Execute.OnUIThread(_basicVolumeConfiguration.Refresh);
+        }
+
         private void LoadVolumeHealthData()
         {
             var settings = ProxyDataManager.GetInstance().proxySettings;
@@ -1052,6 +1057,7 @@ namespace Zalvodor.ViewModels
                     foreach (VolumeViewModel viewModel in viewModels)
                     {
                         _volumeHealthDetails.Add(viewModel);
+                        viewModel.VolumeSettingsChanged += RefreshBasicVolumeConfiguration;
                     }
                 }
                 LogHelper.Log("After:  SettingsManager.LoadVolumeHealthData(): VolumeListManager.VolumeListLock");

@@ -65,7 +65,8 @@ namespace Zalvodor.ViewModels
 
         /// <summary>
         /// Requests the system summary of the previous 7 days, the performance report and the
-        /// recently defragmented files of every volume, and the telemetry.
+        /// recently defragmented files of every volume, the average time to handle a fragment and
+        /// the telemetry.
         /// </summary>
         public void Refresh()
         {
@@ -76,6 +77,7 @@ namespace Zalvodor.ViewModels
                 _volumeDataManager.AddRequestMostRecFragFilesVolume(volume.GUID);
             }
             ApiHelper.VolumeDataManager_RequestMostRecFragFiles();
+            ApiHelper.PerfReportDataManager_RequestHandleFragAverageTime();
             ApiHelper.TelemetryManager_RequestData();
         }
 

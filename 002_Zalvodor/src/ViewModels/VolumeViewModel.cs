@@ -65,6 +65,7 @@ namespace Zalvodor.ViewModels
         public event Action Stopped;
         public event Action TVEDataUpdated;
         public event Action MostFragmentedFilesUpdated;
+        public event Action ReadWriteSummaryUpdated;
         #endregion
 
         /// <summary>
@@ -85,6 +86,7 @@ namespace Zalvodor.ViewModels
             InitDisk();
 
             VolumeDataManager.OnUpdatedMostRecFragFiles += (sender, args) => Execute.OnUIThread(MostFragmentedFilesUpdated);
+            VolumeDataManager.OnUpdatedRwVolumeSummaryData += (sender, args) => Execute.OnUIThread(ReadWriteSummaryUpdated);
         }
 
         #region identity
@@ -252,12 +254,9 @@ namespace Zalvodor.ViewModels
             get { return FreeSpaceShare.ToString("P0"); }
         }
 
-        /// <summary>
-        /// The service does not report the cluster size.
-        /// </summary>
         public string ClusterSize
         {
-            get { return Resources.Common_NotAvailable; }
+            get { return ((ulong)_volumeData.ClusterSize).ToFileSize(); }
         }
         #endregion
 
@@ -541,7 +540,7 @@ namespace Zalvodor.ViewModels
         /// <summary>
         /// New progress of the volume's job. A job started elsewhere (by the schedule, say) is
         /// taken up; a job that finished or stopped ends, and a finished one refreshes the
-        /// volume's performance data.
+        /// volume's details data.
         /// </summary>
         public void OnUpdatedDisplayData()
         {
@@ -574,7 +573,7 @@ namespace Zalvodor.ViewModels
                 }
                 else
                 {
-                    RequestPerformanceData();
+                    RequestDetailsData();
                     Execute.OnUIThread(Finished);
                 }
             }
@@ -713,6 +712,18 @@ namespace Zalvodor.ViewModels
             ApiHelper.PerfRelDataManager_RequestPerfRelVolumesData(GUID, Volume);
         }
 
+        /// <summary>
+        /// What the details show of the volume: its performance data, its most fragmented files
+        /// and its read/write summary of the last 12 months.
+        /// </summary>
+        public void RequestDetailsData()
+        {
+            RequestPerformanceData();
+            _volumeDataManager.AddRequestMostRecFragFilesVolume(GUID);
+            ApiHelper.VolumeDataManager_RequestMostRecFragFiles();
+            ApiHelper.VolumeDataManager_RequestVolumesRwSummaryData(GUID, TimeframeEnum.Previous12Months.AsDays());
+        }
+
         public void OnUpdatedPerformanceData()
         {
             PerfRelDataManager manager = PerfRelDataManager.GetInstance();
@@ -724,14 +735,42 @@ namespace Zalvodor.ViewModels
             Execute.OnUIThread(TVEDataUpdated);
         }
 
+        /// <summary>
+        /// A figure of the volume's performance data, e.g. "1,024"; 0 until the data is received.
+        /// </summary>
+        private string PerformanceFigure(Func<PERFREL_VOLUME_DATA, ulong> figure)
+        {
+            return (_performanceData == null ? 0 : figure(_performanceData)).ToString("n0");
+        }
+
         public string FragmentsEliminated
         {
-            get { return (_performanceData == null ? 0 : _performanceData.FragsEliminated).ToString("n0"); }
+            get { return PerformanceFigure(data => data.FragsEliminated); }
         }
 
         public string FragmentsPrevented
         {
-            get { return (_performanceData == null ? 0 : _performanceData.FragsPrevented).ToString("n0"); }
+            get { return PerformanceFigure(data => data.FragsPrevented); }
+        }
+
+        public string FileRecordExaminations
+        {
+            get { return PerformanceFigure(data => data.FileRecordExaminations); }
+        }
+
+        public string FragmentedFileExaminations
+        {
+            get { return PerformanceFigure(data => data.FragmentedFileExaminations); }
+        }
+
+        public string ContiguousFileExaminations
+        {
+            get { return PerformanceFigure(data => data.ContiguousFileExaminations); }
+        }
+
+        public string FilesNotProcessed
+        {
+            get { return PerformanceFigure(data => data.FilesNotProcessed); }
         }
 
         /// <summary>
@@ -852,11 +891,11 @@ namespace Zalvodor.ViewModels
         }
 
         /// <summary>
-        /// The engine's display data holds no cluster map, so there is none to draw.
+        /// The map of the engine's latest display data for the volume; null before the first.
         /// </summary>
         public byte[] GetMapStatus()
         {
-            return null;
+            return _displayData == null ? null : _displayData.Map;
         }
 
         /// <summary>
@@ -869,11 +908,54 @@ namespace Zalvodor.ViewModels
         }
 
         /// <summary>
-        /// Every map value is drawn as unused space, the only kind the map can show without data.
+        /// The brush of the status's class in the view shown; a status of no class (a cleared
+        /// map's) is drawn as unused space.
         /// </summary>
         private Brush ResolveMapColor(byte status)
         {
+            foreach (Tuple<string, SolidColorBrush, MAP_STATUS[]> mapClass in GetMapClasses(IsSSD, _isFileStructureView))
+            {
+                if (mapClass.Item3.Contains((MAP_STATUS)status))
+                {
+                    return mapClass.Item2;
+                }
+            }
             return Brushes.White;
+        }
+
+        /// <summary>
+        /// The map's classes in a view, in legend order: each name, its brush and the statuses it
+        /// paints. Unused space comes first; an SSD shows the rest as used space, the other views
+        /// split the files by performance or by structure. No lambda here, for the reason above.
+        /// </summary>
+        public static Tuple<string, SolidColorBrush, MAP_STATUS[]>[] GetMapClasses(bool isSSD, bool isFileStructureView)
+        {
+            var unused = Tuple.Create(Resources.VolumeMapColor_UnusedSpace, Brushes.White, new[] { MAP_STATUS.UnusedSpace });
+            var used = Tuple.Create(Resources.VolumeHealthDetails_UsedSpace_Label, Brushes.Gray,
+                isSSD ? (MAP_STATUS[])Enum.GetValues(typeof(MAP_STATUS)) : new[] { MAP_STATUS.UsedSpace });
+            if (isSSD)
+            {
+                return new[] { unused, used };
+            }
+            if (isFileStructureView)
+            {
+                return new[]
+                {
+                    unused, used,
+                    Tuple.Create(Resources.VolumeMapColor_DefragmentedFiles, Brushes.SteelBlue, new[] { MAP_STATUS.DefragmentedFiles }),
+                    Tuple.Create(Resources.VolumeMapColor_DefragmentedFolders, Brushes.SeaGreen, new[] { MAP_STATUS.DefragmentedFolders }),
+                    Tuple.Create(Resources.VolumeMapColor_FragmentedFilesAndFolders, Brushes.Red, new[] { MAP_STATUS.FragmentedFilesAndFolders }),
+                    Tuple.Create(Resources.VolumeMapColor_SystemFiles, Brushes.Goldenrod, new[] { MAP_STATUS.SystemFiles, MAP_STATUS.FragmentedSystemFiles })
+                };
+            }
+            return new[]
+            {
+                unused, used,
+                Tuple.Create(Resources.VolumeMapColor_HighPerformingFilesAndFolders, Brushes.SteelBlue,
+                    new[] { MAP_STATUS.DefragmentedFiles, MAP_STATUS.DefragmentedFolders, MAP_STATUS.SystemFiles }),
+                Tuple.Create(Resources.VolumeMapColor_LowPerformingFilesAndFolders, Brushes.Red, new[] { MAP_STATUS.FragmentedFilesAndFolders }),
+                Tuple.Create(Resources.VolumeMapColor_LowPerformingSystemFiles, Brushes.DarkRed, new[] { MAP_STATUS.FragmentedSystemFiles })
+            };
         }
         #endregion
     }
