@@ -1,7 +1,7 @@
 // Stand-in for the engine service "Zalvodor": the volume map of the display data. The volume is cut
 // into MapBlocks equal blocks; the files the walk saw are laid out from the start in the order it
-// saw them, then their folders, the rest of the used space and the free space, and each block
-// takes the status of what fills most of it.
+// saw them, then their folders, the rest of the used space and the free space. A block takes the
+// status of the seen files or folders that fill most of it, or else of the space that does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -56,7 +56,8 @@ namespace ZalvodorService
             byte[] map = new byte[MapBlocks];
             for (int block = 0; block < MapBlocks; block++)
             {
-                map[block] = Enumerable.Range(0, MapDefragmentedFolder + 1).Select(status => (byte)status).OrderByDescending(status => filled[block, status]).First();
+                map[block] = Enumerable.Range(0, MapDefragmentedFolder + 1).Select(status => (byte)status)
+                    .OrderByDescending(status => status > MapUsed && filled[block, status] > 0).ThenByDescending(status => filled[block, status]).First();
             }
             return map;
         }
