@@ -158,7 +158,8 @@ namespace IxtaNex
 
     /// <summary>
     /// Singleton holding the service's disk-health data: the disks with their health (reply
-    /// 9588), the configuration with the monitored disks (9590) and the alert history (9592).
+    /// 9588), the configuration with the monitored disks (9590), the alert history (9592) and
+    /// the disks' raw SMART data (9594).
     /// The configuration and the monitored disks are filled in place, so screens that hold them
     /// keep editing the objects SaveDiskHealthConfigData sends.
     /// </summary>
@@ -169,6 +170,8 @@ namespace IxtaNex
         public Dictionary<string, DiskHealthData> diskHealthDataList;
         public Dictionary<string, MonitorDisk> diskMonitorDiskList;
         public List<HealthAlertHistory> healthAlertHistoryList;
+        public List<AtaDiskRawData> ataDiskRawDataList;
+        public List<ScsiDiskRawData> scsiDiskRawDataList;
         public DiskHealthConfigData healthConfigData;
         public DateTime lastUpdateTime;
         public bool NotAvailable;
@@ -182,8 +185,11 @@ namespace IxtaNex
             diskHealthDataList = new Dictionary<string, DiskHealthData>();
             diskMonitorDiskList = new Dictionary<string, MonitorDisk>();
             healthAlertHistoryList = new List<HealthAlertHistory>();
+            ataDiskRawDataList = new List<AtaDiskRawData>();
+            scsiDiskRawDataList = new List<ScsiDiskRawData>();
             healthConfigData = new DiskHealthConfigData();
             RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getDiskHealthData);
+            RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getDiskRawData);
             RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getHealthConfigData);
             RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getAlertHistoryData);
         }
@@ -201,6 +207,7 @@ namespace IxtaNex
 
         #region Events
         public static event UpdateEventHandler OnUpdatedDiskHealthData;
+        public static event UpdateEventHandler OnUpdatedDiskRawData;
         public static event UpdateEventHandler OnUpdatedHealthConfigData;
         public static event UpdateEventHandler OnUpdatedAlertHistoryData;
 
@@ -247,6 +254,30 @@ namespace IxtaNex
         public void RequestDiskHealthData()
         {
             RpcCommMgr.GetInstance().SendServiceCommand(9587u);
+        }
+
+        /// <summary>
+        /// Handles reply 9594: one AtaDiskRawData element per ATA attribute and one
+        /// ScsiDiskRawData element per SCSI disk.
+        /// </summary>
+        protected void getDiskRawData(object sender, DkUIEventArgs e)
+        {
+            if (e.CmdId != 9594u)
+            {
+                return;
+            }
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(e.CmdXml);
+
+            List<AtaDiskRawData> ata = ReadItems<AtaDiskRawData>(xmlDoc, "//AtaDiskRawData");
+            List<ScsiDiskRawData> scsi = ReadItems<ScsiDiskRawData>(xmlDoc, "//ScsiDiskRawData");
+
+            lock (DiskHealthDataLock)
+            {
+                ataDiskRawDataList = ata;
+                scsiDiskRawDataList = scsi;
+            }
+            Raise(OnUpdatedDiskRawData);
         }
 
         public void RequestDiskRawData()
@@ -323,12 +354,7 @@ namespace IxtaNex
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.LoadXml(e.CmdXml);
 
-            List<HealthAlertHistory> alerts = XmlHelper.ReadList(xmlDoc, "//Alert", item =>
-            {
-                HealthAlertHistory alert = new HealthAlertHistory();
-                ReadFields(item, alert);
-                return alert;
-            });
+            List<HealthAlertHistory> alerts = ReadItems<HealthAlertHistory>(xmlDoc, "//Alert");
 
             lock (HealthAlertHistoryLock)
             {
@@ -371,6 +397,19 @@ namespace IxtaNex
                 else if (type == typeof(DateTime))
                     field.SetValue(data, DateTime.ParseExact(XmlHelper.GetXmlStringValue(node, field.Name), "s", CultureInfo.InvariantCulture));
             }
+        }
+
+        /// <summary>
+        /// Reads each node the XPath selects into a new T with ReadFields.
+        /// </summary>
+        private static List<T> ReadItems<T>(XmlNode node, string xpath) where T : new()
+        {
+            return XmlHelper.ReadList(node, xpath, item =>
+            {
+                T data = new T();
+                ReadFields(item, data);
+                return data;
+            });
         }
 
         private static void WriteFields(XmlNode node, object data)

@@ -1,6 +1,6 @@
 // Stand-in for the engine service "Zalvodor": disk health. One disk stands behind each volume.
-// The stand-in can't read a disk's model or SMART state, so it reports only what it knows (size,
-// volumes) and the errors its jobs met: none. The configuration and the monitored disks the UI
+// The stand-in can't read a disk's model, so it reports only what it knows (size, volumes) and,
+// as a SCSI disk with SMART on, the errors its jobs met: none. The configuration and the monitored disks the UI
 // saves are kept and returned; a disk whose type the UI changes gets an alert in the history.
 using System;
 using System.Collections.Generic;
@@ -57,6 +57,9 @@ namespace ZalvodorService
                        .Append(Element("DiskGuid", DiskGuid(volumes[i])))
                        .Append(Element("DiskId", i))
                        .Append(Element("Size", volumes[i].Size))
+                       .Append(Element("InterfaceType", "SCSI"))
+                       .Append(Element("SmartSupported", 1))
+                       .Append(Element("SmartEnabled", 1))
                        .Append("<volumeGuidList>").Append(Element("VolumeGuid", volumes[i].Guid)).Append("</volumeGuidList>")
                        .Append("</Disk>");
                 }

@@ -86,6 +86,18 @@ namespace Zalvodor.Tests
         }
 
         [Fact]
+        public void DiskRawSmartRowsComeBackForEachSmartDisk()
+        {
+            DiskHealthManager manager = DiskHealthManager.GetInstance();
+            Assert.True(ServiceFixture.WaitFor(h => DiskHealthManager.OnUpdatedDiskHealthData += h, h => DiskHealthManager.OnUpdatedDiskHealthData -= h, manager.RequestDiskHealthData));
+            Assert.True(ServiceFixture.WaitFor(h => DiskHealthManager.OnUpdatedDiskRawData += h, h => DiskHealthManager.OnUpdatedDiskRawData -= h, manager.RequestDiskRawData));
+
+            string[] smartDisks = manager.diskHealthDataList.Values.Where(d => d.SmartSupported == SmartStatus.Supported && d.SmartEnabled && d.InterfaceType == "SCSI").Select(d => d.DiskGuid).OrderBy(g => g).ToArray();
+            Assert.NotEmpty(smartDisks);
+            Assert.Equal(smartDisks, manager.scsiDiskRawDataList.Select(d => d.DiskGuid).OrderBy(g => g));
+        }
+
+        [Fact]
         public void DiskHealthDataTimerStopsPollingAfterItsTries()
         {
             int replies = 0;

@@ -547,6 +547,18 @@ namespace Zalvodor.Properties {
             }
         }
         
+        public static string DiskHealthDetails_SCSIErrorsCorrected_Header {
+            get {
+                return ResourceManager.GetString("DiskHealthDetails_SCSIErrorsCorrected_Header", resourceCulture);
+            }
+        }
+        
+        public static string DiskHealthDetails_SCSIErrorsUncorrected_Header {
+            get {
+                return ResourceManager.GetString("DiskHealthDetails_SCSIErrorsUncorrected_Header", resourceCulture);
+            }
+        }
+        
         public static string DiskHealthDetails_SCSI_SMART_Attributes_Info {
             get {
                 return ResourceManager.GetString("DiskHealthDetails_SCSI_SMART_Attributes_Info", resourceCulture);
