@@ -1,7 +1,7 @@
 // Stand-in for the engine service "Zalvodor": disk health. One disk stands behind each volume.
 // The stand-in can't read a disk's model or SMART state, so it reports only what it knows (size,
 // volumes) and the errors its jobs met: none. The configuration and the monitored disks the UI
-// saves are kept and returned; a disk whose type the UI changes gets an alert in the history.
+// saves are kept in the state folder and returned; a disk whose type the UI changes gets an alert in the history.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -81,7 +81,7 @@ namespace ZalvodorService
             });
 
             // 9595: save configuration (the XML of the 9590 reply's shape).
-            Command(9595, args =>
+            KeptCommand(9595, args =>
             {
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(args[0]);
@@ -90,7 +90,7 @@ namespace ZalvodorService
                 {
                     string guid = disk["DiskGuid"].InnerText;
                     int[] state = { Int32.Parse(disk["MonitorDiskHealth"].InnerText), Int32.Parse(disk["SsdFlag"].InnerText) };
-                    if (state[1] != MonitorState(guid)[1])
+                    if (!_restoring && state[1] != MonitorState(guid)[1])
                     {
                         _healthAlerts.Add(new HealthAlert { Date = DateTime.Now, DiskGuid = guid, Level = AlertNormal, Description = "The type of disk " + guid + " was changed in the settings." });
                     }

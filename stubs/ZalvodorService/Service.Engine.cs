@@ -24,6 +24,8 @@ namespace ZalvodorService
 
         private const uint ErrorInvalidDrive = 15;
         private const uint ErrorBusy = 170;
+        // SL_E_GRACE_TIME_EXPIRED: the trial is over.
+        private const uint ErrorTrialExpired = 0xC004F009;
 
         private const int JobSteps = 4;
         private const int StepMilliseconds = 300;
@@ -109,15 +111,29 @@ namespace ZalvodorService
             return _engineJobs.TryGetValue(volumeGuid, out job) && job.Timer != null ? job : null;
         }
 
+        /// <summary>
+        /// The volume's excess fragments: those an analysis found, none after a defragmentation
+        /// (it eliminates those it finds), and during a space reclamation those the volume's last
+        /// analysis or defragmentation left.
+        /// </summary>
+        private static ulong ExcessFragmentsLeft(EngineJob job)
+        {
+            JobRecord last = job.Record.JobType == JobSpaceFree ? JobsOf(job.Volume.Guid).LastOrDefault(j => j.JobType != JobSpaceFree) : null;
+            return job.Record.JobType == JobAnalysis ? job.ExcessFragments : last == null ? 0 : last.ExcessFragments - last.FragmentsEliminated;
+        }
+
         private static void StartJob(string volumeGuid, uint jobType)
         {
             Volume volume = FindVolume(volumeGuid);
-            uint error = volume == null ? ErrorInvalidDrive : RunningJob(volumeGuid) != null ? ErrorBusy : 0;
+            // Once the trial has expired only an analysis starts.
+            uint error = volume == null ? ErrorInvalidDrive : RunningJob(volumeGuid) != null ? ErrorBusy
+                : jobType != JobAnalysis && TrialDaysLeft(TrialStart()) == 0 ? ErrorTrialExpired : 0;
             Reply(8616, "<EngineStart>" +
                 Element("VolumeID", volumeGuid) +
                 Element("JobType", jobType) +
                 Element("dwErrorCode", error) +
-                EscapedElement("cErrorText", error == ErrorInvalidDrive ? "The volume was not found." : error == ErrorBusy ? "A job is running on the volume." : String.Empty) +
+                EscapedElement("cErrorText", error == ErrorInvalidDrive ? "The volume was not found." : error == ErrorBusy ? "A job is running on the volume."
+                    : error == ErrorTrialExpired ? "The trial period has expired." : String.Empty) +
                 EscapedElement("cVolumeName", volume == null ? volumeGuid : volume.Name) +
                 "</EngineStart>");
             if (error != 0)
@@ -235,6 +251,7 @@ namespace ZalvodorService
             record.ExcessFragments = job.ExcessFragments;
             record.ClustersReclaimed = record.JobType == JobSpaceFree ? (ulong)(job.Volume.FreeSpace / ClusterSize) : 0;
             _jobs.Add(record);
+            KeepJobs();
             if (record.JobType != JobSpaceFree)
             {
                 _seenFiles[record.VolumeGuid] = job.Seen;
@@ -254,7 +271,7 @@ namespace ZalvodorService
                 Element("JobType", job.Record.JobType) +
                 Element("State", job.State) +
                 Element("ProgressPercent", job.State == StateFinished ? 100 : job.Step * 100 / JobSteps) +
-                Element("ExcessFragments", job.ExcessFragments) +
+                Element("ExcessFragments", ExcessFragmentsLeft(job)) +
                 "</Volume>";
         }
     }

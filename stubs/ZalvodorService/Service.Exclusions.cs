@@ -1,6 +1,6 @@
 // Stand-in for the engine service "Zalvodor": the items excluded from its work and the IFAAST
-// files (kept as the UI saves them and returned by the next request), and the content of a folder,
-// read from the real file system.
+// files (kept in the state folder as the UI saves them and returned by the next request), and the
+// content of a folder, read from the real file system.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,7 +44,7 @@ namespace ZalvodorService
                 _exclusions.Select(item => EscapedElement("Name", item.Path) + Element("IsDirectory", Bool(item.Flags[0]))))));
 
             // 9576: save the excluded items (a list with one flag: folder).
-            Command(9576, args => ReadItems(_exclusions, args[0], 1));
+            KeptCommand(9576, args => ReadItems(_exclusions, args[0], 1));
 
             // 8638: folder content (full path) → 8639, subfolders first, each part in name order;
             // a folder that can't be read lists nothing.
@@ -86,7 +86,7 @@ namespace ZalvodorService
 
             // 9618: save the IFAAST files (a list with three flags: override, built-in exclusion,
             // reconciled).
-            Command(9618, args => ReadItems(_ifaastFiles, args[0], 3));
+            KeptCommand(9618, args => ReadItems(_ifaastFiles, args[0], 3));
         }
     }
 }

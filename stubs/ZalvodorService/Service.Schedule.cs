@@ -1,23 +1,32 @@
 // Stand-in for the engine service "Zalvodor": the schedule, one AutoDefrag and one BootTimeDefrag
-// job per volume. The document the UI saves is kept and returned by the next request.
+// job per volume. The document the UI saves is kept in the state folder and returned by the next
+// request.
 using System.Text;
+using System.Xml;
 
 namespace ZalvodorService
 {
     public static partial class Service
     {
-        private static string _schedule;
+        private static string _schedule = "<Scheduler><Jobs/></Scheduler>";
 
         /// <summary>
-        /// The schedule before the UI saved one: every job off, no exclusion triggers.
+        /// The kept schedule with the jobs of each volume it does not hold yet: every such job
+        /// off, no exclusion triggers.
         /// </summary>
-        private static string DefaultSchedule()
+        private static string Schedule()
         {
-            StringBuilder xml = new StringBuilder("<Scheduler><Jobs>");
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(_schedule);
+            StringBuilder xml = new StringBuilder();
             foreach (Volume volume in Volumes())
             {
                 foreach (string job in new[] { "AutoDefrag", "BootTimeDefrag" })
                 {
+                    if (doc.SelectSingleNode("Scheduler/Jobs/Job[Name=\"" + volume.Guid + ":" + job + "\"]") != null)
+                    {
+                        continue;
+                    }
                     xml.Append("<Job>")
                        .Append(Element("Name", volume.Guid + ":" + job))
                        .Append(Element("Enable", 0))
@@ -38,16 +47,19 @@ namespace ZalvodorService
                     xml.Append("</Job>");
                 }
             }
-            return xml.Append("</Jobs></Scheduler>").ToString();
+            XmlDocumentFragment jobs = doc.CreateDocumentFragment();
+            jobs.InnerXml = xml.ToString();
+            doc.SelectSingleNode("Scheduler/Jobs").AppendChild(jobs);
+            return doc.OuterXml;
         }
 
         static partial void RegisterSchedule()
         {
-            // 9524: schedule request → 9525, the saved document or the default one.
-            Command(9524, args => Reply(9525, _schedule ?? DefaultSchedule()));
+            // 9524: schedule request → 9525.
+            Command(9524, args => Reply(9525, Schedule()));
 
             // 9526: save schedule (the whole document).
-            Command(9526, args => _schedule = args[0]);
+            KeptCommand(9526, args => _schedule = args[0]);
         }
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the engine service "Zalvodor": the proxy settings and the registry values the UI
-// saves, kept in memory and returned by the next request.
+// Stand-in for the engine service "Zalvodor": the proxy settings (kept in the state folder) and
+// the registry values (kept in memory) the UI saves, returned by the next request.
 using System;
 using System.Collections.Generic;
 
@@ -30,7 +30,7 @@ namespace ZalvodorService
                 "</ProxyData></Proxy>"));
 
             // 9544: save proxy (address, port, user, password, authentication, use, bypass local).
-            Command(9544, args => Array.Copy(args, _proxy, _proxy.Length));
+            KeptCommand(9544, args => Array.Copy(args, _proxy, _proxy.Length));
 
             // 9619: registry request (type, path, key) → 9620 with the saved value.
             Command(9619, args =>

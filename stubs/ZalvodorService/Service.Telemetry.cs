@@ -1,5 +1,5 @@
 // Stand-in for the engine service "Zalvodor": telemetry. The monitoring level the UI saves is
-// kept; the data is counted from the jobs of the last 24 hours and the files they saw, and there
+// kept in the state folder; the data is counted from the jobs of the last 24 hours and the files they saw, and there
 // is none while monitoring is off.
 using System;
 using System.Collections.Generic;
@@ -28,7 +28,7 @@ namespace ZalvodorService
             Command(9563, args => Reply(9564, "<TelemetryConfig>" + Element("MonLevel", _telemetryLevel) + "</TelemetryConfig>"));
 
             // 9565: save the monitoring level (decimal text).
-            Command(9565, args => _telemetryLevel = UInt32.Parse(args[0]));
+            KeptCommand(9565, args => _telemetryLevel = UInt32.Parse(args[0]));
 
             // 9557: telemetry data → 9558.
             Command(9557, args => Reply(9558, TelemetryXml()));

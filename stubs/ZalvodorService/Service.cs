@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Security;
 using System.Text;
+using System.Xml.Serialization;
 
 namespace ZalvodorService
 {
@@ -25,11 +26,12 @@ namespace ZalvodorService
         private static bool _connected;
 
         /// <summary>
-        /// One engine job the service ran; the job log, history, performance and telemetry
-        /// answers are counted from these, so they start at zero. Nothing in the stand-in
-        /// prevents fragments as files are written, so every "prevented" figure is zero.
+        /// One engine job the service ran, kept in the state folder; the job log, history,
+        /// performance and telemetry answers are counted from these, so they start at zero on the
+        /// service's first run. Nothing in the stand-in prevents fragments as files are written,
+        /// so every "prevented" figure is zero.
         /// </summary>
-        internal class JobRecord
+        public class JobRecord
         {
             public string VolumeGuid;
             public uint JobType;
@@ -44,6 +46,12 @@ namespace ZalvodorService
         }
 
         internal static readonly List<JobRecord> _jobs = new List<JobRecord>();
+        private const string JobsFileName = "jobs.xml";
+        private static readonly XmlSerializer _jobsSerializer = new XmlSerializer(typeof(List<JobRecord>));
+        /// <summary>
+        /// True while a kept command runs with its kept arguments, as the service starts.
+        /// </summary>
+        private static bool _restoring;
 
         /// <summary>
         /// The jobs of the listed volumes.
@@ -70,6 +78,11 @@ namespace ZalvodorService
 
         static Service()
         {
+            string jobs = Kept(JobsFileName);
+            if (jobs != null)
+            {
+                _jobs.AddRange((List<JobRecord>)_jobsSerializer.Deserialize(new StringReader(jobs)));
+            }
             RegisterVolumes();
             RegisterSettings();
             RegisterSchedule();
@@ -175,6 +188,51 @@ namespace ZalvodorService
         private static void Command(uint messageId, Action<string[]> handler)
         {
             _commands[messageId] = handler;
+        }
+
+        /// <summary>
+        /// A command whose arguments the service keeps in a file of its state folder at each call;
+        /// as the service starts, the handler runs with the arguments kept.
+        /// </summary>
+        private static void KeptCommand(uint messageId, Action<string[]> handler)
+        {
+            string fileName = "command-" + messageId + ".txt";
+            string kept = Kept(fileName);
+            if (kept != null)
+            {
+                _restoring = true;
+                handler(kept.Split('\0'));
+                _restoring = false;
+            }
+            Command(messageId, args =>
+            {
+                handler(args);
+                Keep(fileName, String.Join("\0", args));
+            });
+        }
+
+        /// <summary>
+        /// The text kept in a file of the state folder; null when there is none.
+        /// </summary>
+        private static string Kept(string fileName)
+        {
+            string path = Path.Combine(StateFolder, fileName);
+            return File.Exists(path) ? File.ReadAllText(path) : null;
+        }
+
+        private static void Keep(string fileName, string text)
+        {
+            File.WriteAllText(Path.Combine(StateFolder, fileName), text);
+        }
+
+        /// <summary>
+        /// Keeps the job records, which the service reads back as it starts.
+        /// </summary>
+        private static void KeepJobs()
+        {
+            StringWriter writer = new StringWriter();
+            _jobsSerializer.Serialize(writer, _jobs);
+            Keep(JobsFileName, writer.ToString());
         }
 
         internal static void Reply(uint replyId, string xml)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using IxtaNex;
@@ -55,6 +56,27 @@ namespace Zalvodor.Tests
             return posted;
         }
 
+        /// <summary>
+        /// Starts a job and waits until its start is announced.
+        /// </summary>
+        private static void Start(Action start)
+        {
+            using (ManualResetEventSlim started = new ManualResetEventSlim())
+            {
+                EventHandler<VolumeEventArgs> onStart = (s, e) => started.Set();
+                VolumeDataManager.OnUpdatedEngineStart += onStart;
+                try
+                {
+                    start();
+                    Assert.True(started.Wait(10000));
+                }
+                finally
+                {
+                    VolumeDataManager.OnUpdatedEngineStart -= onStart;
+                }
+            }
+        }
+
         [Fact]
         public void AnalysisShowsGrowingProgressThenFinishesAndIsLogged()
         {
@@ -74,34 +96,51 @@ namespace Zalvodor.Tests
         public void HistoryAfterADefragmentationHasADailyPointWithItsFragments()
         {
             string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
-            VOLUME_DISPLAY_DATA done = RunJob(guid, _manager.StartDefrag).Last();
+            RunJob(guid, _manager.StartDefrag);
+            JobLogManager jobLog = JobLogManager.GetInstance();
+            Assert.True(ServiceFixture.WaitFor(h => JobLogManager.OnUpdatedJobLogData += h, h => JobLogManager.OnUpdatedJobLogData -= h, () => jobLog.RequestJobLogData(guid, 1)));
+            long eliminated = jobLog.logList.Where(e => e.JobType == JOBTYPE.JOB_DEFRAG).Sum(e => (long)e.FragmentsEliminated);
 
             HistoryDataManager history = HistoryDataManager.GetInstance();
             Assert.True(ServiceFixture.WaitFor(h => HistoryDataManager.OnUpdatedHistoryData += h, h => HistoryDataManager.OnUpdatedHistoryData -= h,
                 () => history.RequestGraphData(guid, VIEW_BY.DAYS, GRAPH_RANGE.GRAPH_RANGE_LAST_WEEK)));
 
             Assert.Equal(7, history.historyDataList.Count);
-            Assert.Equal((long)done.ExcessFragments, ((HistoryData)history.historyDataList[6]).CumFragmentsEliminated);
+            Assert.Equal(eliminated, ((HistoryData)history.historyDataList[6]).CumFragmentsEliminated);
+        }
+
+        [Fact]
+        public void AFinishedDefragmentationReportsNoExcessFragmentsAndALaterReclamationKeepsTheAnalysisCount()
+        {
+            string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
+
+            Assert.Equal(0UL, RunJob(guid, _manager.StartDefrag).Last().ExcessFragments);
+            ulong found = RunJob(guid, _manager.StartAnalysis).Last().ExcessFragments;
+            Assert.Equal(found, RunJob(guid, _manager.StartSpaceReclamation).Last().ExcessFragments);
+        }
+
+        [Fact]
+        public void AfterExpiryADefragmentationStartGivesAStartError()
+        {
+            string guid = ServiceFixture.LoadVolumes()[0].VolGUID;
+            try
+            {
+                ProductTests.RecordFirstRun(DateTime.Today.AddDays(-40));
+                Start(() => _manager.StartDefrag(guid));
+            }
+            finally
+            {
+                File.Delete(ProductTests.TrialStartFile);
+            }
+
+            Assert.NotEqual(0u, _manager.engineStartError[guid].dwErrorCode);
         }
 
         [Fact]
         public void AnalysingAnUnknownVolumeGivesAStartError()
         {
             string guid = @"\\?\Volume{00000000-0000-0000-0000-000000000000}\";
-            using (ManualResetEventSlim started = new ManualResetEventSlim())
-            {
-                EventHandler<VolumeEventArgs> onStart = (s, e) => started.Set();
-                VolumeDataManager.OnUpdatedEngineStart += onStart;
-                try
-                {
-                    _manager.StartAnalysis(guid);
-                    Assert.True(started.Wait(10000));
-                }
-                finally
-                {
-                    VolumeDataManager.OnUpdatedEngineStart -= onStart;
-                }
-            }
+            Start(() => _manager.StartAnalysis(guid));
 
             Assert.NotEqual(0u, _manager.engineStartError[guid].dwErrorCode);
             Assert.False(_manager.displayData.ContainsKey(guid));

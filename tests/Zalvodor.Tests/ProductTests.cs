@@ -13,9 +13,9 @@ namespace Zalvodor.Tests
     [Collection("Service")]
     public class ProductTests
     {
-        private static readonly string TrialStartFile = Path.Combine(ServiceFixture.StateFolder, Service.TrialStartFileName);
+        internal static readonly string TrialStartFile = Path.Combine(ServiceFixture.StateFolder, Service.TrialStartFileName);
 
-        private static void RecordFirstRun(DateTime date)
+        internal static void RecordFirstRun(DateTime date)
         {
             Directory.CreateDirectory(ServiceFixture.StateFolder);
             File.WriteAllText(TrialStartFile, date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
