@@ -126,12 +126,10 @@ namespace IxtaNex
 
         public void Start()
         {
+            _count = 0;
             // The first request fires at once, then one every 500 ms.
             _timer.Change(0, TIMER_PERIOD);
             _isRunning = true;
-            // _count is reset after the timer starts, so a tick can run on the old count before
-            // the reset.
-            _count = 0;
         }
 
         public void Stop()
