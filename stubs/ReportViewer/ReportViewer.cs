@@ -3,16 +3,37 @@ namespace Microsoft.Reporting.WinForms
 {
     using System;
     using System.Collections.Generic;
+    using System.Drawing;
+    using System.Drawing.Printing;
+    using System.IO;
+    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
-    /// The control that shows a local report: it draws the lines the report renders.
+    /// The control that shows a local report: it draws the lines the report renders, scrolling,
+    /// under a toolbar that prints them or saves the report as PDF.
     /// </summary>
-    public class ReportViewer : Control
+    public class ReportViewer : UserControl
     {
         private List<string> _lines = new List<string>();
+        private readonly Panel _page = new Panel { Dock = DockStyle.Fill, AutoScroll = true, BackColor = Color.White };
+
+        public ReportViewer()
+        {
+            var toolbar = new ToolStrip { Dock = DockStyle.Top };
+            toolbar.Items.Add("Print", null, (sender, e) => Print());
+            toolbar.Items.Add("Save as PDF", null, (sender, e) => SaveAsPdf());
+            _page.Paint += (sender, e) => TextRenderer.DrawText(e.Graphics, RenderedText, Font, _page.AutoScrollPosition, ForeColor, TextFormatFlags.Left);
+            Controls.Add(_page);
+            Controls.Add(toolbar);
+        }
 
         public LocalReport LocalReport { get; } = new LocalReport();
+
+        private string RenderedText
+        {
+            get { return string.Join(Environment.NewLine, _lines); }
+        }
 
         public void SetDisplayMode(DisplayMode mode)
         {
@@ -22,13 +43,47 @@ namespace Microsoft.Reporting.WinForms
         public void RefreshReport()
         {
             _lines = LocalReport.RenderLines();
-            Invalidate();
+            _page.AutoScrollMinSize = TextRenderer.MeasureText(RenderedText, Font);
+            _page.Invalidate();
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        /// <summary>
+        /// Prints the lines after the print dialog, as many to a page as fit.
+        /// </summary>
+        private void Print()
         {
-            base.OnPaint(e);
-            TextRenderer.DrawText(e.Graphics, string.Join(Environment.NewLine, _lines), Font, ClientRectangle, ForeColor, TextFormatFlags.Left);
+            using (var document = new PrintDocument { DocumentName = LocalReport.DisplayName })
+            using (var dialog = new PrintDialog { Document = document, UseEXDialog = true })
+            {
+                int next = 0;
+                document.BeginPrint += (sender, e) => next = 0;
+                document.PrintPage += (sender, e) =>
+                {
+                    int perPage = Math.Max(1, (int)(e.MarginBounds.Height / Font.GetHeight(e.Graphics)));
+                    string page = string.Join(Environment.NewLine, _lines.Skip(next).Take(perPage));
+                    e.Graphics.DrawString(page, Font, Brushes.Black, e.MarginBounds);
+                    next += perPage;
+                    e.HasMorePages = next < _lines.Count;
+                };
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    document.Print();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves the report as PDF to the file chosen, named after the report's DisplayName.
+        /// </summary>
+        private void SaveAsPdf()
+        {
+            using (var dialog = new SaveFileDialog { FileName = LocalReport.DisplayName, DefaultExt = "pdf", Filter = "PDF (*.pdf)|*.pdf" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    File.WriteAllBytes(dialog.FileName, LocalReport.Render("PDF"));
+                }
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the engine service "Zalvodor": the proxy settings and the registry values the UI
-// saves, kept in memory and returned by the next request.
+// saves, kept in memory and returned by the next request; the engine's own HasPerformanceData is
+// 1 once a job has run.
 using System;
 using System.Collections.Generic;
 
@@ -38,7 +39,7 @@ namespace ZalvodorService
                 KeyValuePair<uint, string> value;
                 _registry.TryGetValue(args[1] + "\\" + args[2], out value);
                 uint type = value.Value == null ? UInt32.Parse(args[0]) : value.Key;
-                string data = value.Value ?? (type == RegSz ? String.Empty : "0");
+                string data = value.Value ?? (type == RegSz ? String.Empty : args[2] == "HasPerformanceData" && _jobs.Count > 0 ? "1" : "0");
                 Reply(9620, "<Registry><RegistryValue>" +
                     Element("type", type) +
                     EscapedElement("key", args[2]) +

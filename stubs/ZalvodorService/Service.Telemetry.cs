@@ -1,5 +1,5 @@
 // Stand-in for the engine service "Zalvodor": telemetry. The monitoring level the UI saves is
-// kept; the data is counted from the jobs of the last 24 hours and the files they saw, and there
+// kept; the data is counted from the jobs of the last 7 days and the files they saw, and there
 // is none while monitoring is off.
 using System;
 using System.Collections.Generic;
@@ -42,7 +42,7 @@ namespace ZalvodorService
         private static string TelemetryXml()
         {
             bool enabled = _telemetryLevel != TelemetryDisabled;
-            DateTime since = DateTime.Now.AddHours(-24);
+            DateTime since = DateTime.Now.AddDays(-7);
             List<JobRecord> jobs = enabled ? JobsSince(since).ToList() : new List<JobRecord>();
             List<SeenFile> files = jobs.Select(j => j.VolumeGuid).Distinct().SelectMany(SeenFilesOf).ToList();
             double peak = jobs.Select(j => j.CpuPercent).DefaultIfEmpty(0).Max();

@@ -57,6 +57,7 @@ namespace Zalvodor.Tests
             Assert.True(progressUpdates >= 2);
             Assert.False(volume.IsProcessing);
             Assert.True(volume.CanShowDetailedStats);
+            Assert.True(LoadRegistryData().HasPerformanceData);
             Assert.DoesNotContain(volume.HealthFindingsAndRecommendations, new[]
             {
                 Resources.VolumeHealthDetails_FindingsAndRecommendations_AnalysisHDD,
@@ -130,6 +131,15 @@ namespace Zalvodor.Tests
             registry.SaveRegistryData((uint)DKRegisterDataType.DK_REG_DWORD, section, "WorstBootTime", 60000, null);
             registry.SaveRegistryData((uint)DKRegisterDataType.DK_REG_DWORD, section, "LastBootTime", 45000, null);
 
+            RegistryData data = LoadRegistryData();
+
+            Assert.True(data.DisplayHyperBootInfo);
+            Assert.True(data.HasBootImproved);
+            Assert.Equal(0.25.ToString("P0"), data.BootImprovedInPercent);
+        }
+
+        private static RegistryData LoadRegistryData()
+        {
             var data = new RegistryData();
             using (var loaded = new ManualResetEventSlim())
             {
@@ -137,11 +147,7 @@ namespace Zalvodor.Tests
                 data.RequestData();
                 Assert.True(loaded.Wait(10000));
             }
-
-            Assert.True(data.DisplayHyperBootInfo);
-            Assert.True(data.HasBootImproved);
-            Assert.Equal(0.25.ToString("P0"), data.BootImprovedInPercent);
-            Assert.False(data.HasPerformanceData);
+            return data;
         }
     }
 }

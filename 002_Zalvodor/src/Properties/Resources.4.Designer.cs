@@ -1273,6 +1273,12 @@ namespace Zalvodor.Properties {
             }
         }
         
+        public static string Reports_VolumeHealthDetails_FileName {
+            get {
+                return ResourceManager.GetString("Reports_VolumeHealthDetails_FileName", resourceCulture);
+            }
+        }
+        
         public static string Reports_VolumePerformance_FileName {
             get {
                 return ResourceManager.GetString("Reports_VolumePerformance_FileName", resourceCulture);

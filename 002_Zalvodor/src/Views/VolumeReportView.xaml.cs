@@ -33,6 +33,7 @@ namespace Zalvodor.Views
             _viewModel.TimeFrameUpdated += () => TimeframeTextBlock.Text = _viewModel.TimeframeText;
             VolumeCombo.SelectionChanged += ComboBoxSelectionChanged;
             _viewModel.FragmentationLogUpdated += ViewModelOnFragmentationLogUpdated;
+            ViewModelOnFragmentationLogUpdated();
         }
 
         private void UpdateUI()
