@@ -6,7 +6,6 @@ namespace Microsoft.Reporting.WinForms
     using System.Drawing;
     using System.Drawing.Printing;
     using System.IO;
-    using System.Linq;
     using System.Windows.Forms;
 
     /// <summary>
@@ -48,7 +47,7 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// Prints the lines after the print dialog, as many to a page as fit.
+        /// Prints the lines after the print dialog, as many to a page as fit, a line each.
         /// </summary>
         private void Print()
         {
@@ -59,10 +58,11 @@ namespace Microsoft.Reporting.WinForms
                 document.BeginPrint += (sender, e) => next = 0;
                 document.PrintPage += (sender, e) =>
                 {
-                    int perPage = Math.Max(1, (int)(e.MarginBounds.Height / Font.GetHeight(e.Graphics)));
-                    string page = string.Join(Environment.NewLine, _lines.Skip(next).Take(perPage));
-                    e.Graphics.DrawString(page, Font, Brushes.Black, e.MarginBounds);
-                    next += perPage;
+                    float lineHeight = Font.GetHeight(e.Graphics);
+                    for (float y = e.MarginBounds.Top; next < _lines.Count && y + lineHeight <= e.MarginBounds.Bottom; y += lineHeight)
+                    {
+                        e.Graphics.DrawString(_lines[next++], Font, Brushes.Black, e.MarginBounds.Left, y);
+                    }
                     e.HasMorePages = next < _lines.Count;
                 };
                 if (dialog.ShowDialog(this) == DialogResult.OK)
