@@ -50,6 +50,7 @@ namespace Zalvodor.UserControls
             MapViewTypeSelectionChanged(null, null);
             FragmentationMap.ProvideColorResolver(Volume.GetColorResolver());
             Volume.DisplayDataChanged += UpdateFragmentationMap;
+            UpdateFragmentationMap();
         }
 
         private VolumeViewModel Volume
