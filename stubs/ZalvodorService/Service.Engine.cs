@@ -276,7 +276,7 @@ namespace ZalvodorService
                 Element("State", job.State) +
                 Element("ProgressPercent", job.State == StateFinished ? 100 : job.Step * 100 / JobSteps) +
                 Element("ExcessFragments", ExcessFragmentsLeft(job)) +
-                Element("Map", Convert.ToBase64String(VolumeMap(job.Volume, job.Record.JobType == JobSpaceFree ? SeenFilesOf(job.Volume.Guid) : job.Seen, job.Record.JobType == JobDefrag))) +
+                Element("Map", Convert.ToBase64String(VolumeMap(job.Volume, job.Record.JobType == JobSpaceFree ? SeenFilesOf(job.Volume.Guid) : job.Seen, ExcessFragmentsLeft(job) == 0))) +
                 "</Volume>";
         }
     }

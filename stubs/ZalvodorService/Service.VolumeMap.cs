@@ -26,8 +26,8 @@ namespace ZalvodorService
         private const byte MapDefragmentedFolder = 6;
 
         /// <summary>
-        /// One status per block. Each folder holding a file seen takes a cluster; the files a
-        /// defragmentation saw count as defragmented.
+        /// One status per block. Each folder holding a file seen takes a cluster; the files count
+        /// as defragmented when the volume has no excess fragments left.
         /// </summary>
         private static byte[] VolumeMap(Volume volume, List<SeenFile> files, bool defragmented)
         {
