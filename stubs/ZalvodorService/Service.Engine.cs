@@ -270,13 +270,14 @@ namespace ZalvodorService
 
         private static string DisplayXml(EngineJob job)
         {
+            ulong excessFragments = ExcessFragmentsLeft(job);
             return "<Volume>" +
                 Element("VolumeID", job.Volume.Guid) +
                 Element("JobType", job.Record.JobType) +
                 Element("State", job.State) +
                 Element("ProgressPercent", job.State == StateFinished ? 100 : job.Step * 100 / JobSteps) +
-                Element("ExcessFragments", ExcessFragmentsLeft(job)) +
-                Element("Map", Convert.ToBase64String(VolumeMap(job.Volume, job.Record.JobType == JobSpaceFree ? SeenFilesOf(job.Volume.Guid) : job.Seen, ExcessFragmentsLeft(job) == 0))) +
+                Element("ExcessFragments", excessFragments) +
+                Element("Map", Convert.ToBase64String(VolumeMap(job.Volume, job.Record.JobType == JobSpaceFree ? SeenFilesOf(job.Volume.Guid) : job.Seen, excessFragments == 0))) +
                 "</Volume>";
         }
     }
