@@ -73,6 +73,8 @@ namespace Zalvodor.Charts
 
         public void ProvideChartData(List<DataSeries> data)
         {
+            // PrintHelper calls this once the gauge is laid out; the gauge shows its Percent.
+            DrawGauge(this.gaugeCanvas, this.Percent);
         }
 
         public void ProvideChartData(double percent)

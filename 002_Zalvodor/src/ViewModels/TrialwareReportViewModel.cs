@@ -545,6 +545,8 @@ namespace Zalvodor.ViewModels
             {
                 Execute.OnUIThread(PerfDataAvailable);
             }
+
+            NotifyAllPropertiesChange();
         }
         #endregion
 
@@ -1124,8 +1126,11 @@ namespace Zalvodor.ViewModels
                     FragmentationEliminatedChartData, this
                     );
 
-                fragmentationEliminationGaugeChartControl
-                    .ProvideChartData(AccessTimePercent);
+                fragmentationEliminationGaugeChartControl.Percent = AccessTimePercent;
+                readWriteAccessGaugeBytes = PrintHelper.GenerateBitmapForReport(
+                    fragmentationEliminationGaugeChartControl,
+                    new List<DataSeries>(), this
+                    );
             }
 
             // This needs perf data: before the perf callback the series is null and this image
