@@ -1,6 +1,6 @@
 // Stand-in for the engine service "Zalvodor": the proxy settings (kept in the state folder) and
 // the registry values (kept in memory) the UI saves, returned by the next request; the engine's
-// own HasPerformanceData is 1 once a job has run.
+// own HasPerformanceData is 1 once a job has run and the trial started before today.
 using System;
 using System.Collections.Generic;
 
@@ -39,7 +39,7 @@ namespace ZalvodorService
                 KeyValuePair<uint, string> value;
                 _registry.TryGetValue(args[1] + "\\" + args[2], out value);
                 uint type = value.Value == null ? UInt32.Parse(args[0]) : value.Key;
-                string data = value.Value ?? (type == RegSz ? String.Empty : args[2] == "HasPerformanceData" && _jobs.Count > 0 ? "1" : "0");
+                string data = value.Value ?? (type == RegSz ? String.Empty : args[2] == "HasPerformanceData" && _jobs.Count > 0 && TrialStart() < DateTime.Today ? "1" : "0");
                 Reply(9620, "<Registry><RegistryValue>" +
                     Element("type", type) +
                     EscapedElement("key", args[2]) +

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
@@ -57,7 +58,17 @@ namespace Zalvodor.Tests
             Assert.True(progressUpdates >= 2);
             Assert.False(volume.IsProcessing);
             Assert.True(volume.CanShowDetailedStats);
-            Assert.True(LoadRegistryData().HasPerformanceData);
+            // Performance data counts from the trial's second day.
+            Assert.False(LoadRegistryData().HasPerformanceData);
+            ProductTests.RecordFirstRun(DateTime.Today.AddDays(-1));
+            try
+            {
+                Assert.True(LoadRegistryData().HasPerformanceData);
+            }
+            finally
+            {
+                File.Delete(ProductTests.TrialStartFile);
+            }
             Assert.DoesNotContain(volume.HealthFindingsAndRecommendations, new[]
             {
                 Resources.VolumeHealthDetails_FindingsAndRecommendations_AnalysisHDD,
