@@ -82,6 +82,7 @@ namespace Zalvodor.ViewModels
         {
             LogHelper.Log(LogLevel.Debug, "<-- API Callback: VolumeDataManager.OnUpdatedRwSummaryData (SystemReportViewModel)");
             _defragmentationStats.Update();
+            UpdateUI();
         }
 
         /// <summary>

@@ -82,6 +82,7 @@ namespace Zalvodor.ViewModels
             LogHelper.Log(LogLevel.Debug, "<-- API Callback: VolumeDataManager.OnUpdatedRwVolumeSummaryData (VolumeReportViewModel)"); 
 
             _defragmentationStats.Update();
+            UpdateUI();
         }
 
         #region Private Functions
