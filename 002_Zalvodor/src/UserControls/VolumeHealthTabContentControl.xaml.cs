@@ -228,6 +228,8 @@ namespace Zalvodor.UserControls
         {
             SetProgressVisibility();
             UpdatePauseButton();
+            // Starting cleared the map, so the volume's current display data is drawn again.
+            volumeMapControl.UpdateFragmentationMap();
         }
 
         private void VolumeFinished()

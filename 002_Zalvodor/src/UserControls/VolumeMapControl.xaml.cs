@@ -58,7 +58,7 @@ namespace Zalvodor.UserControls
             get { return (VolumeViewModel)DataContext; }
         }
 
-        private void UpdateFragmentationMap()
+        internal void UpdateFragmentationMap()
         {
             var mapStatus = Volume.GetMapStatus();
 
