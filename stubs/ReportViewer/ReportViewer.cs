@@ -73,11 +73,13 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// Saves the report as PDF to the file chosen, named after the report's DisplayName.
+        /// Saves the report as PDF to the file chosen, named after the report's DisplayName less
+        /// the characters a file name can't hold (a drive's "C:\").
         /// </summary>
         private void SaveAsPdf()
         {
-            using (var dialog = new SaveFileDialog { FileName = LocalReport.DisplayName, DefaultExt = "pdf", Filter = "PDF (*.pdf)|*.pdf" })
+            string fileName = String.Concat(LocalReport.DisplayName.Split(Path.GetInvalidFileNameChars()));
+            using (var dialog = new SaveFileDialog { FileName = fileName, DefaultExt = "pdf", Filter = "PDF (*.pdf)|*.pdf" })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
