@@ -153,7 +153,7 @@ namespace Zalvodor.Core
         {
             int count = 0;
             
-            foreach(string key in ex.Data.Keys)
+            foreach(object key in ex.Data.Keys)
             {
                 // The header is written only when Data has at least one key.
                 if (count == 0)
@@ -175,7 +175,7 @@ namespace Zalvodor.Core
             // GetEntryAssembly returns null when there is no managed entry point, which would
             // throw here.
             Log(LogLevel.Always, "   UI Version:   " + Assembly.GetEntryAssembly().GetName().Version);
-            Log(LogLevel.Always, "   OS Version:   " + Environment.OSVersion + servicePack);
+            Log(LogLevel.Always, "   OS Version:   " + Environment.OSVersion.Platform + " " + Environment.OSVersion.Version + " " + servicePack);
             Log(LogLevel.Always, "   .Net Version: " + Environment.Version);
             Log(LogLevel.Always, "   Machine Name: " + Environment.MachineName);
             // The closing rule is logged at Debug, so at stricter levels it is dropped while the
@@ -190,11 +190,15 @@ namespace Zalvodor.Core
         {
             try
             {
-                if (_logWriter != null)
+                // Taken as Log takes it, so a line being written is finished first.
+                lock(logSyncObject)
                 {
-                    // Once closed, the writer is not reopened, so later Log calls are ignored.
-                    _logWriter.Close();
-                    _logWriter = null;
+                    if (_logWriter != null)
+                    {
+                        // Once closed, the writer is not reopened, so later Log calls are ignored.
+                        _logWriter.Close();
+                        _logWriter = null;
+                    }
                 }
             }
             catch{}
