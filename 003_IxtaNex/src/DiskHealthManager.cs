@@ -148,8 +148,9 @@ namespace IxtaNex
             _manager.RequestDiskHealthData();
 
             // The post-increment compares the value before it is incremented. Stop runs on the
-            // tick where it equals 20, which is the 21st tick and about 10 seconds after Start.
-            if (_count++ == MAX_TRIES)
+            // tick where it reaches 20, which is the 21st tick and about 10 seconds after Start;
+            // a tick of an earlier run that lands after Start's reset can only move it past 20.
+            if (_count++ >= MAX_TRIES)
                 Stop();
         }
     }
