@@ -158,7 +158,7 @@ namespace Zalvodor
                     null, MessageDialogImage.None, MessageDialogButtons.Ok);
                 LogHelper.Log(LogLevel.Always,
                     String.Format("Unable to connect to service. Service State: {0}", commMgr.ConnectionState));
-                CustomShutdown(ExitCode.AppAlreadyRunning);
+                CustomShutdown(ExitCode.StartZalvodorCommunication);
                 return false;
             }
             return true;
@@ -783,22 +783,24 @@ namespace Zalvodor
             }
             try
             {
-                var sc = new ServiceController();
-                sc.ServiceName = SERVICE_NAME;
-                //Check if service is running. Notify user only if service is not started manually while Zalvodor is running.
-                if (sc.Status == ServiceControllerStatus.Running)
+                using (var sc = new ServiceController())
                 {
-                    // A Running status re-arms the notice, so the user is told again only after
-                    // the service stops once more.
-                    _notifyUserServiceNotRunning = true;
-                }
-                else if (_notifyUserServiceNotRunning && sc.Status != ServiceControllerStatus.StartPending && !_isRemote)
-                {
-                    // The timer is paused while the modal dialog is up and is turned back on only
-                    // after the user dismisses it.
-                    _checkServiceTimer.Enabled = false;
-                    _notifyUserServiceNotRunning = false;
-                    Dispatcher.Invoke(new Action(ShowServiceIsNotRunningDialog));
+                    sc.ServiceName = SERVICE_NAME;
+                    //Check if service is running. Notify user only if service is not started manually while Zalvodor is running.
+                    if (sc.Status == ServiceControllerStatus.Running)
+                    {
+                        // A Running status re-arms the notice, so the user is told again only after
+                        // the service stops once more.
+                        _notifyUserServiceNotRunning = true;
+                    }
+                    else if (_notifyUserServiceNotRunning && sc.Status != ServiceControllerStatus.StartPending && !_isRemote)
+                    {
+                        // The timer is paused while the modal dialog is up and is turned back on only
+                        // after the user dismisses it.
+                        _checkServiceTimer.Enabled = false;
+                        _notifyUserServiceNotRunning = false;
+                        Dispatcher.Invoke(new Action(ShowServiceIsNotRunningDialog));
+                    }
                 }
             }
             catch (InvalidOperationException)

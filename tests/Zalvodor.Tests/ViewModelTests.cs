@@ -34,6 +34,8 @@ namespace Zalvodor.Tests
         public void AnalysisStartedOnAVolumeRunsToItsFindings()
         {
             VolumeViewModel volume = LoadVolumes()[0];
+            // A list that does not hold the volume, asked first, ignores the volume's callbacks.
+            var other = new VolumeListViewModel { new VolumeViewModel(new VolumeData { VolGUID = "{other}" }, null, null, null, null, selected => { }) };
             var list = new VolumeListViewModel { volume };
             int progressUpdates = 0;
             volume.ProgressUpdate += () => progressUpdates++;
@@ -53,6 +55,7 @@ namespace Zalvodor.Tests
             {
                 // An empty list ignores the engine's later callbacks for any volume.
                 list.Clear();
+                other.Clear();
             }
 
             Assert.True(progressUpdates >= 2);

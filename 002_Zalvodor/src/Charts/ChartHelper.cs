@@ -147,7 +147,7 @@ namespace Zalvodor.Charts
                         while (bestVal > desiredMinorMinor)
                         {
                             bestFit = bestVal;
-                            bestVal -= (double)(scaleValues[last-1] * goodSize);
+                            bestVal -= (double)(scaleValues[2] * goodSize);
                         }
                     }
                     break;

@@ -34,7 +34,7 @@ namespace Zalvodor.CustomControls
             _width = this.ActualWidth;
             _height = this.ActualHeight;
             _rowBuffer = _height * 0.02; // 2% in-between bars
-            _barHeight = (_height - _rowBuffer) / NUM_ROWS;
+            _barHeight = (_height - _rowBuffer * (NUM_ROWS - 1)) / NUM_ROWS;
             // This equals _width / _barsPerRow, so each row fills the full width.
             _barWidth = _width * NUM_ROWS / _sectorCount;
         }

@@ -65,11 +65,11 @@ namespace Zalvodor.Reports
                 }
                 catch (AggregateException aggregateException)
                 {
-                    // IO errors such as a locked or read-only file are shown to the user; any
-                    // other failure is only logged. Both count as handled, so nothing is rethrown.
+                    // IO and access errors such as a locked or read-only file are shown to the
+                    // user; any other failure is only logged. Both count as handled, so nothing is rethrown.
                     aggregateException.Handle(ex =>
                     {
-                        if (ex is IOException)
+                        if (ex is IOException || ex is UnauthorizedAccessException)
                         {
                             // The error dialog must run on the window's dispatcher because this
                             // code runs on a pool thread.

@@ -15,6 +15,8 @@ namespace Zalvodor.UserControls
 		{
 			InitializeComponent();
 			Loaded += (sender, args) => OnLoaded();
+			// Each load subscribes again, so the handler goes when the control is unloaded.
+			Unloaded += (sender, args) => _viewModel.TVEDataUpdated -= RefreshBindings;
 		}
 
 		private void OnLoaded()

@@ -24,14 +24,14 @@ namespace Zalvodor.UserControls
 
         public void ProvideChartData( List< DataSeries > data )
         {
-            // For a list, MaxX is the longest count without subtracting one: lengths 2 and 3 give
-            // 3. An empty list gives 0.
+            // For a list, MaxX is the last index of the longest series: lengths 2 and 3 give 2.
+            // An empty list gives -1.
             double maxX = 0;
             foreach ( DataSeries ds in data )
             {
                 maxX = Math.Max( maxX, ds.Count );
             }
-            chartControl.MaxX = maxX;
+            chartControl.MaxX = maxX - 1;
             chartControl.ProvideChartData( data );
         }
 

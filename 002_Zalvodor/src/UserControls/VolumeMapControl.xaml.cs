@@ -49,6 +49,8 @@ namespace Zalvodor.UserControls
             // nothing until the legends and DataContext exist.
             MapViewTypeSelectionChanged(null, null);
             FragmentationMap.ProvideColorResolver(Volume.GetColorResolver());
+            // Each load raises this again; the handler is attached once.
+            Volume.DisplayDataChanged -= UpdateFragmentationMap;
             Volume.DisplayDataChanged += UpdateFragmentationMap;
             UpdateFragmentationMap();
         }

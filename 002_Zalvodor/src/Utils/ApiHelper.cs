@@ -122,7 +122,7 @@ namespace Zalvodor.Utils
         {
             var action = new Action(() =>
                 {
-                    DiskHealthManager.GetInstance().RequesAlertHistoryData(numDays, guid, AlertLevel.All);
+                    DiskHealthManager.GetInstance().RequesAlertHistoryData(numDays, guid, information);
                 });
 
             PerformRequest(action, "DiskHealthManager_RequesAlertHistoryData");
@@ -370,7 +370,7 @@ namespace Zalvodor.Utils
 
         /// <summary>
         /// A second task watches the request so the caller is never blocked. That watcher ties up a
-        /// pool thread for up to 30 seconds per request.
+        /// pool thread for as long as the request runs.
         /// </summary>
         private static void CheckForTaskTimeout(Task task, string msg)
         {
@@ -379,11 +379,13 @@ namespace Zalvodor.Utils
                     try
                     {
                         // A timeout only logs a warning. The request is not cancelled and keeps
-                        // running. If the request faults, Wait rethrows its exception wrapped in
-                        // an AggregateException, which leads to the handlers below.
+                        // running, and is waited for. If the request faults, Wait rethrows its
+                        // exception wrapped in an AggregateException, which leads to the handlers
+                        // below.
                         if (!task.Wait(TIMEOUT_MILLISECONDS))
                         {
                             LogHelper.Log(LogLevel.Warn, String.Format("*** API request timed out ({0} seconds): {1}", TIMEOUT_SECONDS, msg));
+                            task.Wait();
                         }
                     }
 

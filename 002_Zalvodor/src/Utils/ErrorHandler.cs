@@ -132,8 +132,9 @@ namespace Zalvodor.Utils
     /// <remarks>Throw the exception on the UI thread, that way the crash logs can capture the complete call stack (instead of only the parts that execute on background threads)</remarks>
     public static void ThrowExceptionOnUIThread(Exception ex, string message = null)
     {
-      // The exception is rethrown as is, not wrapped, so the message parameter is never used.
-      Execute.OnUIThread(() => { throw ex; });
+      // The exception is rethrown as is, not wrapped, keeping its background stack trace, so the
+      // message parameter is never used.
+      Execute.OnUIThread(() => System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex).Throw());
     }
 
     public static void ShowException(Exception ex, string message = null)

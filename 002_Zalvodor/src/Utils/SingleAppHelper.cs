@@ -36,13 +36,19 @@ namespace Zalvodor.Utils
             }
             catch (WaitHandleCannotBeOpenedException)
             {
-                // Create a new semaphore that grants a maximun of 1 at a time:
-                _semaphore = new Semaphore(1, 1, "Global\\DiskDefragmenter.Semaphore.MultiInstance");
-                // Takes the only slot (count 1, max 1). Release gives it back when this copy ends.
-                _semaphore.WaitOne();
+                // Create a new semaphore that grants a maximun of 1 at a time. A copy started at
+                // the same moment may have created it since the open failed: then this one is
+                // the second and falls through as already running.
+                bool createdNew;
+                _semaphore = new Semaphore(1, 1, "Global\\DiskDefragmenter.Semaphore.MultiInstance", out createdNew);
+                if (createdNew)
+                {
+                    // Takes the only slot (count 1, max 1). Release gives it back when this copy ends.
+                    _semaphore.WaitOne();
 
-                // notify the app that this is the only one of its kind running:
-                return false;
+                    // notify the app that this is the only one of its kind running:
+                    return false;
+                }
             }
             catch (UnauthorizedAccessException)
             {

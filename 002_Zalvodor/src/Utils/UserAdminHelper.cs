@@ -38,6 +38,7 @@ namespace Zalvodor.Utils
         private const int TOKEN_QUERY = 0x00000008;
         private const uint TokenGroups = 2;
         private const int WinBuiltinAdministratorsSid = 26;
+        private const int SE_GROUP_USE_FOR_DENY_ONLY = 0x00000010;
 
         public static bool IsAdmin()
         {
@@ -99,7 +100,7 @@ namespace Zalvodor.Utils
                 // TOKEN_GROUPS is a 32-bit count followed by an aligned array. The array starts 4
                 // bytes in on 32-bit and 8 bytes in on 64-bit, which is IntPtr.Size.
                 IntPtr lstOffset = new IntPtr(tokenPtr.ToInt64() + IntPtr.Size);
-                // Attributes are not checked, so any listed Administrators entry counts.
+                // An Administrators entry that is only for deny (a non-elevated token) does not count.
                 for (int i = 0; i < lstCount; i++)
                 {
                     // read token info
@@ -108,7 +109,8 @@ namespace Zalvodor.Utils
                             Marshal.PtrToStructure(lstOffset, typeof(_SID_AND_ATTRIBUTES));
 
                     // check for admin group token
-                    if (IsWellKnownSid(tkOAA.Sid, WinBuiltinAdministratorsSid))
+                    if (IsWellKnownSid(tkOAA.Sid, WinBuiltinAdministratorsSid) &&
+                        (tkOAA.Attributes & SE_GROUP_USE_FOR_DENY_ONLY) == 0)
                     {
                         // Freed before returning because the SIDs read from it are not used
                         // afterwards.

@@ -330,10 +330,10 @@ namespace Zalvodor.ViewModels
         {
             get
             {
-                // Shows the last point's value, which has the lowest X. Last() throws on an empty,
-                // non-null series.
+                // Shows the last point's value, which has the lowest X; 0 when the series is
+                // missing or empty.
                 return string.Format(Resources.DiskAccessSavedForTimeFrameExpander, 
-                    _diskAccessesSavedSeries != null ? _diskAccessesSavedSeries.Last().Value : 0);
+                    _diskAccessesSavedSeries != null && _diskAccessesSavedSeries.Count > 0 ? _diskAccessesSavedSeries.Last().Value : 0);
             }
         }
 
@@ -342,7 +342,7 @@ namespace Zalvodor.ViewModels
             get
             {
                 return string.Format(Resources.DiskAccessSavedForTimeFrameChartTitle,
-                    _diskAccessesSavedSeries != null ?_diskAccessesSavedSeries.Last().Value : 0);
+                    _diskAccessesSavedSeries != null && _diskAccessesSavedSeries.Count > 0 ? _diskAccessesSavedSeries.Last().Value : 0);
             }
         }
 

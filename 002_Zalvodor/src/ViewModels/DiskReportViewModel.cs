@@ -71,7 +71,8 @@ namespace Zalvodor.ViewModels
         private void OnUpdatedAlertHistoryData()
         {
             LogHelper.Log(LogLevel.Trace, "<-- API Callback: DiskHealthManager.OnUpdatedAlertHistoryData");
-            GetAlertData();
+            // The list is bound and read on the UI thread, so it is refilled there.
+            Execute.OnUIThread(GetAlertData);
         }
 
         #endregion

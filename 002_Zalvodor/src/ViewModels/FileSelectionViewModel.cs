@@ -91,14 +91,15 @@ namespace Zalvodor.ViewModels
                 _drives.RemoveAt(index);
 
                 // The loop runs backwards so RemoveAt does not shift entries that have not been
-                // checked yet. Removed entries stay in _fileSelectionMap, so re-adding one of
-                // those paths is skipped as a duplicate.
+                // checked yet. Each entry leaves _fileSelectionMap too, so its path can be chosen
+                // again once the drive is back.
                 for (int fileSelectionIndex = FileSelections.Count - 1; fileSelectionIndex >= 0; fileSelectionIndex--)
                 {
                     FileSystemObject fileSelection = FileSelections[fileSelectionIndex];
                     if (fileSelection.FullPath.StartsWith(volume.GetVolumeDriveLetterId()))
                     {
                         FileSelections.RemoveAt(fileSelectionIndex);
+                        _fileSelectionMap.Remove(fileSelection.FullPath);
                     }
                 }
             }
@@ -123,8 +124,8 @@ namespace Zalvodor.ViewModels
         }
 
         /// <summary>
-        /// Returns the deepest loaded node whose FullPath starts with path. It returns null when no
-        /// drive matches. The first matching child at each level is taken and the search goes no
+        /// Returns the deepest loaded node that path starts with the FullPath of. It returns null
+        /// when no drive matches. The first matching child at each level is taken and the search goes no
         /// further.
         /// </summary>
         public FileBrowserNodeViewModel Find(string path)
@@ -133,7 +134,7 @@ namespace Zalvodor.ViewModels
 
             foreach (var driveNode in _drives)
             {
-                if (driveNode.FileSystemObject.FullPath.StartsWith(path))
+                if (path.StartsWith(driveNode.FileSystemObject.FullPath))
                 {
                     node = driveNode;
                     Find(driveNode, path, ref node);
@@ -154,7 +155,7 @@ namespace Zalvodor.ViewModels
             foreach (var child in parent.Children)
             {
                 var nodeVM = (FileBrowserNodeViewModel)child;
-                if (nodeVM.FileSystemObject.FullPath.StartsWith(path))
+                if (path.StartsWith(nodeVM.FileSystemObject.FullPath))
                 {
                     foundNode = nodeVM;
                     Find(nodeVM, path, ref foundNode);

@@ -76,23 +76,23 @@ namespace Zalvodor.ViewModels
 
         private void VolumeEngineStartCallback(string volumeGuid)
         {
-            // Get throws when no volume matches, so an empty list returns early here; a non-empty
-            // list without the GUID still throws.
+            // Get returns null when no volume matches, so a callback for a volume this list does
+            // not hold is ignored.
             if (Count == 0) { return; } // Don't waste any effort if we don't have any volumes.
 
-            Get(volumeGuid).OnStart();
+            Get(volumeGuid)?.OnStart();
         }
 
         private void VolumeUpdatedPausedCallback(string volumeGuid)
         {
             if (Count == 0) { return; } // Don't waste any effort if we don't have any volumes.
 
-            Get(volumeGuid).OnPaused();
+            Get(volumeGuid)?.OnPaused();
         }
 
         /// <summary>
-        /// Linear search by exact, case-sensitive GUID match; throws rather than returning null, so
-        /// callers never see a missing volume.
+        /// Linear search by exact, case-sensitive GUID match; null when this list does not hold the
+        /// volume.
         /// </summary>
         private VolumeViewModel Get(string guid)
         {
@@ -104,21 +104,23 @@ namespace Zalvodor.ViewModels
                 }
             }
 
-            throw new Exception("Did not find volume with GUID: " + guid);
+            return null;
         }
 
         private void VolumeDisplayDataRefreshCallback(string volumeGuid)
         {
             if (Count == 0) { return; } // Don't waste any effort if we don't have any volumes.
 
-            Get(volumeGuid).OnUpdatedDisplayData();
+            Get(volumeGuid)?.OnUpdatedDisplayData();
         }
 
         private void VolumeDataRefreshCallback(string volumeGuid)
         {
             if (Count == 0) { return; } // Don't waste any effort if we don't have any volumes.
 
-            Get(volumeGuid).OnUpdatedPerformanceData();
+            VolumeViewModel volume = Get(volumeGuid);
+            if (volume == null) { return; }
+            volume.OnUpdatedPerformanceData();
 
             // Raised only after the matching volume has taken its new data, so subscribers read
             // current values; with no subscribers the queued action is null.

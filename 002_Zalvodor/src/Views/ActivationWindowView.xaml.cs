@@ -24,9 +24,8 @@ namespace Zalvodor.Views
         {
             // Detaching content on close releases the hosted view and its data context.
             ActiveItem.Content = null;
-            ActiveItem = null;
-            // ActiveItem is already null here, so this call is passed null.
             RemoveLogicalChild(ActiveItem);
+            ActiveItem = null;
         }
 
         private void OnLoaded(object sender, System.Windows.RoutedEventArgs e)

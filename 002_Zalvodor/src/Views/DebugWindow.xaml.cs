@@ -83,8 +83,7 @@ namespace Zalvodor.Views
         private void AddNewVolume(object sender, RoutedEventArgs e)
         {
             List<VolumeData> volumeList;
-            // The lock covers only reading the reference; the Add below mutates the shared list
-            // outside the lock.
+            // The lock covers reading the reference here and the Add below.
             lock (VolumeListManager.GetInstance().VolumeListLock)
             {
                 volumeList = VolumeListManager.GetInstance().volumeList;
@@ -104,7 +103,10 @@ namespace Zalvodor.Views
                                         };
 
             // The fake volume must be in the raw list before drive data is rebuilt from it.
-            volumeList.Add(dummyVolume);
+            lock (VolumeListManager.GetInstance().VolumeListLock)
+            {
+                volumeList.Add(dummyVolume);
+            }
             _settingsManager.HandleUpdatedDriveData();
 
             var diskHeath = DiskHealthManager.GetInstance();

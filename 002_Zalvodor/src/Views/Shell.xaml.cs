@@ -59,11 +59,11 @@ namespace Zalvodor.Views
 				_altKeyPressed = false;
 				if (e.SystemKey == Key.Left)
 				{
-					_viewModel.NavigateBack();
+					_viewModel?.NavigateBack();
 				}
 				else if (e.SystemKey == Key.Right)
 				{
-					_viewModel.NavigateForward();
+					_viewModel?.NavigateForward();
 				}
 			}
 			// Requires Alt alone; Ctrl+Alt or Shift+Alt do not arm the flag.
@@ -85,12 +85,12 @@ namespace Zalvodor.Views
 
 		private void HelpExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
-			_viewModel.ShowHelp();
+			_viewModel?.ShowHelp();
 		}
 
 		private void RefreshExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
-			_viewModel.Refresh();
+			_viewModel?.Refresh();
 		}
 
 		private void DebugTextBlockMouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)

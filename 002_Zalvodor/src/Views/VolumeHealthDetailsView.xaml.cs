@@ -104,7 +104,19 @@ namespace Zalvodor.Views
 
         private void ViewModelOnVolumeChange()
         {
-            // Add/remove any tabs that might have changed.
+            // Remove any that aren't needed first, so the tabs left keep the details' order and
+            // each new one is inserted at its detail's index.
+            for (int i = VolumeTabs.Items.Count-1; i >= 0; i--)
+            {
+                var tabItem = (TabItem) VolumeTabs.Items[i];
+
+                if (!_viewModel.VolumeHealthDetails.Any(v => v.GUID == ((VolumeViewModel) tabItem.Tag).GUID))
+                {
+                    VolumeTabs.Items.RemoveAt(i);
+                }
+            }
+
+            // Add any tabs that might have changed.
             for (int i = 0; i < _viewModel.VolumeHealthDetails.Count; i++)
             {
                 var volume = _viewModel.VolumeHealthDetails[i];
@@ -119,17 +131,6 @@ namespace Zalvodor.Views
                 }
 
                 AddTabForVolume(i, volume);
-            }
-
-            // Remove any that aren't needed
-            for (int i = VolumeTabs.Items.Count-1; i >= 0; i--)
-            {
-                var tabItem = (TabItem) VolumeTabs.Items[i];
-
-                if (!_viewModel.VolumeHealthDetails.Any(v => v.GUID == ((VolumeViewModel) tabItem.Tag).GUID))
-                {
-                    VolumeTabs.Items.RemoveAt(i);
-                }
             }
         }
 

@@ -57,6 +57,9 @@ namespace Zalvodor.Views
 		private void HandlePauseResume()
 		{
 			VolumeViewModel volumeView = _viewModel.SelectedVolume;
+			// The list's selection may have been cleared while the processing view is shown.
+			if (volumeView == null)
+				return;
 			// The label is computed before toggling, so it names the action being taken, not the
 			// resulting state.
 			LogHelper.Log(LogLevel.Info, ">>> Executing command: PauseResumeButton - " + (volumeView.IsPaused ? "Resume" : "Pause"));
@@ -73,7 +76,7 @@ namespace Zalvodor.Views
 		private void StopProcessing()
 		{
 			LogHelper.Log(LogLevel.Info, ">>> Executing command: Stop");
-			_viewModel.SelectedVolume.Stop();
+			_viewModel.SelectedVolume?.Stop();
 			UpdateUI();
 		}
 
