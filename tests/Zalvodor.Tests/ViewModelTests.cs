@@ -55,7 +55,6 @@ namespace Zalvodor.Tests
             {
                 // An empty list ignores the engine's later callbacks for any volume.
                 list.Clear();
-                other.Clear();
             }
 
             Assert.True(progressUpdates >= 2);

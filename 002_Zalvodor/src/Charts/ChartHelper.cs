@@ -147,7 +147,7 @@ namespace Zalvodor.Charts
                         while (bestVal > desiredMinorMinor)
                         {
                             bestFit = bestVal;
-                            bestVal -= (double)(scaleValues[2] * goodSize);
+                            bestVal -= goodSize;
                         }
                     }
                     break;

@@ -66,7 +66,8 @@ namespace Zalvodor.Reports
                 catch (AggregateException aggregateException)
                 {
                     // IO and access errors such as a locked or read-only file are shown to the
-                    // user; any other failure is only logged. Both count as handled, so nothing is rethrown.
+                    // user; any other failure is only logged. Both count as handled, so nothing
+                    // is rethrown.
                     aggregateException.Handle(ex =>
                     {
                         if (ex is IOException || ex is UnauthorizedAccessException)

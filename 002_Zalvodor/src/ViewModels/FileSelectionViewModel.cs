@@ -125,8 +125,8 @@ namespace Zalvodor.ViewModels
 
         /// <summary>
         /// Returns the deepest loaded node that path starts with the FullPath of. It returns null
-        /// when no drive matches. The first matching child at each level is taken and the search goes no
-        /// further.
+        /// when no drive matches. The first matching child at each level is taken and the search
+        /// goes no further.
         /// </summary>
         public FileBrowserNodeViewModel Find(string path)
         {
