@@ -97,7 +97,8 @@ namespace Zalvodor.Tests
                 h => ProductManager.OnUpdatedProductExpirationDate -= h, () => { manager.RequestData(); manager.RequestProductExpirationDate(); }));
             RecordFirstRun(DateTime.Today.AddDays(-10));
             load();
-            ProductData productData = new ProductData();
+            ProductData productData = null;
+            ServiceFixture.AwaitActivationRequests(() => productData = new ProductData());
             try
             {
                 Assert.False(productData.IsExpired);

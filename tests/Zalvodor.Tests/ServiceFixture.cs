@@ -58,6 +58,17 @@ namespace Zalvodor.Tests
         }
 
         /// <summary>
+        /// Runs create, which makes an ActivationData, and waits for the answers to the two
+        /// requests its constructor sends on pool threads: the service reads the trial's first-run
+        /// file for both, so a test must not rewrite that file under them.
+        /// </summary>
+        public static void AwaitActivationRequests(Action create)
+        {
+            Assert.True(WaitFor(h => ActivationManager.OnUpdatedActivationStatusData += h, h => ActivationManager.OnUpdatedActivationStatusData -= h,
+                () => Assert.True(WaitFor(h => ActivationManager.OnUpdatedActivationStringData += h, h => ActivationManager.OnUpdatedActivationStringData -= h, create))));
+        }
+
+        /// <summary>
         /// The service's volume list, requested again.
         /// </summary>
         public static List<VolumeData> LoadVolumes()

@@ -119,7 +119,8 @@ namespace Zalvodor.Tests
         [Fact]
         public void RefusedLicenceKeyGivesTheInvalidKeyMessage()
         {
-            var activation = new ActivationData();
+            ActivationData activation = null;
+            ServiceFixture.AwaitActivationRequests(() => activation = new ActivationData());
             var statuses = new List<ProductStatus>();
             using (var updated = new ManualResetEventSlim())
             {
