@@ -240,5 +240,5 @@ namespace Zalvodor.Core.Interop
             set { _adminPermissionEnable = value; }
             get { return _adminPermissionEnable; }
         }
-    } // done: DKConfig
+    }
 }

@@ -10,8 +10,8 @@ namespace Zalvodor.Core.Interop
         }
 
         /// <summary>
-        /// Every import uses Cdecl, which must match how MRPC.dll exports its functions or the
-        /// stack is unbalanced on return. CharSet.Unicode passes strings as UTF-16.
+        /// Each method hands its call to its MRPC export; strings pass as pointers to their
+        /// UTF-16 characters.
         /// </summary>
         internal static unsafe int DKRpcInit(string computerName, bool nIsRemote)
         {
@@ -21,7 +21,7 @@ namespace Zalvodor.Core.Interop
             }
         }
 
-        internal static unsafe uint DKRpcRequestDriveData()
+        internal static uint DKRpcRequestDriveData()
         {
             return Module1.DKRpcRequestDriveData();
         }
@@ -35,10 +35,9 @@ namespace Zalvodor.Core.Interop
         }
 
         /// <summary>
-        /// Unmarked bool parameters marshal as 4-byte Win32 BOOL, so the native side must declare
-        /// BOOL rather than a 1-byte bool.
+        /// bool parameters reach MRPC as a 4-byte Win32 BOOL, 1 or 0.
         /// </summary>
-        internal static unsafe uint DKRpcSendServiceCommand(uint MessageID)
+        internal static uint DKRpcSendServiceCommand(uint MessageID)
         {
             return Module1.DKRpcSendServiceCommand(MessageID);
         }
@@ -51,7 +50,7 @@ namespace Zalvodor.Core.Interop
             }
         } 
 
-        internal static unsafe uint DKRpcRequestRWSystemSummary(uint rangeDays)
+        internal static uint DKRpcRequestRWSystemSummary(uint rangeDays)
         {
             return Module1.DKRpcRequestRWSystemSummary(rangeDays);
         }
@@ -121,7 +120,7 @@ namespace Zalvodor.Core.Interop
         /// unsigned number. DataPurgePeriodMonths and TVEBeforeAndAfterAnalysis have no parameter
         /// here, so they reach the service only through TveDefragOption or some other call.
         /// </summary>
-        internal static unsafe uint DKRpcSaveGeneralConfig(
+        internal static uint DKRpcSaveGeneralConfig(
            bool AutoCheckWeekly,
            bool EnablePromotion,
            uint PromotionType,
@@ -156,8 +155,7 @@ namespace Zalvodor.Core.Interop
         }
 
         /// <summary>
-        /// The managed names below drop the DKRpc prefix. Binding uses EntryPoint, so renaming the
-        /// C# method is harmless, but EntryPoint must keep the exported name.
+        /// The managed names below drop the DKRpc prefix of the export they call.
         /// </summary>
         internal static unsafe uint RequestJobLogData([MarshalAs(UnmanagedType.LPWStr), In] string strVolGUIDs, uint NumberOfDays, uint StartYear, uint StartMonth, uint StartDay)
         {
@@ -218,7 +216,7 @@ namespace Zalvodor.Core.Interop
             }
         }
 
-        internal static unsafe uint DKRpcSendActivationUserResponse(bool DoActivateNow, int HoursTillNextReminder)
+        internal static uint DKRpcSendActivationUserResponse(bool DoActivateNow, int HoursTillNextReminder)
         {
             return Module1.DKRpcSendActivationUserResponse(DoActivateNow ? 1 : 0, HoursTillNextReminder);
         }
@@ -232,8 +230,7 @@ namespace Zalvodor.Core.Interop
         }
 
         /// <summary>
-        /// The managed name differs in spelling and case from EntryPoint "DKRpcSaveIFAASTfile".
-        /// Only the EntryPoint string has to match the export.
+        /// The managed name differs in spelling and case from the export DKRpcSaveIFAASTfile.
         /// </summary>
         internal static unsafe uint DKRpcSaveIFAASFile([MarshalAs(UnmanagedType.LPWStr), In] string FileList)
         {
@@ -244,7 +241,7 @@ namespace Zalvodor.Core.Interop
         }
 
         /// <summary>
-        /// Public, unlike the other imports. The caller must size the StringBuilder beforehand,
+        /// Public, unlike the other methods. The caller must size the StringBuilder beforehand,
         /// because native code writes into its buffer and cannot grow it.
         /// </summary>
         public static unsafe uint DKRpcEncryptPwd([MarshalAs(UnmanagedType.LPWStr), Out] StringBuilder EncryptedString, [MarshalAs(UnmanagedType.LPWStr), In] string plainText)
@@ -261,7 +258,7 @@ namespace Zalvodor.Core.Interop
             return result;
         }
 
-        internal static unsafe uint DKRpcRequestHandleFragAverageTime(uint rangeDays)
+        internal static uint DKRpcRequestHandleFragAverageTime(uint rangeDays)
         {
             return Module1.DKRpcRequestHandleFragAverageTime(rangeDays);
         }
