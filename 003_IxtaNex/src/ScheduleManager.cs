@@ -153,7 +153,7 @@ namespace IxtaNex
                 throw;
             }
             // Only exactly 1 is reported. Any other stored value reads back as 0.
-            if (ifaast != (int)1) // default is 0
+            if (ifaast != 1) // default is 0
             {
                 return 0;
             }
@@ -169,7 +169,7 @@ namespace IxtaNex
             {
                 XmlNode xmlnode = scheduleXML.SelectSingleNode(schedAPI_path);
                 if (xmlnode != null)
-                    xmlnode["IsIFAAST"].InnerText = tmpInt.ToString((IFormatProvider)new CultureInfo("en-us"));
+                    xmlnode["IsIFAAST"].InnerText = tmpInt.ToString(new CultureInfo("en-us"));
             }
             catch
             {
@@ -247,10 +247,10 @@ namespace IxtaNex
 			  if (bHit)
 			  {
 				  int temp = 0;
-				  if (nSSDState == (int)0)
-					  temp = (int)3;
+				  if (nSSDState == 0)
+					  temp = 3;
 				  else
-					  temp = (int)2;
+					  temp = 2;
 
 				  nSSDState = temp;
 			  }
@@ -260,7 +260,7 @@ namespace IxtaNex
 			  {
 				  XmlNode xmlnode = scheduleXML.SelectSingleNode(schedAPI_path);
 				  if (xmlnode != null)
-					  xmlnode["SSDFlag"].InnerText = nSSDState.ToString((IFormatProvider)new CultureInfo("en-us"));
+					  xmlnode["SSDFlag"].InnerText = nSSDState.ToString(new CultureInfo("en-us"));
 			  }
 			  catch
 			  {
@@ -290,14 +290,14 @@ namespace IxtaNex
 			
 				// Undoes the SetSSDState remap, for example stored 2 reads as 1 and stored 3 reads
 				// as 0. Any other value above 1 is returned unchanged.
-				if (nSSDState > (int)1)
+				if (nSSDState > 1)
 				{
 					int temp = nSSDState;
 
-					if (nSSDState == (int)2)
+					if (nSSDState == 2)
 						temp = 1;
 
-					if (nSSDState == (int)3)
+					if (nSSDState == 3)
 						temp = 0;
 
 
@@ -341,7 +341,7 @@ namespace IxtaNex
             {
                 XmlNode xmlnode = scheduleXML.SelectSingleNode(schedAPI_path);
                 if (xmlnode != null)
-                    xmlnode["RtWrtState"].InnerText = ((int)rwState).ToString((IFormatProvider)new CultureInfo("en-us"));
+                    xmlnode["RtWrtState"].InnerText = ((int)rwState).ToString(new CultureInfo("en-us"));
             }
             catch
             {
