@@ -73,9 +73,8 @@ namespace IxtaNex
 
         public void RequestScheduleData()
         {
-            RpcCommMgr rpc = RpcCommMgr.GetInstance();
             // The reply arrives later through getScheduleData, not as a return value.
-            rpc.SendServiceCommand(9524u);
+            RpcCommMgr.GetInstance().SendServiceCommand(9524u);
         }
 
         public void SaveSchedule()
@@ -162,14 +161,12 @@ namespace IxtaNex
 
         public void SetIFAAST(int nIfaast, string volumeName, DkJobType jobType)
         {
-            int tmpInt = nIfaast;
-
             string schedAPI_path = GetJobXMLPath(volumeName, jobType);
             try
             {
                 XmlNode xmlnode = scheduleXML.SelectSingleNode(schedAPI_path);
                 if (xmlnode != null)
-                    xmlnode["IsIFAAST"].InnerText = tmpInt.ToString(new CultureInfo("en-us"));
+                    xmlnode["IsIFAAST"].InnerText = nIfaast.ToString(new CultureInfo("en-us"));
             }
             catch
             {
@@ -228,13 +225,13 @@ namespace IxtaNex
 		  /// </summary>
 		  public void SetSSDState(int nSSDState, string volumeName, DkJobType jobType)
         {
-			  VolumeListManager volumein = VolumeListManager.GetInstance();
+			  VolumeListManager vm = VolumeListManager.GetInstance();
 
 			  bool bHit = false;
 
 			  // The loop does not stop on a match. Any matching entry with the SSD flag set makes
 			  // bHit true.
-			  foreach (VolumeData vol in volumein.volumeList)
+			  foreach (VolumeData vol in vm.volumeList)
 			  {
 				  if (vol.VolGUID == volumeName)
 				  {
@@ -246,13 +243,10 @@ namespace IxtaNex
 			  }
 			  if (bHit)
 			  {
-				  int temp = 0;
 				  if (nSSDState == 0)
-					  temp = 3;
+					  nSSDState = 3;
 				  else
-					  temp = 2;
-
-				  nSSDState = temp;
+					  nSSDState = 2;
 			  }
 			 
 			  string schedAPI_path = GetJobXMLPath(volumeName, jobType);
@@ -292,16 +286,11 @@ namespace IxtaNex
 				// as 0. Any other value above 1 is returned unchanged.
 				if (nSSDState > 1)
 				{
-					int temp = nSSDState;
-
 					if (nSSDState == 2)
-						temp = 1;
+						nSSDState = 1;
 
 					if (nSSDState == 3)
-						temp = 0;
-
-
-					nSSDState = temp;
+						nSSDState = 0;
 				}
 			
             
@@ -443,7 +432,6 @@ namespace IxtaNex
         private string GetJobXMLPath(string volumeName, DkJobType jobType)
         {
             string jobName = "";
-            string path = "";
             // Any job type other than these two leaves jobName empty, so the path becomes
             // "volume:" and matches no job.
             if (jobType == DkJobType.AutomaticJob)
@@ -456,18 +444,15 @@ namespace IxtaNex
             }
             // volumeName is placed inside a double-quoted XPath literal. A name containing a
             // double quote would break the expression.
-            path = "Scheduler/Jobs/Job[Name=\"" + volumeName + ":" + jobName + "\"]";
-            return path;
+            return "Scheduler/Jobs/Job[Name=\"" + volumeName + ":" + jobName + "\"]";
         }
 
         private string GetJobTaskXMLPath(string volumeName)
         {
             string jobName = "BootTimeDefrag";
-            string path = "";
             // Chkdsk settings live on the boot-time job's Task node. SelectSingleNode takes only
             // the first Task.
-            path = "Scheduler/Jobs/Job[Name=\"" + volumeName + ":" + jobName + "\"]/Tasks/Task";
-            return path;
+            return "Scheduler/Jobs/Job[Name=\"" + volumeName + ":" + jobName + "\"]/Tasks/Task";
         }
 
 
