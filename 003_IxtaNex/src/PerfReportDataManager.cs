@@ -19,10 +19,10 @@ namespace IxtaNex
         /// Keyed by VolumeID and rebuilt on each 9602 reply. A reply that repeats a VolumeID makes
         /// Dictionary.Add throw ArgumentException.
         /// </summary>
-        public Dictionary<string, VOLUME_PERFREPORT_DATA> perAktifReportVolumeDataList;
-        public Dictionary<string, VOLUME_PERFREPORT_EXPIRED_DATA> perExiredReportVolumeDataList;
+        public Dictionary<string, VOLUME_PERFREPORT_DATA> perfActiveReportVolumeDataList;
+        public Dictionary<string, VOLUME_PERFREPORT_EXPIRED_DATA> perfExpiredReportVolumeDataList;
         /// <summary>
-        /// Guards perExiredReportVolumeDataList. The fragment-timing handler also takes it while it
+        /// Guards perfExpiredReportVolumeDataList. The fragment-timing handler also takes it while it
         /// clears fragAverageTime.
         /// </summary>
         public object PerfExpiredVolumeDataLock = new object();
@@ -40,8 +40,8 @@ namespace IxtaNex
         private PerfReportDataManager()
         {
             fragAverageTime = new HANDLE_FRAG_AVERAGE_TIME();
-            perAktifReportVolumeDataList = new Dictionary<string, VOLUME_PERFREPORT_DATA>();
-            perExiredReportVolumeDataList = new Dictionary<string, VOLUME_PERFREPORT_EXPIRED_DATA>();
+            perfActiveReportVolumeDataList = new Dictionary<string, VOLUME_PERFREPORT_DATA>();
+            perfExpiredReportVolumeDataList = new Dictionary<string, VOLUME_PERFREPORT_EXPIRED_DATA>();
             RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getActivePerfReportData);
             RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getExpiredPerfReportData);
             RpcCommMgr.UIUpdate += new UIUpdateEventHandler(getFragAverageTimeData);
@@ -109,7 +109,7 @@ namespace IxtaNex
             xmlDoc.LoadXml(e.CmdXml);
             // The list is cleared before the Volume check. A reply with no Volume nodes leaves it
             // empty and raises no update event.
-            perAktifReportVolumeDataList.Clear();
+            perfActiveReportVolumeDataList.Clear();
 
             // "//Volume" matches Volume elements at any depth, not only direct children of the
             // root.
@@ -131,7 +131,7 @@ namespace IxtaNex
                 data.RWCumulativeFragsPrevented = XmlHelper.GetXmlUInt64Value(item, "RWCumulativeFragsPrevented");
 
                 // This write is done without a lock, unlike the expired list.
-                perAktifReportVolumeDataList.Add(data.VolumeID, data);
+                perfActiveReportVolumeDataList.Add(data.VolumeID, data);
             }
             OnUpdatedPerfReportActiveDataChanged();
         }
@@ -167,7 +167,7 @@ namespace IxtaNex
                 LogHelper.Log("In:     PerfReportDataManager.getExpiredPerfReportData(): PerfExpiredVolumeDataLock");
                 // The list is cleared before validation. A reply without Header or Volume nodes
                 // leaves it empty, and no update event fires on those early returns.
-                perExiredReportVolumeDataList.Clear();
+                perfExpiredReportVolumeDataList.Clear();
 
                 if (hNode == null)
                 {
@@ -196,7 +196,7 @@ namespace IxtaNex
 
                     // A duplicate VolumeID throws here while the lock is held. The lock is still
                     // released, but the list is left partly filled.
-                    perExiredReportVolumeDataList.Add(data.VolumeID, data);
+                    perfExpiredReportVolumeDataList.Add(data.VolumeID, data);
                 }
             }
             LogHelper.Log("After:  PerfReportDataManager.getExpiredPerfReportData(): PerfExpiredVolumeDataLock");

@@ -127,9 +127,9 @@ namespace Zalvodor.Tests
             manager.PctLowPerfFileAfterInstall = manager.PctLowPerfFileAfterExpire = 99;
 
             Assert.True(RequestExpiredReport(guid + "," + OtherVolumeGuid));
-            Assert.Equal(2, manager.perExiredReportVolumeDataList.Count);
-            Assert.Equal(guid, manager.perExiredReportVolumeDataList[guid].VolumeID);
-            Assert.Equal(OtherVolumeGuid, manager.perExiredReportVolumeDataList[OtherVolumeGuid].VolumeID);
+            Assert.Equal(2, manager.perfExpiredReportVolumeDataList.Count);
+            Assert.Equal(guid, manager.perfExpiredReportVolumeDataList[guid].VolumeID);
+            Assert.Equal(OtherVolumeGuid, manager.perfExpiredReportVolumeDataList[OtherVolumeGuid].VolumeID);
             // No job has run, so nothing performs low.
             Assert.Equal(0u, manager.PctLowPerfFileAfterInstall);
             Assert.Equal(0u, manager.PctLowPerfFileAfterExpire);
@@ -142,7 +142,7 @@ namespace Zalvodor.Tests
             Assert.True(RequestExpiredReport(OtherVolumeGuid));
 
             Assert.True(ServiceFixture.WaitFor(h => PerfReportDataManager.OnUpdatedFragAverageTime += h, h => PerfReportDataManager.OnUpdatedFragAverageTime -= h, manager.RequestHandleFragAverageTime));
-            Assert.True(manager.perExiredReportVolumeDataList.ContainsKey(OtherVolumeGuid));
+            Assert.True(manager.perfExpiredReportVolumeDataList.ContainsKey(OtherVolumeGuid));
         }
 
         [Fact]
@@ -150,7 +150,7 @@ namespace Zalvodor.Tests
         {
             PerfReportDataManager manager = PerfReportDataManager.GetInstance();
             Assert.True(RequestExpiredReport(OtherVolumeGuid));
-            Assert.NotEmpty(manager.perExiredReportVolumeDataList);
+            Assert.NotEmpty(manager.perfExpiredReportVolumeDataList);
 
             // The service always sends the Header, so this reply is raised through RpcCommMgr's
             // internal OnUIUpdate, the method CommManager calls for each message.
@@ -166,7 +166,7 @@ namespace Zalvodor.Tests
             {
                 PerfReportDataManager.OnUpdatedPerfReportExpiredDataManager -= counter;
             }
-            Assert.Empty(manager.perExiredReportVolumeDataList);
+            Assert.Empty(manager.perfExpiredReportVolumeDataList);
             Assert.Equal(0, raised);
         }
     }

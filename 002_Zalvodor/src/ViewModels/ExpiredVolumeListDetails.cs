@@ -41,7 +41,7 @@ namespace Zalvodor.ViewModels
                 foreach (TrialwareExpiredVolumeDetail volume in this)
                 {
                     VOLUME_PERFREPORT_EXPIRED_DATA data;
-                    if (_perfReportDataManager.perExiredReportVolumeDataList.TryGetValue(volume.Guid, out data))
+                    if (_perfReportDataManager.perfExpiredReportVolumeDataList.TryGetValue(volume.Guid, out data))
                     {
                         volume.Update(data);
                     }

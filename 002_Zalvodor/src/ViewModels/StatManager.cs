@@ -141,7 +141,7 @@ namespace Zalvodor.ViewModels
         private void OnUpdatedPerfReportData()
         {
             LogHelper.Log(LogLevel.Verbose, "<-- API Callback: PerfReportDataManager.OnUpdatedPerfReportActiveDataManager (StatManager)");
-            DiskIoSaved = _perfReportDataManager.perAktifReportVolumeDataList.Values.Aggregate(0UL, (sum, volume) => sum + volume.IOsSaved);
+            DiskIoSaved = _perfReportDataManager.perfActiveReportVolumeDataList.Values.Aggregate(0UL, (sum, volume) => sum + volume.IOsSaved);
             Execute.OnUIThread(IoDataUpdate);
         }
 
