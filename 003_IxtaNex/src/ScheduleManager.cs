@@ -300,7 +300,7 @@ namespace IxtaNex
 		    /*
         * RWState
         */
-        public RT_WRT_STATE GetRightWrite(string volumeName, DkJobType jobType)
+        public RT_WRT_STATE GetRtWrtState(string volumeName, DkJobType jobType)
         {
             RT_WRT_STATE rwstate = RT_WRT_STATE.RW_DISABLE;
             if (_hasReceivedDataOnce == false)
@@ -323,7 +323,7 @@ namespace IxtaNex
             return rwstate;
         }
 
-        public void SetRightWrite(RT_WRT_STATE rwState, string volumeName, DkJobType jobType)
+        public void SetRtWrtState(RT_WRT_STATE rwState, string volumeName, DkJobType jobType)
         {
             string schedAPI_path = GetJobXMLPath(volumeName, jobType);
             try

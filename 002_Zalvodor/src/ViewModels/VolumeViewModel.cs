@@ -263,10 +263,10 @@ namespace Zalvodor.ViewModels
         #region schedule settings
         public bool IsIntelliWriteEnabled
         {
-            get { return _scheduleManager.GetRightWrite(GUID, DkJobType.Automatic) != RT_WRT_STATE.RW_DISABLE; }
+            get { return _scheduleManager.GetRtWrtState(GUID, DkJobType.Automatic) != RT_WRT_STATE.RW_DISABLE; }
             set
             {
-                _scheduleManager.SetRightWrite(value ? RT_WRT_STATE.RW_ENABLE : RT_WRT_STATE.RW_DISABLE, GUID, DkJobType.Automatic);
+                _scheduleManager.SetRtWrtState(value ? RT_WRT_STATE.RW_ENABLE : RT_WRT_STATE.RW_DISABLE, GUID, DkJobType.Automatic);
                 OnVolumeSettingsChanged();
             }
         }
