@@ -1,4 +1,5 @@
 namespace Zalvodor.Properties {
+    // Keys BasicVolumeConfiguration_EnableAutomaticUpdates_Info to Common_Months: column headers, commands and the first common strings.
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

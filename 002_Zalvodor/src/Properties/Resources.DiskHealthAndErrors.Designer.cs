@@ -1,4 +1,5 @@
 namespace Zalvodor.Properties {
+    // Keys Common_NoDataAvailable to Reports_...: the other common strings, disk health, errors, editions, the images and the reports' file names.
     public partial class Resources {
 
         public static string Common_NoDataAvailable {

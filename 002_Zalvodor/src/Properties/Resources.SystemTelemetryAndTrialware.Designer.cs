@@ -1,4 +1,5 @@
 namespace Zalvodor.Properties {
+    // Keys SSDVolumeHealthDetails_... to Trialware_ReportType_...: system overview and report, telemetry report and trialware strings.
     public partial class Resources {
         
         public static string SSDVolumeHealthDetails_ShowVolumeHealthSummary_Button_ToolTip {

@@ -1,4 +1,5 @@
 namespace Zalvodor.Properties {
+    // Keys AdvancedVolumeConfiguration_ATAReallocationEventCount... to BasicVolumeConfiguration_...: mostly the volume configuration screens' strings.
     public partial class Resources {
         
         public static string AdvancedVolumeConfiguration_ATAReallocationEventCount_CheckBox_AccessibilityText {

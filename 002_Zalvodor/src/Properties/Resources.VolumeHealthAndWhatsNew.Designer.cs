@@ -1,4 +1,5 @@
 namespace Zalvodor.Properties {
+    // Keys Trialware_TraditionalDefrag_Info to WhatsNew_...: the last trialware strings, volume health, volume map colours and What's New.
     public partial class Resources {
         
         public static string Trialware_TraditionalDefrag_Info {
