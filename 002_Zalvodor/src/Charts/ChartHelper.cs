@@ -73,20 +73,19 @@ namespace Zalvodor.Charts
             double[] scaleValues = new double[] { .1, .5, 1, 2, 2.5, 5, 10 };
 
             double bestVal;
-            double value = (double)val;
-            double multFactor = Math.Floor(Math.Log10(value)); // find the exponent so we can make a best guess
+            double multFactor = Math.Floor(Math.Log10(val)); // find the exponent so we can make a best guess
             double goodSize = Math.Pow(10.0, multFactor);
 
-            double desiredMinorMinor = (double)val;
+            double desiredMinorMinor = val;
 
             if (desiredMinorMinor == 0.0)
                 return 0;
 
-            double bestFit = (double)(scaleValues[0] * goodSize);
+            double bestFit = scaleValues[0] * goodSize;
 
             for (int i = 1; i < scaleValues.Length; i++)
             {
-                bestVal = (double)(scaleValues[i] * goodSize);
+                bestVal = scaleValues[i] * goodSize;
                 if (bestVal > desiredMinorMinor)
                 {
                     // Above 10, it refines from the previous candidate in steps one hundredth of
@@ -94,12 +93,12 @@ namespace Zalvodor.Charts
                     // under 37.
                     if (desiredMinorMinor > 10)
                     {
-                        bestVal = (double)(scaleValues[i-1] * goodSize);
+                        bestVal = scaleValues[i-1] * goodSize;
                         goodSize /= 10;
                         while (bestVal < desiredMinorMinor)
                         {
                             bestFit = bestVal;
-                            bestVal += (double)(scaleValues[0] * goodSize);
+                            bestVal += scaleValues[0] * goodSize;
                         }
                     }
                     break;
@@ -121,28 +120,27 @@ namespace Zalvodor.Charts
             double[] scaleValues = new double[] { .1, .5, 1, 2, 2.5, 5, 10 };
 
             double bestVal;
-            double value = (double)val;
-            double multFactor = Math.Floor(Math.Log10(value)); // find the exponent so we can make a best guess
+            double multFactor = Math.Floor(Math.Log10(val)); // find the exponent so we can make a best guess
             double goodSize = Math.Pow(10.0, multFactor);
 
-            double desiredMinorMinor = (double)val;
+            double desiredMinorMinor = val;
 
             if (desiredMinorMinor < 5)
                 return 5;
 
             int last = scaleValues.Length;
-            double bestFit = (double)(scaleValues[last - 1] * goodSize);
+            double bestFit = scaleValues[last - 1] * goodSize;
 
             for (int i = scaleValues.Length - 2; i >= 0; i--)
             {
-                bestVal = (double)(scaleValues[i] * goodSize);
+                bestVal = scaleValues[i] * goodSize;
                 if (bestVal < desiredMinorMinor)
                 {
                     // Above 10, it refines downward from the next candidate in steps one tenth of
                     // the current power of ten. Example: 37 starts at 50 and stops at 38.
                     if (desiredMinorMinor > 10)
                     {
-                        bestVal = (double)(scaleValues[i+1] * goodSize);
+                        bestVal = scaleValues[i+1] * goodSize;
                         goodSize /= 10;
                         while (bestVal > desiredMinorMinor)
                         {

@@ -28,15 +28,15 @@ namespace Zalvodor.Reports
             // The embedded template is rewritten in memory so translated labels are in place
             // before the viewer reads the definition.
             reportStream = TranslateReport( reportStream );
-            ((Report)reportViewer1.LocalReport).DisplayName = savePath;
-			((Report)reportViewer1.LocalReport).LoadReportDefinition( reportStream );
+            reportViewer1.LocalReport.DisplayName = savePath;
+			reportViewer1.LocalReport.LoadReportDefinition( reportStream );
 			foreach( var dataSource in dataSources )
 			{
 				reportViewer1.LocalReport.DataSources.Add( dataSource );
 			}
 			if( reportParameters != null && reportParameters.Count > 0 )
 			{
-				((Report)reportViewer1.LocalReport).SetParameters( reportParameters );
+				reportViewer1.LocalReport.SetParameters( reportParameters );
 			}
 
             // Support Image URL for Reports
