@@ -5,6 +5,7 @@ namespace Zalvodor.CustomControls
     using System.Windows.Controls.Primitives;
     using System.Windows;
     using System.Windows.Input;
+    using Zalvodor.Utils;
 
     public class DKListView : ListView
     {
@@ -33,9 +34,9 @@ namespace Zalvodor.CustomControls
         {
             Thumb thumb = e.OriginalSource as Thumb;
             GridViewColumnHeader header = thumb.TemplatedParent as GridViewColumnHeader;
-            if (header.Column.ActualWidth < 40)
+            if (header.Column.ActualWidth < AppConstants.MIN_LISTVIEW_COLUMN_WIDTH)
             {
-                header.Column.Width = 40;
+                header.Column.Width = AppConstants.MIN_LISTVIEW_COLUMN_WIDTH;
             }
         }
     }

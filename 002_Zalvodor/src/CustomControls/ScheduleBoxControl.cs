@@ -35,7 +35,7 @@ namespace Zalvodor.CustomControls
         public static readonly DependencyProperty ScheduleStatusProperty =
             DependencyProperty.Register("ScheduleStatus", typeof(int), typeof(ScheduleBoxControl),
                   new UIPropertyMetadata(
-                      0,
+                      ACTIVE_STATUS,
                       OnScheduleStatusChanged,
                       null));
 
@@ -166,8 +166,6 @@ namespace Zalvodor.CustomControls
             var whiteStart = buffer + upperBoxHeight;
             var whiteEnd = height - buffer;
 
-            var offset = borderWidth;
-
             // Thickness depends on the current width, so it is set again on every render.
             _bufferBorderPen.Thickness = borderWidth;
             _lowerBoxBorderPen.Thickness = borderWidth;
@@ -209,7 +207,7 @@ namespace Zalvodor.CustomControls
             
             // Fills start just right of the left border stroke, so they never overlap the border
             // lines.
-            double bufferOffset = offset;
+            double bufferOffset = borderWidth;
 
             //This draws the bottom buffer and the lower box.
             drawingContext.DrawRectangle(
