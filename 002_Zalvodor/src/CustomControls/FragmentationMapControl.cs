@@ -56,7 +56,7 @@ namespace Zalvodor.CustomControls
                 return;
 
             int i;
-            byte instructionToCheck = _sectors[0];
+            byte runStatus = _sectors[0];
             int row = 0;
             int startBarColumn = 0;
             int endBarColumn = 0;
@@ -71,24 +71,24 @@ namespace Zalvodor.CustomControls
                 // with the current byte.
                 if (endBarColumn >= _barsPerRow)
                 {
-                    DrawSectionArea(dc, row, startBarColumn, endBarColumn, _colorResolver(instructionToCheck));
+                    DrawSectionArea(dc, row, startBarColumn, endBarColumn, _colorResolver(runStatus));
                     row++;
                     endBarColumn = 0;
                     startBarColumn = 0;
-                    instructionToCheck = _sectors[i];
+                    runStatus = _sectors[i];
                 }
-                else if (_sectors[i] != instructionToCheck)
+                else if (_sectors[i] != runStatus)
                 {
-                    DrawSectionArea(dc, row, startBarColumn, endBarColumn, _colorResolver(instructionToCheck));
+                    DrawSectionArea(dc, row, startBarColumn, endBarColumn, _colorResolver(runStatus));
                     startBarColumn = endBarColumn;
-                    instructionToCheck = _sectors[i];
+                    runStatus = _sectors[i];
                 }
                 endBarColumn++;
             }
 
             // Need to draw one more rectangle since we don't have a case to draw last
             // sector or else we risk drawing an index out of bounds error 
-            DrawSectionArea(dc, row, startBarColumn, endBarColumn, _colorResolver(instructionToCheck));
+            DrawSectionArea(dc, row, startBarColumn, endBarColumn, _colorResolver(runStatus));
 
         }
 

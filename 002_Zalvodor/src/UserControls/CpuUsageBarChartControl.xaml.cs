@@ -31,7 +31,7 @@ namespace Zalvodor.UserControls
 
         private void InitSeries()
         {
-            BarChartSeries3D BCS3D = new BarChartSeries3D()
+            BarChartSeries3D series = new BarChartSeries3D()
             {
                 StrokeThickness = 1,
                 Color = chartControl.BarBrush,
@@ -43,7 +43,7 @@ namespace Zalvodor.UserControls
             // Clear first so the chart holds exactly one series style, whatever the control
             // started with.
             chartControl.ChartSeriesConfig.Clear();
-            chartControl.ChartSeriesConfig.Add(BCS3D);
+            chartControl.ChartSeriesConfig.Add(series);
 
             chartControl.ChartSeriesData.Add(new DataSeries(7));
         }

@@ -25,7 +25,7 @@ namespace Zalvodor.UserControls
 
         private void InitSeries()
         {
-            BarChartSeries3D BCS3D = new BarChartSeries3D()
+            BarChartSeries3D series = new BarChartSeries3D()
             {
                 StrokeThickness = 1,
                 Color = chartControl.BarBrush,
@@ -36,7 +36,7 @@ namespace Zalvodor.UserControls
 
             // Reset so only this single 3D bar style is configured.
             chartControl.ChartSeriesConfig.Clear();
-            chartControl.ChartSeriesConfig.Add(BCS3D);
+            chartControl.ChartSeriesConfig.Add(series);
 
             chartControl.ChartSeriesData.Add(new DataSeries(7));
         }

@@ -28,8 +28,7 @@ namespace Zalvodor.UserControls
         /// </summary>
         private void InitSeries()
         {
-            // Line #1
-            var line1 = new BarChartSeries3D()
+            var series = new BarChartSeries3D()
             {
                 StrokeThickness = 1,
                 Color = chartControl.BarBrush,
@@ -41,7 +40,7 @@ namespace Zalvodor.UserControls
             // Clearing first leaves exactly one series style, matching the single placeholder
             // series added below.
             chartControl.ChartSeriesConfig.Clear();
-            chartControl.ChartSeriesConfig.Add(line1);
+            chartControl.ChartSeriesConfig.Add(series);
             chartControl.ChartSeriesData.Add(new DataSeries(30));
         }
 
@@ -57,16 +56,16 @@ namespace Zalvodor.UserControls
 
         public void ProvideChartData(List<DataSeries> data)
         {
-            Double max_num = 0;
+            double maxX = 0;
 
             foreach (var item in data)
             {
-                max_num = Math.Max(max_num, item.Count);
+                maxX = Math.Max(maxX, item.Count);
             }
 
             // Every series shares one X axis, so it is sized to the longest; counts of 12 and 30
             // give MaxX = 29. An empty list leaves MaxX at -1.
-            chartControl.MaxX = max_num - 1;
+            chartControl.MaxX = maxX - 1;
             chartControl.ProvideChartData(data);
         }
     }
