@@ -17,7 +17,7 @@ namespace Zalvodor.Reports
         public class RecentlyDefraggedFilesDataTable : ReportDataTable
         {
             public RecentlyDefraggedFilesDataTable()
-                : base("RecentlyDefraggedFiles", ("FileName", typeof(string)), ("Volume", typeof(string)), ("Fragments", typeof(string)), ("FileSize", typeof(string)))
+                : base(RecentActivityReportConstants.DS_RECENTLY_DEFRAGGED_FILES, ("FileName", typeof(string)), ("Volume", typeof(string)), ("Fragments", typeof(string)), ("FileSize", typeof(string)))
             {
             }
 
@@ -30,7 +30,7 @@ namespace Zalvodor.Reports
         public class ChartsDataTable : ReportDataTable
         {
             public ChartsDataTable()
-                : base("Charts", ("ResourcesUsed", typeof(byte[])), ("FragmentationPrevented", typeof(byte[])))
+                : base(RecentActivityReportConstants.DS_CHARTS, ("ResourcesUsed", typeof(byte[])), ("FragmentationPrevented", typeof(byte[])))
             {
             }
 

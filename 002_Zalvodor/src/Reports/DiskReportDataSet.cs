@@ -17,7 +17,7 @@ namespace Zalvodor.Reports
         public class DiskVolumesDataTable : ReportDataTable
         {
             public DiskVolumesDataTable()
-                : base("DiskVolumes", ("Volume", typeof(string)), ("FileSystem", typeof(string)), ("VolumeSize", typeof(string)), ("FreeSpace", typeof(string)))
+                : base(DiskReportConstants.DS_DISK_VOLUMES, ("Volume", typeof(string)), ("FileSystem", typeof(string)), ("VolumeSize", typeof(string)), ("FreeSpace", typeof(string)))
             {
             }
 
@@ -30,7 +30,7 @@ namespace Zalvodor.Reports
         public class AlertHistoryDataTable : ReportDataTable
         {
             public AlertHistoryDataTable()
-                : base("AlertHistory", ("Date", typeof(string)), ("Time", typeof(string)), ("Level", typeof(string)), ("Description", typeof(string)))
+                : base(DiskReportConstants.DS_ALERT_HISTORY, ("Date", typeof(string)), ("Time", typeof(string)), ("Level", typeof(string)), ("Description", typeof(string)))
             {
             }
 

@@ -24,7 +24,7 @@ namespace Zalvodor.Reports.SystemReportDataSet
     public class DailyFragmentationLogDataTable : ReportDataTable
     {
         public DailyFragmentationLogDataTable()
-            : base("DailyFragmentationLog", ("Date", typeof(DateTime)), ("Volume", typeof(string)), ("Method", typeof(string)),
+            : base(SystemReportConstants.DS_DAILY_FRAGMENTATION_LOG, ("Date", typeof(DateTime)), ("Volume", typeof(string)), ("Method", typeof(string)),
                 ("Prevented", typeof(long)), ("EliminatedByDefrag", typeof(long)), ("Total", typeof(long)), ("ClustersReclaimed", typeof(long)))
         {
         }
@@ -38,7 +38,7 @@ namespace Zalvodor.Reports.SystemReportDataSet
     public class ChartsDataTable : ReportDataTable
     {
         public ChartsDataTable()
-            : base("Charts", ("FragmentsHandled", typeof(byte[])), ("AccessImprovement", typeof(byte[])))
+            : base(SystemReportConstants.DS_CHARTS, ("FragmentsHandled", typeof(byte[])), ("AccessImprovement", typeof(byte[])))
         {
         }
 

@@ -22,7 +22,7 @@ namespace Zalvodor.Reports
         public class VolumeDetailsDataTable : ReportDataTable
         {
             public VolumeDetailsDataTable()
-                : base("VolumeDetails", ("Name", typeof(string)), ("Size", typeof(string)), ("CurrentlyUsed", typeof(string)), ("GrowthTrend", typeof(string)),
+                : base(TelemetryReportConstants.DS_VOLUME_DETAILS, ("Name", typeof(string)), ("Size", typeof(string)), ("CurrentlyUsed", typeof(string)), ("GrowthTrend", typeof(string)),
                     ("Fragmentation", typeof(string)), ("IOThroughput", typeof(string)), ("UnexpectedIOSpike", typeof(string)))
             {
             }
@@ -48,7 +48,7 @@ namespace Zalvodor.Reports
         public class ProcessesWithHighestAverageCPUUtilizationDataTable : ProcessStatDataTable
         {
             public ProcessesWithHighestAverageCPUUtilizationDataTable()
-                : base("ProcessesWithHighestAverageCPUUtilization")
+                : base(TelemetryReportConstants.DS_PROCESSES_WITH_HIGHEST_AVERAGE_CPUUTILIZATION)
             {
             }
 
@@ -61,7 +61,7 @@ namespace Zalvodor.Reports
         public class ProcessesWithHighestCumulativeIOUtilizationDataTable : ProcessStatDataTable
         {
             public ProcessesWithHighestCumulativeIOUtilizationDataTable()
-                : base("ProcessesWithHighestCumulativeIOUtilization")
+                : base(TelemetryReportConstants.DS_PROCESSES_WITH_HIGHEST_CUMULATIVE_IOUTILIZATION)
             {
             }
 
@@ -74,7 +74,7 @@ namespace Zalvodor.Reports
         public class SplitIODataTable : ProcessStatDataTable
         {
             public SplitIODataTable()
-                : base("SplitIO")
+                : base(TelemetryReportConstants.DS_SPLIT_IO)
             {
             }
 
@@ -87,7 +87,7 @@ namespace Zalvodor.Reports
         public class FileTypeIOUtilizationDataTable : ProcessStatDataTable
         {
             public FileTypeIOUtilizationDataTable()
-                : base("FileTypeIOUtilization")
+                : base(TelemetryReportConstants.DS_FILE_TYPE_IOUTILIZATION)
             {
             }
 
@@ -100,7 +100,7 @@ namespace Zalvodor.Reports
         public class FileTypeSplitIODataTable : ProcessStatDataTable
         {
             public FileTypeSplitIODataTable()
-                : base("FileTypeSplitIO")
+                : base(TelemetryReportConstants.DS_FILE_TYPE_SPLIT_IO)
             {
             }
 
@@ -113,7 +113,7 @@ namespace Zalvodor.Reports
         public class ChartsDataTable : ReportDataTable
         {
             public ChartsDataTable()
-                : base("Charts", ("Cpu", typeof(byte[])), ("IO", typeof(byte[])))
+                : base(TelemetryReportConstants.DS_CHARTS, ("Cpu", typeof(byte[])), ("IO", typeof(byte[])))
             {
             }
 

@@ -18,7 +18,7 @@ namespace Zalvodor.Reports
         public class VolumeTableDataTable : ReportDataTable
         {
             public VolumeTableDataTable()
-                : base("VolumeTable", ("Volume", typeof(string)), ("ReadWriteImprovement", typeof(string)), ("FragmentsPrevented", typeof(string)),
+                : base(TrialwareReportConstants.DS_VOLUME_TABLE, ("Volume", typeof(string)), ("ReadWriteImprovement", typeof(string)), ("FragmentsPrevented", typeof(string)),
                     ("InstantDefrag", typeof(string)), ("FragmentsEliminated", typeof(string)))
             {
             }
@@ -32,7 +32,7 @@ namespace Zalvodor.Reports
         public class ExpiredVolumeTableDataTable : ReportDataTable
         {
             public ExpiredVolumeTableDataTable()
-                : base("ExpiredVolumeTable", ("Volume", typeof(string)), ("FilesWithPerformanceLoss", typeof(string)), ("TotalExcessFragments", typeof(string)),
+                : base(TrialwareReportConstants.DS_EXPIRED_VOLUME_TABLE, ("Volume", typeof(string)), ("FilesWithPerformanceLoss", typeof(string)), ("TotalExcessFragments", typeof(string)),
                     ("PercentFileFragmentation", typeof(string)), ("PercentLowPerformingFreeSpace", typeof(string)))
             {
             }
@@ -46,7 +46,7 @@ namespace Zalvodor.Reports
         public class ChartsDataTable : ReportDataTable
         {
             public ChartsDataTable()
-                : base("Charts", ("PreventedByIntelliWrite", typeof(byte[])), ("FragmentationEliminated", typeof(byte[])), ("FragmentationIncrease", typeof(byte[])),
+                : base(TrialwareReportConstants.DS_CHARTS, ("PreventedByIntelliWrite", typeof(byte[])), ("FragmentationEliminated", typeof(byte[])), ("FragmentationIncrease", typeof(byte[])),
                     ("LowPerformingFiles", typeof(byte[])), ("ReadWriteAccessGauge", typeof(byte[])))
             {
             }

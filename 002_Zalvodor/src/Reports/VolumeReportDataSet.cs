@@ -18,7 +18,7 @@ namespace Zalvodor.Reports
         public class VolumeInformationDataTable : ReportDataTable
         {
             public VolumeInformationDataTable()
-                : base("VolumeInformation", ("Volume", typeof(string)), ("FileSystem", typeof(string)), ("DiskType", typeof(string)), ("IntelliWrite", typeof(string)),
+                : base(VolumeReportConstants.DS_VOLUME_INFORMATION, ("Volume", typeof(string)), ("FileSystem", typeof(string)), ("DiskType", typeof(string)), ("IntelliWrite", typeof(string)),
                     ("AutoDefrag", typeof(string)), ("IFAAST", typeof(string)), ("SpaceReclaimed", typeof(string)))
             {
             }
@@ -39,7 +39,7 @@ namespace Zalvodor.Reports
         public class ChartsDataTable : ReportDataTable
         {
             public ChartsDataTable()
-                : base("Charts", ("FragmentationHandled", typeof(byte[])), ("DiskAccessSaved", typeof(byte[])))
+                : base(VolumeReportConstants.DS_CHARTS, ("FragmentationHandled", typeof(byte[])), ("DiskAccessSaved", typeof(byte[])))
             {
             }
 
