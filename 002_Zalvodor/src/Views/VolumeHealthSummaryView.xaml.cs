@@ -56,18 +56,18 @@ namespace Zalvodor.Views
 
 		private void HandlePauseResume()
 		{
-			VolumeViewModel volumeView = _viewModel.SelectedVolume;
+			VolumeViewModel selectedVolume = _viewModel.SelectedVolume;
 			// The list's selection may have been cleared while the processing view is shown.
-			if (volumeView == null)
+			if (selectedVolume == null)
 				return;
 			// The label is computed before toggling, so it names the action being taken, not the
 			// resulting state.
-			LogHelper.Log(LogLevel.Info, ">>> Executing command: PauseResumeButton - " + (volumeView.IsPaused ? "Resume" : "Pause"));
+			LogHelper.Log(LogLevel.Info, ">>> Executing command: PauseResumeButton - " + (selectedVolume.IsPaused ? "Resume" : "Pause"));
 
-			if (volumeView.IsPaused)
-				volumeView.Resume();
+			if (selectedVolume.IsPaused)
+				selectedVolume.Resume();
 			else
-				volumeView.Pause();
+				selectedVolume.Pause();
 
 			// Refreshes the button text and tooltip to match the new paused state.
 			UpdatePauseResume();
