@@ -135,7 +135,7 @@ internal partial class Module1
 		return SendCommandData(9553, new string(strVolGUID));
 	}
 
-	internal static unsafe uint DKRpcRequestRWSystemSummary(uint rangeDays)
+	internal static uint DKRpcRequestRWSystemSummary(uint rangeDays)
 	{
 		return SendCommandData(9538, rangeDays.ToString());
 	}
@@ -186,7 +186,7 @@ internal partial class Module1
 		return SendCommandData(MessageID, new string(strVolGUID));
 	}
 
-	internal static unsafe uint DKRpcSaveGeneralConfig(
+	internal static uint DKRpcSaveGeneralConfig(
 		int AutoCheckWeekly,
 		int EnablePromotion,
 		uint PromotionType,
@@ -326,7 +326,7 @@ internal partial class Module1
 		return SendCommandData(9618, new string(FileList));
 	}
 
-	internal static unsafe uint DKRpcRequestHandleFragAverageTime(uint rangeDays)
+	internal static uint DKRpcRequestHandleFragAverageTime(uint rangeDays)
 	{
 		return SendCommandData(9597, rangeDays.ToString());
 	}
