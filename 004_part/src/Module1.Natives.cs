@@ -2,11 +2,7 @@
 using System.Runtime.InteropServices;
 using System.Security;
 
-using Crypto = a.db;
-using EsiRegBase = a.dw;
-using DATA_IO = a.r;
-using CXMLDataHelper = a.u;
-using LanguageSupport = b.LanguageSupport;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {

@@ -6,21 +6,9 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
 
-using Crypto = a.db;
-using DkReg = a.dn;
-using EsiRegBase = a.dw;
-using CXMLNode = a.f;
-using CXMLDoc = a.h;
-using DATA_IO = a.r;
-using CXMLDataHelper = a.u;
-using DriveString = a.da;
-using StringHandle = ev;
-using LanguageSupport = b.LanguageSupport;
-using ProgressState = b.Progress.State;
-using ModuleLoadException = b.ModuleLoadException;
-using ModuleLoadExceptionHandlerException = b.ModuleLoadExceptionHandlerException;
-using ModuleUninitializer = b.ModuleUninitializer;
-using ThisModule = b.ThisModule;
+using CrtImplementationDetails;
+
+using ProgressState = CrtImplementationDetails.Progress.State;
 
 internal partial class Module1
 {
@@ -565,168 +553,168 @@ internal partial class Module1
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyStreamBuffer(std.bh* buffer);
+	internal static extern unsafe void DestroyStreamBuffer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyIos(std.bi* ios);
+	internal static extern unsafe void DestroyIos(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetStreamState(std.bi* ios, int state, [MarshalAs(UnmanagedType.U1)] bool reraise);
+	internal static extern unsafe void SetStreamState(std.wios* ios, int state, [MarshalAs(UnmanagedType.U1)] bool reraise);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bh* GetStreamBuffer(std.bi* ios);
+	internal static extern unsafe std.wstreambuf* GetStreamBuffer(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyOutputStream(std.bj* stream);
+	internal static extern unsafe void DestroyOutputStream(std.wostream* stream);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, [MarshalAs(UnmanagedType.U1)] bool value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, [MarshalAs(UnmanagedType.U1)] bool value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, ushort value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, ushort value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, int value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, int value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, uint value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, uint value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteUnsigned(std.bj* stream, uint value);
+	internal static extern unsafe std.wostream* WriteUnsigned(std.wostream* stream, uint value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, long value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, long value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, ulong value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, ulong value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* FlushStream(std.bj* stream);
+	internal static extern unsafe std.wostream* FlushStream(std.wostream* stream);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ushort PutChar(std.bh* buffer, [MarshalAs(UnmanagedType.U2)] char value);
+	internal static extern unsafe ushort PutChar(std.wstreambuf* buffer, [MarshalAs(UnmanagedType.U2)] char value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetPutPointer(std.bh* buffer);
+	internal static extern unsafe char* GetPutPointer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetPutEnd(std.bh* buffer);
+	internal static extern unsafe char* GetPutEnd(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetPutBase(std.bh* buffer);
+	internal static extern unsafe char* GetPutBase(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetGetPointer(std.bh* buffer);
+	internal static extern unsafe char* GetGetPointer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetGetEnd(std.bh* buffer);
+	internal static extern unsafe char* GetGetEnd(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void AdvanceGetPointer(std.bh* buffer, int count);
+	internal static extern unsafe void AdvanceGetPointer(std.wstreambuf* buffer, int count);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetGetArea(std.bh* buffer, char* first, char* next, char* last);
+	internal static extern unsafe void SetGetArea(std.wstreambuf* buffer, char* first, char* next, char* last);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetGetBase(std.bh* buffer);
+	internal static extern unsafe char* GetGetBase(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void AdvancePutPointer(std.bh* buffer, int count);
+	internal static extern unsafe void AdvancePutPointer(std.wstreambuf* buffer, int count);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetPutArea(std.bh* buffer, char* first, char* last);
+	internal static extern unsafe void SetPutArea(std.wstreambuf* buffer, char* first, char* last);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetPutArea(std.bh* buffer, char* first, char* next, char* last);
+	internal static extern unsafe void SetPutArea(std.wstreambuf* buffer, char* first, char* next, char* last);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetBufferEnd(std.bh* buffer);
+	internal static extern unsafe char* GetBufferEnd(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
-	internal static extern unsafe char GetFillChar(std.bi* ios);
+	internal static extern unsafe char GetFillChar(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bi* ConstructIos(std.bi* ios);
+	internal static extern unsafe std.wios* ConstructIos(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* ConstructOutputStream(std.bj* stream, std.bh* buffer, [MarshalAs(UnmanagedType.U1)] bool isStandard, int mode);
+	internal static extern unsafe std.wostream* ConstructOutputStream(std.wostream* stream, std.wstreambuf* buffer, [MarshalAs(UnmanagedType.U1)] bool isStandard, int mode);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bh* ConstructStreamBuffer(std.bh* buffer);
+	internal static extern unsafe std.wstreambuf* ConstructStreamBuffer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* GetTiedStream(std.bi* ios);
+	internal static extern unsafe std.wostream* GetTiedStream(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void FinishOutput(std.bj* stream);
+	internal static extern unsafe void FinishOutput(std.wostream* stream);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe long WriteChars(std.bh* buffer, char* text, long count);
+	internal static extern unsafe long WriteChars(std.wstreambuf* buffer, char* text, long count);
 
 	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

@@ -18,25 +18,13 @@ namespace std
 	internal struct ios_base { }
 	internal struct bf { }
 	internal struct bg { }
-	internal struct bh { }
-	internal struct bi { }
-	internal struct bj { }
+	internal struct wstreambuf { }
+	internal struct wios { }
+	internal struct wostream { }
 	internal struct ei { }
 }
 
-namespace a
-{
-	internal struct db { }
-	internal struct dn { }
-	internal struct dw { }
-	internal struct f { }
-	internal struct h { }
-	internal struct r { }
-	internal struct u { }
-	internal struct da { }
-}
-
-namespace b
+namespace CrtImplementationDetails
 {
 	internal struct LanguageSupport { }
 
@@ -76,7 +64,15 @@ namespace b
 	}
 }
 
-internal struct ev { }
+internal struct Crypto { }
+internal struct DkReg { }
+internal struct EsiRegBase { }
+internal struct CXMLNode { }
+internal struct CXMLDoc { }
+internal struct DATA_IO { }
+internal struct CXMLDataHelper { }
+internal struct DriveString { }
+internal struct StringHandle { }
 
 internal struct HKEY__ { }
 internal struct _FILETIME { }
