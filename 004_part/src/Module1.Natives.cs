@@ -12,7 +12,7 @@ internal partial class Module1
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void bdf(EsiRegBase* t);
+	internal static extern unsafe void DestroyEsiRegBase(EsiRegBase* t);
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
@@ -32,41 +32,41 @@ internal partial class Module1
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void bin(std._Fac_node* t);
+	internal static extern unsafe void TearDownFacetNode(std._Fac_node* t);
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool bgt();
+	internal static extern bool HasPerProcess();
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool bgu();
+	internal static extern bool HasNative();
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void bgx();
+	internal static extern void InitializeDefaultDomain();
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void bho();
+	internal static extern void UninitializeDefaultDomain();
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void bid();
+	internal static extern void DestroyLockObject();
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void bhl(LanguageSupport* t);
+	internal static extern unsafe void InitializeModule(LanguageSupport* t);
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void bib(object value);
+	internal static extern void StoreLockObject(object value);
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern object bic();
+	internal static extern object GetLockObject();
 
 	[DllImport("MRPC.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
@@ -297,13 +297,13 @@ internal partial class Module1
 	internal static uint __native_dllmain_reason;
 	internal static uint __native_vcclrit_reason;
 	internal static __enative_startup_state __native_startup_state;
-	internal static bool avd;
-	internal static bool avg;
-	internal static bool avk;
-	internal static bool avf;
-	internal static int avh;
-	internal static unsafe delegate* <void>* avs;
-	internal static unsafe delegate* <void>* avt;
-	internal static ulong avr;
-	internal static unsafe std._Fac_node* avx;
+	internal static bool initializedPerProcess;
+	internal static bool initializedNative;
+	internal static bool initializedNativeFromCctor;
+	internal static bool uninitializationNeeded;
+	internal static int domainCount;
+	internal static unsafe delegate* <void>* __onexitbegin_m;
+	internal static unsafe delegate* <void>* __onexitend_m;
+	internal static ulong __exit_list_size;
+	internal static unsafe std._Fac_node* facetListHead;
 }

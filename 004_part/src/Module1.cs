@@ -884,7 +884,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyDkReg(DkReg* t)
 	{
-		bdf((EsiRegBase*)t);
+		DestroyEsiRegBase((EsiRegBase*)t);
 	}
 
 	//-------------------------------------------------------------------------
@@ -1411,18 +1411,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		// Startup is needed when the default domain is not yet set up (avd), or when native
-		// startup is still in the uninitialized state and avg is not set.
+		// Startup is needed when the per-process part is not yet initialized, or when native
+		// startup is still in the uninitialized state and initializedNative is not set.
 		return
-			(bgt() && !avd) ||
-			(bgu() && !avg && __native_startup_state ==
+			(HasPerProcess() && !initializedPerProcess) ||
+			(HasNative() && !initializedNative && __native_startup_state ==
 				__enative_startup_state.__uninitializedDomain);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsUninitialization()
 	{
-		return avf;
+		return uninitializationNeeded;
 	}
 
 	//-------------------------------------------------------------------------
@@ -1467,7 +1467,7 @@ internal partial class Module1
 	{
 		SetHandleString((StringHandle*)t, "The C++ module failed to load while attempting to initialize " +
 			"the default appdomain.\n");
-		bgx();
+		InitializeDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
@@ -1487,22 +1487,22 @@ internal partial class Module1
 
 	/// <summary>
 	/// The order matters. The exit callbacks run first, then the C runtime's _cexit runs only if
-	/// avk was set. The native state is moved back to uninitialized, so a later load starts native
-	/// setup again.
+	/// initializedNativeFromCctor was set. The native state is moved back to uninitialized, so a
+	/// later load starts native setup again.
 	/// </summary>
 	[SecurityCritical]
 	internal static unsafe int UninitializeDefaultDomainCallback(void* cookie)
 	{
 		_exit_callback();
-		avd = false;
-		if (avk)
+		initializedPerProcess = false;
+		if (initializedNativeFromCctor)
 		{
 			_cexit();
 			__native_startup_state =
 				__enative_startup_state.__uninitializedDomain;
-			avk = false;
+			initializedNativeFromCctor = false;
 		}
-		avg = false;
+		initializedNative = false;
 		return 0;
 	}
 
@@ -1515,13 +1515,14 @@ internal partial class Module1
 		// through. A second event, or one for a module that never finished starting, does nothing.
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			// avh counts live initializations. The call that brings it to zero is the last one,
-			// and only that call also runs bho after the per-domain exit list.
-			bool fLast = Interlocked.Decrement(ref avh) == 0;
+			// domainCount counts live initializations. The call that brings it to zero is the last
+			// one, and only that call also runs UninitializeDefaultDomain after the per-domain exit
+			// list.
+			bool fLast = Interlocked.Decrement(ref domainCount) == 0;
 			UninitializeAppDomain();
 			if (fLast)
 			{
-				bho();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -1531,15 +1532,15 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal static unsafe void Cleanup(LanguageSupport* t, Exception innerException)
 	{
-		// Runs when startup failed after avh was incremented, so the count stays balanced. If
-		// teardown also throws, the startup error and the new one are raised together, so neither
+		// Runs when startup failed after domainCount was incremented, so the count stays balanced.
+		// If teardown also throws, the startup error and the new one are raised together, so neither
 		// is lost.
 		try
 		{
-			if (Interlocked.Decrement(ref avh) == 0)
+			if (Interlocked.Decrement(ref domainCount) == 0)
 			{
 				UninitializeAppDomain();
-				bho();
+				UninitializeDefaultDomain();
 			}
 			else
 			{
@@ -1578,12 +1579,12 @@ internal partial class Module1
 		bool lockTaken = false;
 
 		// The empty try with work in the finally keeps the increment and lockTaken together. A
-		// thread abort cannot land between them, so Cleanup runs exactly when avh was raised.
+		// thread abort cannot land between them, so Cleanup runs exactly when domainCount was raised.
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			// The message is set before the work starts, so a failure in bhl is reported with this
-			// text as the load error.
+			// The message is set before the work starts, so a failure in InitializeModule is
+			// reported with this text as the load error.
 			SetHandleString((StringHandle*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
@@ -1591,14 +1592,14 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref avh);
+				Interlocked.Increment(ref domainCount);
 				lockTaken = true;
 			}
-			bhl(t);
+			InitializeModule(t);
 		}
 		catch (Exception e1)
 		{
-			// Cleanup is needed only when the increment happened. Otherwise avh would be
+			// Cleanup is needed only when the increment happened. Otherwise domainCount would be
 			// decremented below its true value.
 			if (lockTaken)
 			{
@@ -1679,9 +1680,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void SetLockObject(object value)
 	{
-		// The old handle pointer is dropped before bib stores the new object.
+		// The old handle pointer is dropped before StoreLockObject stores the new object.
 		lockHandle = null;
-		bib(value);
+		StoreLockObject(value);
 	}
 
 	[DebuggerStepThrough]
@@ -1689,7 +1690,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockInitialized()
 	{
-		return bic() != null;
+		return GetLockObject() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -1710,12 +1711,12 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void ReleaseLockRef()
 	{
-		// When the count drops to 0, bid runs. Every InitializeLock must be matched by exactly one
-		// TerminateLock.
+		// When the count drops to 0, DestroyLockObject runs. Every InitializeLock must be matched
+		// by exactly one TerminateLock.
 		lockRefCount--;
 		if (lockRefCount == 0)
 		{
-			bid();
+			DestroyLockObject();
 		}
 	}
 
@@ -1725,14 +1726,14 @@ internal partial class Module1
 	{
 		// Requires an initialized lock. TryAcquireLock is the form that checks first and returns
 		// false instead.
-		Monitor.Enter(bic());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ReleaseLock()
 	{
-		Monitor.Exit(bic());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
@@ -1794,10 +1795,10 @@ internal partial class Module1
 			// 256 bytes hold 32 pointer-sized entries, which is why the size is set to 32. The
 			// list is empty while begin and end are equal. The begin pointer is stored encoded
 			// with EncodePointer, so every read must decode it.
-			avs = (delegate* <void>*)EncodePointer(
+			__onexitbegin_m = (delegate* <void>*)EncodePointer(
 				Marshal.AllocHGlobal(256).ToPointer());
-			avt = avs;
-			avr = 32;
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32;
 			ret = 1;
 		}
 		return ret;
@@ -1843,14 +1844,14 @@ internal partial class Module1
 				EnterNativeLock(var3);
 				lockTaken = true;
 			}
-			while (avx != null)
+			while (facetListHead != null)
 			{
 				// The head is unlinked before its node is destroyed. The next pointer is the
 				// node's first field and cannot be read after deletion.
-				registeredItems = avx;
-				avx = *(std._Fac_node**)avx;
+				registeredItems = facetListHead;
+				facetListHead = *(std._Fac_node**)facetListHead;
 				// Bit 1 asks DestroyFacetNode to free the memory as well as run the teardown in
-				// bin.
+				// TearDownFacetNode.
 				DestroyFacetNode(registeredItems, 1u);
 			}
 		}
@@ -1865,7 +1866,7 @@ internal partial class Module1
 
 	internal static unsafe void* DestroyFacetNode(std._Fac_node* t, uint bitmask)
 	{
-		bin(t);
+		TearDownFacetNode(t);
 		// Without bit 1, the node is only torn down, and the caller still owns its storage.
 		if ((bitmask & 1u) == 1)
 		{
