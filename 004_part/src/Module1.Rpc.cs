@@ -83,7 +83,7 @@ internal partial class Module1
 		uint uSize,
 		byte* pReply,
 		int bAuthenticate,
-		uint A28)
+		uint flags)
 	{
 		byte[] buffer = new byte[uSize];
 		Marshal.Copy((IntPtr)pData, buffer, 0, (int)uSize);

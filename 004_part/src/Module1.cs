@@ -793,16 +793,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GenerateRandom(Crypto* t, uint* random)
 	{
-		int dwErr = 0;
+		uint dwErr = 0;
 
 		if (CryptGenRandom(
 				*(ulong*)t,
-				(uint)sizeof(uint),
+				sizeof(uint),
 				(byte*)random) == 0)
 		{
-			dwErr = (int)GetLastError();
+			dwErr = GetLastError();
 		}
-		return (uint)dwErr;
+		return dwErr;
 	}
 
 	/// <summary>
@@ -810,16 +810,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GenerateRandom(Crypto* t, ulong* random)
 	{
-		int dwErr = 0;
+		uint dwErr = 0;
 
 		if (CryptGenRandom(
 				*(ulong*)t,
-				(uint)sizeof(ulong),
+				sizeof(ulong),
 				(byte*)random) == 0)
 		{
-			dwErr = (int)GetLastError();
+			dwErr = GetLastError();
 		}
-		return (uint)dwErr;
+		return dwErr;
 	}
 
 	/// <summary>
@@ -828,16 +828,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GenerateRandom(Crypto* t, byte* buffer, uint bufferLen)
 	{
-		int dwErr = 0;
+		uint dwErr = 0;
 
 		if (CryptGenRandom(
 				*(ulong*)t,
 				bufferLen,
 				buffer) == 0)
 		{
-			dwErr = (int)GetLastError();
+			dwErr = GetLastError();
 		}
-		return (uint)dwErr;
+		return dwErr;
 	}
 
 	//-------------------------------------------------------------------------
@@ -909,7 +909,7 @@ internal partial class Module1
 		byte* pData,
 		uint uSize,
 		int bAuthenticate,
-		uint A28)
+		uint flags)
 	{
 		uint rc;
 
@@ -941,7 +941,7 @@ internal partial class Module1
 					uSize,
 					pData,
 					bAuthenticate,
-					A28);
+					flags);
 				// The service reports success as 1, and callers of this method expect 0 for
 				// success. The value is translated here and the loop stops.
 				if (rc == 1)
@@ -1020,7 +1020,7 @@ internal partial class Module1
 		uint ret = 0;
 		int iRemote = bIsRemote ? 1 : 0;
 
-		if ((uint)InitRPC(
+		if (InitRPC(
 				ComputerName,
 				2,
 				1,
@@ -1033,7 +1033,7 @@ internal partial class Module1
 
 	internal static unsafe uint DKRpcRequestDriveData()
 	{
-		int gle = 0;
+		uint gle = 0;
 
 		// ServiceExec returns 0 on failure, and the error is then taken from GetLastError. Any
 		// nonzero result is reported as 0.
@@ -1044,14 +1044,14 @@ internal partial class Module1
 				1,
 				0) == 0)
 		{
-			gle = (int)GetLastError();
+			gle = GetLastError();
 		}
-		return (uint)gle;
+		return gle;
 	}
 
 	internal static unsafe uint DKRpcSendServiceCommand(uint MessageID)
 	{
-		int gle = 0;
+		uint gle = 0;
 
 		// The same convention as the drive-data request, but with the caller's message ID.
 		if (ServiceExec(
@@ -1061,16 +1061,16 @@ internal partial class Module1
 				1,
 				0) == 0)
 		{
-			gle = (int)GetLastError();
+			gle = GetLastError();
 		}
-		return (uint)gle;
+		return gle;
 	}
 
 	//-------------------------------------------------------------------------
 
 	internal static unsafe void Deallocate(std.ei* t, std.bg* _Ptr, ulong count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe int CopyDriveString(DriveString* _Dest, char* _Source)
@@ -1671,7 +1671,7 @@ internal partial class Module1
 		if (lockHandle != null)
 		{
 			IntPtr t = new IntPtr(lockHandle);
-			return (ValueType)GCHandle.FromIntPtr(t);
+			return GCHandle.FromIntPtr(t);
 		}
 		return null;
 	}
@@ -1788,9 +1788,7 @@ internal partial class Module1
 	{
 		int ret = 0;
 
-		bool lockTaken = true;
-		// lockTaken is true here, so this simply tests that the lock now exists.
-		if (InitializeLock() == lockTaken)
+		if (InitializeLock())
 		{
 			// 256 bytes hold 32 pointer-sized entries, which is why the size is set to 32. The
 			// list is empty while begin and end are equal. The begin pointer is stored encoded
@@ -1808,8 +1806,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool lockTaken = true;
-		if (InitializeLock() == lockTaken)
+		if (InitializeLock())
 		{
 			// Same layout as the process-wide list: 256 bytes, or 32 entries of 8 bytes, and empty
 			// while begin equals end. Unlike _initatexit_m, this always returns 1, even if the
@@ -1825,10 +1822,10 @@ internal partial class Module1
 	internal static unsafe void RemoveRegisteredFacets()
 	{
 		std._Fac_node* registeredItems;
-		int var3;
+		int lockId;
 
 		bool lockTaken = false;
-		var3 = 0;
+		lockId = 0;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -1841,7 +1838,7 @@ internal partial class Module1
 				// Native lock 0 guards the facet list. The enter happens inside a finally, so
 				// lockTaken is true exactly when the lock is held, and the outer finally releases
 				// it only then.
-				EnterNativeLock(var3);
+				EnterNativeLock(lockId);
 				lockTaken = true;
 			}
 			while (facetListHead != null)
@@ -1859,7 +1856,7 @@ internal partial class Module1
 		{
 			if (lockTaken)
 			{
-				LeaveNativeLock(var3);
+				LeaveNativeLock(lockId);
 			}
 		}
 	}
@@ -1870,9 +1867,9 @@ internal partial class Module1
 		// Without bit 1, the node is only torn down, and the caller still owns its storage.
 		if ((bitmask & 1u) == 1)
 		{
-			delete((void*)t);
+			delete(t);
 		}
-		return (void*)t;
+		return t;
 	}
 
 	internal static unsafe void RegisterFacetCleanup()
