@@ -1576,9 +1576,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void Initialize(LanguageSupport* t)
 	{
-		bool lockTaken = false;
+		bool countRaised = false;
 
-		// The empty try with work in the finally keeps the increment and lockTaken together. A
+		// The empty try with work in the finally keeps the increment and countRaised together. A
 		// thread abort cannot land between them, so Cleanup runs exactly when domainCount was raised.
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
@@ -1593,7 +1593,7 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref domainCount);
-				lockTaken = true;
+				countRaised = true;
 			}
 			InitializeModule(t);
 		}
@@ -1601,7 +1601,7 @@ internal partial class Module1
 		{
 			// Cleanup is needed only when the increment happened. Otherwise domainCount would be
 			// decremented below its true value.
-			if (lockTaken)
+			if (countRaised)
 			{
 				Cleanup(t, e1);
 			}
@@ -1609,7 +1609,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (lockTaken)
+			if (countRaised)
 			{
 				Cleanup(t, null);
 			}
@@ -1636,8 +1636,8 @@ internal partial class Module1
 		// Frees the handle and zeroes the slot. Any later Get or Set on this object would then
 		// read a zero handle, so this must be the last use.
 		IntPtr intPtr = new IntPtr(*(long*)t);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)intPtr;
+		handle.Free();
 		*(long*)t = 0;
 	}
 
@@ -1646,9 +1646,9 @@ internal partial class Module1
 	internal static unsafe StringHandle* SetHandleString(StringHandle* @this, string text)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)@this);
-		GCHandle gCHandle = (GCHandle)intPtr;
+		GCHandle handle = (GCHandle)intPtr;
 		// The handle keeps the string reachable while the native object holds only the pointer.
-		gCHandle.Target = text;
+		handle.Target = text;
 		return @this;
 	}
 
@@ -1656,10 +1656,10 @@ internal partial class Module1
 	internal static unsafe string GetHandleString(StringHandle* @this)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)@this);
-		GCHandle gCHandle = (GCHandle)intPtr;
+		GCHandle handle = (GCHandle)intPtr;
 		// The cast expects only strings to be stored through SetHandleString; any other target
 		// type would throw here.
-		return (string)gCHandle.Target;
+		return (string)handle.Target;
 	}
 
 	[DebuggerStepThrough]
@@ -1821,7 +1821,7 @@ internal partial class Module1
 
 	internal static unsafe void RemoveRegisteredFacets()
 	{
-		std._Fac_node* registeredItems;
+		std._Fac_node* node;
 		int lockId;
 
 		bool lockTaken = false;
@@ -1845,11 +1845,11 @@ internal partial class Module1
 			{
 				// The head is unlinked before its node is destroyed. The next pointer is the
 				// node's first field and cannot be read after deletion.
-				registeredItems = facetListHead;
+				node = facetListHead;
 				facetListHead = *(std._Fac_node**)facetListHead;
 				// Bit 1 asks DestroyFacetNode to free the memory as well as run the teardown in
 				// TearDownFacetNode.
-				DestroyFacetNode(registeredItems, 1u);
+				DestroyFacetNode(node, 1u);
 			}
 		}
 		finally
