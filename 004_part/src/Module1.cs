@@ -6,21 +6,9 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
 
-using Crypto = a.db;
-using DkReg = a.dn;
-using EsiRegBase = a.dw;
-using CXMLNode = a.f;
-using CXMLDoc = a.h;
-using DATA_IO = a.r;
-using CXMLDataHelper = a.u;
-using DriveString = a.da;
-using StringHandle = ev;
-using LanguageSupport = b.LanguageSupport;
-using ProgressState = b.Progress.State;
-using ModuleLoadException = b.ModuleLoadException;
-using ModuleLoadExceptionHandlerException = b.ModuleLoadExceptionHandlerException;
-using ModuleUninitializer = b.ModuleUninitializer;
-using ThisModule = b.ThisModule;
+using CrtImplementationDetails;
+
+using ProgressState = CrtImplementationDetails.Progress.State;
 
 internal partial class Module1
 {
@@ -565,168 +553,168 @@ internal partial class Module1
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyStreamBuffer(std.bh* buffer);
+	internal static extern unsafe void DestroyStreamBuffer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyIos(std.bi* ios);
+	internal static extern unsafe void DestroyIos(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetStreamState(std.bi* ios, int state, [MarshalAs(UnmanagedType.U1)] bool reraise);
+	internal static extern unsafe void SetStreamState(std.wios* ios, int state, [MarshalAs(UnmanagedType.U1)] bool reraise);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bh* GetStreamBuffer(std.bi* ios);
+	internal static extern unsafe std.wstreambuf* GetStreamBuffer(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyOutputStream(std.bj* stream);
+	internal static extern unsafe void DestroyOutputStream(std.wostream* stream);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, [MarshalAs(UnmanagedType.U1)] bool value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, [MarshalAs(UnmanagedType.U1)] bool value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, ushort value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, ushort value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, int value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, int value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, uint value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, uint value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteUnsigned(std.bj* stream, uint value);
+	internal static extern unsafe std.wostream* WriteUnsigned(std.wostream* stream, uint value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, long value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, long value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* WriteValue(std.bj* stream, ulong value);
+	internal static extern unsafe std.wostream* WriteValue(std.wostream* stream, ulong value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* FlushStream(std.bj* stream);
+	internal static extern unsafe std.wostream* FlushStream(std.wostream* stream);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ushort PutChar(std.bh* buffer, [MarshalAs(UnmanagedType.U2)] char value);
+	internal static extern unsafe ushort PutChar(std.wstreambuf* buffer, [MarshalAs(UnmanagedType.U2)] char value);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetPutPointer(std.bh* buffer);
+	internal static extern unsafe char* GetPutPointer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetPutEnd(std.bh* buffer);
+	internal static extern unsafe char* GetPutEnd(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetPutBase(std.bh* buffer);
+	internal static extern unsafe char* GetPutBase(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetGetPointer(std.bh* buffer);
+	internal static extern unsafe char* GetGetPointer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetGetEnd(std.bh* buffer);
+	internal static extern unsafe char* GetGetEnd(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void AdvanceGetPointer(std.bh* buffer, int count);
+	internal static extern unsafe void AdvanceGetPointer(std.wstreambuf* buffer, int count);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetGetArea(std.bh* buffer, char* first, char* next, char* last);
+	internal static extern unsafe void SetGetArea(std.wstreambuf* buffer, char* first, char* next, char* last);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetGetBase(std.bh* buffer);
+	internal static extern unsafe char* GetGetBase(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void AdvancePutPointer(std.bh* buffer, int count);
+	internal static extern unsafe void AdvancePutPointer(std.wstreambuf* buffer, int count);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetPutArea(std.bh* buffer, char* first, char* last);
+	internal static extern unsafe void SetPutArea(std.wstreambuf* buffer, char* first, char* last);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetPutArea(std.bh* buffer, char* first, char* next, char* last);
+	internal static extern unsafe void SetPutArea(std.wstreambuf* buffer, char* first, char* next, char* last);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* GetBufferEnd(std.bh* buffer);
+	internal static extern unsafe char* GetBufferEnd(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U2)]
-	internal static extern unsafe char GetFillChar(std.bi* ios);
+	internal static extern unsafe char GetFillChar(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bi* ConstructIos(std.bi* ios);
+	internal static extern unsafe std.wios* ConstructIos(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* ConstructOutputStream(std.bj* stream, std.bh* buffer, [MarshalAs(UnmanagedType.U1)] bool isStandard, int mode);
+	internal static extern unsafe std.wostream* ConstructOutputStream(std.wostream* stream, std.wstreambuf* buffer, [MarshalAs(UnmanagedType.U1)] bool isStandard, int mode);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bh* ConstructStreamBuffer(std.bh* buffer);
+	internal static extern unsafe std.wstreambuf* ConstructStreamBuffer(std.wstreambuf* buffer);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bj* GetTiedStream(std.bi* ios);
+	internal static extern unsafe std.wostream* GetTiedStream(std.wios* ios);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void FinishOutput(std.bj* stream);
+	internal static extern unsafe void FinishOutput(std.wostream* stream);
 
 	[DllImport("MSVCP100.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe long WriteChars(std.bh* buffer, char* text, long count);
+	internal static extern unsafe long WriteChars(std.wstreambuf* buffer, char* text, long count);
 
 	[DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -805,16 +793,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GenerateRandom(Crypto* t, uint* random)
 	{
-		int dwErr = 0;
+		uint dwErr = 0;
 
 		if (CryptGenRandom(
 				*(ulong*)t,
-				(uint)sizeof(uint),
+				sizeof(uint),
 				(byte*)random) == 0)
 		{
-			dwErr = (int)GetLastError();
+			dwErr = GetLastError();
 		}
-		return (uint)dwErr;
+		return dwErr;
 	}
 
 	/// <summary>
@@ -822,16 +810,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GenerateRandom(Crypto* t, ulong* random)
 	{
-		int dwErr = 0;
+		uint dwErr = 0;
 
 		if (CryptGenRandom(
 				*(ulong*)t,
-				(uint)sizeof(ulong),
+				sizeof(ulong),
 				(byte*)random) == 0)
 		{
-			dwErr = (int)GetLastError();
+			dwErr = GetLastError();
 		}
-		return (uint)dwErr;
+		return dwErr;
 	}
 
 	/// <summary>
@@ -840,16 +828,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GenerateRandom(Crypto* t, byte* buffer, uint bufferLen)
 	{
-		int dwErr = 0;
+		uint dwErr = 0;
 
 		if (CryptGenRandom(
 				*(ulong*)t,
 				bufferLen,
 				buffer) == 0)
 		{
-			dwErr = (int)GetLastError();
+			dwErr = GetLastError();
 		}
-		return (uint)dwErr;
+		return dwErr;
 	}
 
 	//-------------------------------------------------------------------------
@@ -896,7 +884,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyDkReg(DkReg* t)
 	{
-		bdf((EsiRegBase*)t);
+		DestroyEsiRegBase((EsiRegBase*)t);
 	}
 
 	//-------------------------------------------------------------------------
@@ -921,7 +909,7 @@ internal partial class Module1
 		byte* pData,
 		uint uSize,
 		int bAuthenticate,
-		uint A28)
+		uint flags)
 	{
 		uint rc;
 
@@ -953,7 +941,7 @@ internal partial class Module1
 					uSize,
 					pData,
 					bAuthenticate,
-					A28);
+					flags);
 				// The service reports success as 1, and callers of this method expect 0 for
 				// success. The value is translated here and the loop stops.
 				if (rc == 1)
@@ -1032,7 +1020,7 @@ internal partial class Module1
 		uint ret = 0;
 		int iRemote = bIsRemote ? 1 : 0;
 
-		if ((uint)InitRPC(
+		if (InitRPC(
 				ComputerName,
 				2,
 				1,
@@ -1045,7 +1033,7 @@ internal partial class Module1
 
 	internal static unsafe uint DKRpcRequestDriveData()
 	{
-		int gle = 0;
+		uint gle = 0;
 
 		// ServiceExec returns 0 on failure, and the error is then taken from GetLastError. Any
 		// nonzero result is reported as 0.
@@ -1056,14 +1044,14 @@ internal partial class Module1
 				1,
 				0) == 0)
 		{
-			gle = (int)GetLastError();
+			gle = GetLastError();
 		}
-		return (uint)gle;
+		return gle;
 	}
 
 	internal static unsafe uint DKRpcSendServiceCommand(uint MessageID)
 	{
-		int gle = 0;
+		uint gle = 0;
 
 		// The same convention as the drive-data request, but with the caller's message ID.
 		if (ServiceExec(
@@ -1073,16 +1061,16 @@ internal partial class Module1
 				1,
 				0) == 0)
 		{
-			gle = (int)GetLastError();
+			gle = GetLastError();
 		}
-		return (uint)gle;
+		return gle;
 	}
 
 	//-------------------------------------------------------------------------
 
 	internal static unsafe void Deallocate(std.ei* t, std.bg* _Ptr, ulong count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal static unsafe int CopyDriveString(DriveString* _Dest, char* _Source)
@@ -1423,18 +1411,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		// Startup is needed when the default domain is not yet set up (avd), or when native
-		// startup is still in the uninitialized state and avg is not set.
+		// Startup is needed when the per-process part is not yet initialized, or when native
+		// startup is still in the uninitialized state and initializedNative is not set.
 		return
-			(bgt() && !avd) ||
-			(bgu() && !avg && __native_startup_state ==
+			(HasPerProcess() && !initializedPerProcess) ||
+			(HasNative() && !initializedNative && __native_startup_state ==
 				__enative_startup_state.__uninitializedDomain);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsUninitialization()
 	{
-		return avf;
+		return uninitializationNeeded;
 	}
 
 	//-------------------------------------------------------------------------
@@ -1479,7 +1467,7 @@ internal partial class Module1
 	{
 		SetHandleString((StringHandle*)t, "The C++ module failed to load while attempting to initialize " +
 			"the default appdomain.\n");
-		bgx();
+		InitializeDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
@@ -1499,22 +1487,22 @@ internal partial class Module1
 
 	/// <summary>
 	/// The order matters. The exit callbacks run first, then the C runtime's _cexit runs only if
-	/// avk was set. The native state is moved back to uninitialized, so a later load starts native
-	/// setup again.
+	/// initializedNativeFromCctor was set. The native state is moved back to uninitialized, so a
+	/// later load starts native setup again.
 	/// </summary>
 	[SecurityCritical]
 	internal static unsafe int UninitializeDefaultDomainCallback(void* cookie)
 	{
 		_exit_callback();
-		avd = false;
-		if (avk)
+		initializedPerProcess = false;
+		if (initializedNativeFromCctor)
 		{
 			_cexit();
 			__native_startup_state =
 				__enative_startup_state.__uninitializedDomain;
-			avk = false;
+			initializedNativeFromCctor = false;
 		}
-		avg = false;
+		initializedNative = false;
 		return 0;
 	}
 
@@ -1527,13 +1515,14 @@ internal partial class Module1
 		// through. A second event, or one for a module that never finished starting, does nothing.
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			// avh counts live initializations. The call that brings it to zero is the last one,
-			// and only that call also runs bho after the per-domain exit list.
-			bool fLast = Interlocked.Decrement(ref avh) == 0;
+			// domainCount counts live initializations. The call that brings it to zero is the last
+			// one, and only that call also runs UninitializeDefaultDomain after the per-domain exit
+			// list.
+			bool fLast = Interlocked.Decrement(ref domainCount) == 0;
 			UninitializeAppDomain();
 			if (fLast)
 			{
-				bho();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -1543,15 +1532,15 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal static unsafe void Cleanup(LanguageSupport* t, Exception innerException)
 	{
-		// Runs when startup failed after avh was incremented, so the count stays balanced. If
-		// teardown also throws, the startup error and the new one are raised together, so neither
+		// Runs when startup failed after domainCount was incremented, so the count stays balanced.
+		// If teardown also throws, the startup error and the new one are raised together, so neither
 		// is lost.
 		try
 		{
-			if (Interlocked.Decrement(ref avh) == 0)
+			if (Interlocked.Decrement(ref domainCount) == 0)
 			{
 				UninitializeAppDomain();
-				bho();
+				UninitializeDefaultDomain();
 			}
 			else
 			{
@@ -1587,15 +1576,15 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void Initialize(LanguageSupport* t)
 	{
-		bool lockTaken = false;
+		bool countRaised = false;
 
-		// The empty try with work in the finally keeps the increment and lockTaken together. A
-		// thread abort cannot land between them, so Cleanup runs exactly when avh was raised.
+		// The empty try with work in the finally keeps the increment and countRaised together. A
+		// thread abort cannot land between them, so Cleanup runs exactly when domainCount was raised.
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			// The message is set before the work starts, so a failure in bhl is reported with this
-			// text as the load error.
+			// The message is set before the work starts, so a failure in InitializeModule is
+			// reported with this text as the load error.
 			SetHandleString((StringHandle*)t, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
@@ -1603,16 +1592,16 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref avh);
-				lockTaken = true;
+				Interlocked.Increment(ref domainCount);
+				countRaised = true;
 			}
-			bhl(t);
+			InitializeModule(t);
 		}
 		catch (Exception e1)
 		{
-			// Cleanup is needed only when the increment happened. Otherwise avh would be
+			// Cleanup is needed only when the increment happened. Otherwise domainCount would be
 			// decremented below its true value.
-			if (lockTaken)
+			if (countRaised)
 			{
 				Cleanup(t, e1);
 			}
@@ -1620,7 +1609,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (lockTaken)
+			if (countRaised)
 			{
 				Cleanup(t, null);
 			}
@@ -1647,8 +1636,8 @@ internal partial class Module1
 		// Frees the handle and zeroes the slot. Any later Get or Set on this object would then
 		// read a zero handle, so this must be the last use.
 		IntPtr intPtr = new IntPtr(*(long*)t);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)intPtr;
+		handle.Free();
 		*(long*)t = 0;
 	}
 
@@ -1657,9 +1646,9 @@ internal partial class Module1
 	internal static unsafe StringHandle* SetHandleString(StringHandle* @this, string text)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)@this);
-		GCHandle gCHandle = (GCHandle)intPtr;
+		GCHandle handle = (GCHandle)intPtr;
 		// The handle keeps the string reachable while the native object holds only the pointer.
-		gCHandle.Target = text;
+		handle.Target = text;
 		return @this;
 	}
 
@@ -1667,10 +1656,10 @@ internal partial class Module1
 	internal static unsafe string GetHandleString(StringHandle* @this)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)@this);
-		GCHandle gCHandle = (GCHandle)intPtr;
+		GCHandle handle = (GCHandle)intPtr;
 		// The cast expects only strings to be stored through SetHandleString; any other target
 		// type would throw here.
-		return (string)gCHandle.Target;
+		return (string)handle.Target;
 	}
 
 	[DebuggerStepThrough]
@@ -1682,7 +1671,7 @@ internal partial class Module1
 		if (lockHandle != null)
 		{
 			IntPtr t = new IntPtr(lockHandle);
-			return (ValueType)GCHandle.FromIntPtr(t);
+			return GCHandle.FromIntPtr(t);
 		}
 		return null;
 	}
@@ -1691,9 +1680,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void SetLockObject(object value)
 	{
-		// The old handle pointer is dropped before bib stores the new object.
+		// The old handle pointer is dropped before StoreLockObject stores the new object.
 		lockHandle = null;
-		bib(value);
+		StoreLockObject(value);
 	}
 
 	[DebuggerStepThrough]
@@ -1701,7 +1690,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockInitialized()
 	{
-		return bic() != null;
+		return GetLockObject() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -1722,12 +1711,12 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void ReleaseLockRef()
 	{
-		// When the count drops to 0, bid runs. Every InitializeLock must be matched by exactly one
-		// TerminateLock.
+		// When the count drops to 0, DestroyLockObject runs. Every InitializeLock must be matched
+		// by exactly one TerminateLock.
 		lockRefCount--;
 		if (lockRefCount == 0)
 		{
-			bid();
+			DestroyLockObject();
 		}
 	}
 
@@ -1737,14 +1726,14 @@ internal partial class Module1
 	{
 		// Requires an initialized lock. TryAcquireLock is the form that checks first and returns
 		// false instead.
-		Monitor.Enter(bic());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ReleaseLock()
 	{
-		Monitor.Exit(bic());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[DebuggerStepThrough]
@@ -1799,17 +1788,15 @@ internal partial class Module1
 	{
 		int ret = 0;
 
-		bool lockTaken = true;
-		// lockTaken is true here, so this simply tests that the lock now exists.
-		if (InitializeLock() == lockTaken)
+		if (InitializeLock())
 		{
 			// 256 bytes hold 32 pointer-sized entries, which is why the size is set to 32. The
 			// list is empty while begin and end are equal. The begin pointer is stored encoded
 			// with EncodePointer, so every read must decode it.
-			avs = (delegate* <void>*)EncodePointer(
+			__onexitbegin_m = (delegate* <void>*)EncodePointer(
 				Marshal.AllocHGlobal(256).ToPointer());
-			avt = avs;
-			avr = 32;
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32;
 			ret = 1;
 		}
 		return ret;
@@ -1819,8 +1806,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int _initatexit_app_domain()
 	{
-		bool lockTaken = true;
-		if (InitializeLock() == lockTaken)
+		if (InitializeLock())
 		{
 			// Same layout as the process-wide list: 256 bytes, or 32 entries of 8 bytes, and empty
 			// while begin equals end. Unlike _initatexit_m, this always returns 1, even if the
@@ -1835,11 +1821,11 @@ internal partial class Module1
 
 	internal static unsafe void RemoveRegisteredFacets()
 	{
-		std._Fac_node* registeredItems;
-		int var3;
+		std._Fac_node* node;
+		int lockId;
 
 		bool lockTaken = false;
-		var3 = 0;
+		lockId = 0;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -1852,38 +1838,38 @@ internal partial class Module1
 				// Native lock 0 guards the facet list. The enter happens inside a finally, so
 				// lockTaken is true exactly when the lock is held, and the outer finally releases
 				// it only then.
-				EnterNativeLock(var3);
+				EnterNativeLock(lockId);
 				lockTaken = true;
 			}
-			while (avx != null)
+			while (facetListHead != null)
 			{
 				// The head is unlinked before its node is destroyed. The next pointer is the
 				// node's first field and cannot be read after deletion.
-				registeredItems = avx;
-				avx = *(std._Fac_node**)avx;
+				node = facetListHead;
+				facetListHead = *(std._Fac_node**)facetListHead;
 				// Bit 1 asks DestroyFacetNode to free the memory as well as run the teardown in
-				// bin.
-				DestroyFacetNode(registeredItems, 1u);
+				// TearDownFacetNode.
+				DestroyFacetNode(node, 1u);
 			}
 		}
 		finally
 		{
 			if (lockTaken)
 			{
-				LeaveNativeLock(var3);
+				LeaveNativeLock(lockId);
 			}
 		}
 	}
 
 	internal static unsafe void* DestroyFacetNode(std._Fac_node* t, uint bitmask)
 	{
-		bin(t);
+		TearDownFacetNode(t);
 		// Without bit 1, the node is only torn down, and the caller still owns its storage.
 		if ((bitmask & 1u) == 1)
 		{
-			delete((void*)t);
+			delete(t);
 		}
-		return (void*)t;
+		return t;
 	}
 
 	internal static unsafe void RegisterFacetCleanup()
