@@ -101,19 +101,19 @@ namespace Zalvodor.ViewModels
 
             // True when some selected volume has exclusion spans and none of them is weekly, that
             // is, it uses dates only.
-            bool atLeastOneWeeklyExclusions =
+            bool atLeastOneDatesOnly =
                 selectedVolumes.Any(
                     v => v.ExclusionSpans.Count > 0 && v.ExclusionSpans.All(e => !e.IsWeekly));
             // Also requires that no selected volume has a weekly span. A volume with no spans does
             // not count against it.
-            bool allWeeklyon =
-                atLeastOneWeeklyExclusions &&
+            bool allDatesOnly =
+                atLeastOneDatesOnly &&
                 selectedVolumes.All(v => v.ExclusionSpans.Count == 0 || v.ExclusionSpans.All(e => !e.IsWeekly));
 
             // Date mode is used only when at least one selected volume has date-only spans and no
             // selected volume has a weekly span. Every other mix, including all selected volumes
             // having no spans, falls back to weekly.
-            if (!allWeeklyon || selectedVolumes.Any(v => v.ExclusionSpans.Any(e => e.IsWeekly)))
+            if (!allDatesOnly || selectedVolumes.Any(v => v.ExclusionSpans.Any(e => e.IsWeekly)))
             {
                 Schedule.IsWeekly = true;
             }

@@ -86,7 +86,7 @@ namespace Zalvodor.ViewModels
                 };
             JobLogManager.OnUpdatedJobLogData += delegate
                 {
-                    Execute.OnUIThread(JobLogManagerOnOnUpdatedJobLogData);
+                    Execute.OnUIThread(JobLogManager_OnUpdatedJobLogData);
                 };
 
 
@@ -153,7 +153,7 @@ namespace Zalvodor.ViewModels
         /// <summary>
         /// The log list is rebuilt on the UI thread, then FragmentationLogUpdated is raised.
         /// </summary>
-        private void JobLogManagerOnOnUpdatedJobLogData()
+        private void JobLogManager_OnUpdatedJobLogData()
         {
             LogHelper.Log(LogLevel.TraceIn, @"<-- API Callback: JobLogManager.OnUpdatedJobLogData");
             UpdateFragmentationLog();
@@ -292,7 +292,7 @@ namespace Zalvodor.ViewModels
         /// </summary>
         private DataSeries GetDiskAccessesSavedSeries()
         {
-            var fragmentationHandledDataSeries = new DataSeries();
+            var diskAccessesSavedSeries = new DataSeries();
 
             LogHelper.Log(@"Before: BaseReportViewModel.GetDiskAccessSavedSeries(): HistoryDataManager.HistoryDataLock");
             lock (_historyDataManager.HistoryDataLock)
@@ -302,12 +302,12 @@ namespace Zalvodor.ViewModels
                 for (int i = 0; i < entryCount; i++)
                 {
                     var entry = _historyDataManager.historyDataList[i] as HistoryData;
-                    fragmentationHandledDataSeries.Add(new DataPoint(entryCount - i, GetDiskAccessSavedValue(entry)));
+                    diskAccessesSavedSeries.Add(new DataPoint(entryCount - i, GetDiskAccessSavedValue(entry)));
                 }
             }
             LogHelper.Log(@"After:  BaseReportViewModel.GetDiskAccessSavedSeries(): HistoryDataManager.HistoryDataLock");
 
-            return fragmentationHandledDataSeries;
+            return diskAccessesSavedSeries;
         }
 
         public virtual string FragmentsHandledTitle

@@ -382,9 +382,9 @@ namespace Zalvodor.ViewModels
                 var sources = new List<ReportDataSource>();
                 //Volumes
                 var volumeTable = new DiskReportDataSet.DiskVolumesDataTable();
-                foreach (VolumeViewModel disk in SelectedDiskVolumeDetails)
+                foreach (VolumeViewModel volume in SelectedDiskVolumeDetails)
                 {
-                    volumeTable.AddDiskVolumesRow(disk.Volume, disk.FileSystem, disk.VolumeSize, disk.FreeSpace);
+                    volumeTable.AddDiskVolumesRow(volume.Volume, volume.FileSystem, volume.VolumeSize, volume.FreeSpace);
                 }
                 sources.AddDataSource("DiskVolumes", volumeTable);
 

@@ -97,7 +97,7 @@ namespace Zalvodor.ViewModels
             VolumeListManager.OnUpdatedDriveData += (sender, args) => Execute.OnUIThread(VolumeListManagerUpdatedDriveData);
             ProxyDataManager.OnUpdatedProxyData += (sender, args) => Execute.OnUIThread(ProxyDataManager_OnUpdatedProxyData);
             DiskHealthManager.OnUpdatedHealthConfigData += (sender, args) => Execute.OnUIThread(DiskHealthManager_OnUpdatedHealthConfigData);
-            DiskHealthManager.OnUpdatedDiskHealthData += (sender, args) => Execute.OnUIThread(DiskHealthManagerOnOnUpdatedDiskHealthData);
+            DiskHealthManager.OnUpdatedDiskHealthData += (sender, args) => Execute.OnUIThread(DiskHealthManager_OnUpdatedDiskHealthData);
         }
 
         public void RequestData()
@@ -195,7 +195,7 @@ namespace Zalvodor.ViewModels
             Execute.OnUIThread(LoadExclusionData);
         }
 
-        public void DiskHealthManagerOnOnUpdatedDiskHealthData()
+        public void DiskHealthManager_OnUpdatedDiskHealthData()
         {
             LogHelper.Log(LogLevel.Verbose, "<-- API Callback: DiskHealthManager.OnUpdatedDiskHealthData (SettingsManager)");
 
@@ -456,10 +456,9 @@ namespace Zalvodor.ViewModels
                 // Find removed volumes
                 foreach (VolumeViewModel uiVolume in VolumeHealthDetails)
                 {
-                    VolumeViewModel volume = uiVolume;
                     // Removal is decided by GUID alone. A volume whose drive letter changed counts
                     // as the same volume.
-                    var isFound = updatedVolumeData.Any(v => v.VolGUID == volume.GUID);
+                    var isFound = updatedVolumeData.Any(v => v.VolGUID == uiVolume.GUID);
                     if (!isFound)
                     {
                         removedVolumes.Add(uiVolume);
@@ -469,16 +468,14 @@ namespace Zalvodor.ViewModels
                 // look for additional and changed volumes
                 foreach (VolumeData volumeData in updatedVolumeData)
                 {
-                    // Despite the name, this is true when the volume already exists. When it stays
-                    // false, the volume is new.
-                    var isNew = false;
+                    var isExisting = false;
 
                     foreach (VolumeViewModel volumeHealth in VolumeHealthDetails)
                     {
                         if (volumeHealth.GUID == volumeData.VolGUID)
                         {
                             // Found existing volume.
-                            isNew = true;
+                            isExisting = true;
 
                             if (volumeHealth.CheckForChangesAndUpdateVolumeData(volumeData))
                             {
@@ -504,7 +501,7 @@ namespace Zalvodor.ViewModels
                         }
                     }
 
-                    if (!isNew)
+                    if (!isExisting)
                     {
                         newVolumes.Add(volumeData);
                     }
