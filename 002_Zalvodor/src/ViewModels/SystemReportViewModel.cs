@@ -286,16 +286,14 @@ namespace Zalvodor.ViewModels
                 var fragmentationLogDataTable = new DailyFragmentationLogDataTable();
                 foreach (var item in FragmentationLog)
                 {
-                    // The log's numeric columns are cast to long to fit the data set's column
-                    // types; fractional parts are dropped.
                     fragmentationLogDataTable.AddDailyFragmentationLogRow(
                         item.Date,
                         item.Volume,
                         item.Method,
-                        (long)item.Prevented,
-                        (long)item.EliminatedByDefrag,
-                        (long)item.Total,
-                        (long)item.ClustersReclaimed
+                        item.Prevented,
+                        item.EliminatedByDefrag,
+                        item.Total,
+                        item.ClustersReclaimed
                         );
                 }
                 // The names "DailyFragmentationLog" and "Charts" must match the data set names

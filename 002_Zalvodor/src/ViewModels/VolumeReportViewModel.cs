@@ -14,8 +14,6 @@ using Zalvodor.UserControls;
 using Zalvodor.Utils;
 using Microsoft.Reporting.WinForms;
 using IxtaNex;
-using VolumeListViewModel = Zalvodor.ViewModels.VolumeListViewModel;
-using VolumeViewModel = Zalvodor.ViewModels.VolumeViewModel;
 
 namespace Zalvodor.ViewModels
 {
@@ -380,15 +378,13 @@ namespace Zalvodor.ViewModels
 
             foreach (FragmentationLogItem item in FragmentationLog)
             {
-                // Counts are cast to long to fit the table's column types; any fractional part is
-                // dropped.
                 dailyFragmentationLogDataSource.AddDailyFragmentationLogRow(item.Date, 
                     item.Volume,
                     item.Method, 
-                    (long)item.Prevented, 
-                    (long)item.EliminatedByDefrag, 
-                    (long)item.Total,
-                    (long)item.ClustersReclaimed);
+                    item.Prevented, 
+                    item.EliminatedByDefrag, 
+                    item.Total,
+                    item.ClustersReclaimed);
             }
             dataSources.AddDataSource("DailyFragmentationLog", dailyFragmentationLogDataSource);
         }
