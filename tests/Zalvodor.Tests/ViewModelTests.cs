@@ -110,7 +110,7 @@ namespace Zalvodor.Tests
 
             Assert.Equal(327990UL * (ulong)volumes.Count, history.TotalFragmentsPreventedByIntelliWrite);
             Assert.Equal((29942UL + 14071UL) * (ulong)volumes.Count, history.TotalFragmentsEliminated);
-            Assert.Equal(VolumeListHistoryPerformance.PROJECTIION_DAYS, prevented.Count);
+            Assert.Equal(VolumeListHistoryPerformance.PROJECTION_DAYS, prevented.Count);
             Assert.Equal(history.TotalFragmentsPreventedByIntelliWrite / 30.0, prevented[0].Value, 6);
             Assert.Equal(history.TotalFragmentsPreventedByIntelliWrite, prevented.Last().Value, 6);
             Assert.Equal(history.TotalFragmentsEliminated * 15 / 30.0, eliminated[14].Value, 6);

@@ -246,9 +246,8 @@ namespace Zalvodor.ViewModels
         public static void ReplaceTriggers(XmlDocument document, string volumeGUID, DkJobType jobType,
                                            XElement newTriggers)
         {
-            XmlDocument doc = document;
             // copy the triggers into the management document
-            XmlNode copiedTriggers = doc.ReadNode(newTriggers.CreateReader());
+            XmlNode copiedTriggers = document.ReadNode(newTriggers.CreateReader());
             // read the passed in triggers, if this fails, we cannot trust the passed in set, bail
             if (copiedTriggers == null)
             {
@@ -257,7 +256,7 @@ namespace Zalvodor.ViewModels
 
             // pull up the job node in the global document
             string jobNodeSearchString = GetJobXMLPath(volumeGUID, jobType);
-            var job = doc.SelectSingleNode(jobNodeSearchString) as XmlElement;
+            var job = document.SelectSingleNode(jobNodeSearchString) as XmlElement;
             if (job == null)
             {
                 throw new Exception("Could not find job for volume: " + volumeGUID);
@@ -325,7 +324,7 @@ namespace Zalvodor.ViewModels
             return spans;
         }
 
-        private static string GetJobXMLPath(string volumeName, DkJobType jobType)
+        private static string GetJobXMLPath(string volumeGUID, DkJobType jobType)
         {
             string searchString = string.Empty;
             // Any other job type leaves the suffix empty, which yields a name of the form "guid:".
@@ -338,10 +337,9 @@ namespace Zalvodor.ViewModels
                 searchString = "BootTimeDefrag";
             }
 
-            // The volume name is inserted into the XPath as it is, so a double quote inside it
+            // The volume GUID is inserted into the XPath as it is, so a double quote inside it
             // would break the query.
-            string nodeSearchString = "//Scheduler/Jobs/Job[Name=\"" + volumeName + ":" + searchString + "\"]";
-            return nodeSearchString;
+            return "//Scheduler/Jobs/Job[Name=\"" + volumeGUID + ":" + searchString + "\"]";
         }
     }
 }

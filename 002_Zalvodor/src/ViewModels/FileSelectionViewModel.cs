@@ -62,8 +62,7 @@ namespace Zalvodor.ViewModels
 
             foreach (string drive in tempDriveList)
             {
-                var tmpVM = new FileBrowserNodeViewModel(this, _browserAPI, new FileSystemObject(FileSystemObjectType.Drive, drive));
-                tempDriveViewModels.Add(tmpVM);
+                tempDriveViewModels.Add(new FileBrowserNodeViewModel(this, _browserAPI, new FileSystemObject(FileSystemObjectType.Drive, drive)));
             }
 
             _drives = new ObservableCollection<FileBrowserNodeViewModel>(tempDriveViewModels);
@@ -78,8 +77,7 @@ namespace Zalvodor.ViewModels
             // A negative index means the browser did not add the drive, so no node is inserted.
             if (positionIndex >= 0)
             {
-                var tmpVM = new FileBrowserNodeViewModel(this, _browserAPI, new FileSystemObject(FileSystemObjectType.Drive, drive));
-                _drives.Insert(positionIndex, tmpVM);
+                _drives.Insert(positionIndex, new FileBrowserNodeViewModel(this, _browserAPI, new FileSystemObject(FileSystemObjectType.Drive, drive)));
             }
         }
 

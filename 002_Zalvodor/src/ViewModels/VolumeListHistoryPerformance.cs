@@ -21,7 +21,7 @@ namespace Zalvodor.ViewModels
         /// <summary>
         /// Number of days used to project the impact of performance into the future
         /// </summary>
-        public const int PROJECTIION_DAYS = 30;
+        public const int PROJECTION_DAYS = 30;
         
         public event Action Updated;
         public bool IsDataAvailable { get; private set; }
@@ -117,13 +117,13 @@ namespace Zalvodor.ViewModels
             {
                 ulong totalEliminated = TotalFragmentsEliminated;
                 var result = new DataSeries();
-                for (int day = 0; day < PROJECTIION_DAYS; day++)
+                for (int day = 0; day < PROJECTION_DAYS; day++)
                 {
                     int x = day + 1;
                     // The total is spread linearly over the days: with a total of 3000, day 1 is
                     // 100 and day 30 is 3000. The division is done in double to avoid integer
                     // truncation.
-                    double y = ((double)(day + 1) / PROJECTIION_DAYS) * totalEliminated;
+                    double y = ((double)(day + 1) / PROJECTION_DAYS) * totalEliminated;
                     result.Add(new DataPoint(x, y));
                 }
                 return result;
@@ -141,12 +141,12 @@ namespace Zalvodor.ViewModels
             {
                 ulong totalPrevented = TotalFragmentsPreventedByIntelliWrite;
                 var result = new DataSeries();
-                for (int day = 0; day < PROJECTIION_DAYS; day++)
+                for (int day = 0; day < PROJECTION_DAYS; day++)
                 {
                     int x = day + 1;
                     // Same linear projection as FragmentsEliminatedDataSeries, so point 30 always
                     // equals the full total.
-                    double y = ((double)(day + 1) / PROJECTIION_DAYS) * totalPrevented;
+                    double y = ((double)(day + 1) / PROJECTION_DAYS) * totalPrevented;
                     result.Add(new DataPoint(x, y));
                 }
                 return result;
