@@ -22,42 +22,40 @@ namespace Zalvodor.ViewModels
             // Every value not listed below throws, including 0 and anything above 12.
             switch (edition)
             {
-                // The constants are already int, so the casts only make each case label match the
-                // UInt32 switch value.
-                case (int)Edition.DK_ADMIN:
+                case Edition.DK_ADMIN:
                     return Resources.Edition_Zalvodor_Administrator;
 
-                case (int)Edition.DK_LITE_PRODUCT_NAME:
+                case Edition.DK_LITE_PRODUCT_NAME:
                     return Resources.Edition_Zalvodor_Lite;
 
-                case (int)Edition.ZALVODOR_HOME:
+                case Edition.ZALVODOR_HOME:
                     return Resources.Edition_Zalvodor_Home_Edition;
 
-                case (int)Edition.ZALVODOR_PRO:
+                case Edition.ZALVODOR_PRO:
                     return Resources.Edition_Zalvodor_Pro_Edition;
 
-                case (int)Edition.ZALVODOR_WEBSERVER:
+                case Edition.ZALVODOR_WEBSERVER:
                     return Resources.Edition_Zalvodor_Web_Server;
 
-                case (int)Edition.ZALVODOR_STDSERVER:
+                case Edition.ZALVODOR_STDSERVER:
                     return Resources.Edition_Zalvodor_Standard_Server;
 
-                case (int)Edition.ZALVODOR_ENTERPRISE:
+                case Edition.ZALVODOR_ENTERPRISE:
                     return Resources.Edition_Zalvodor_Enterprise_Server;
 
-                case (int)Edition.ZALVODOR_DCSERVER:
+                case Edition.ZALVODOR_DCSERVER:
                     return Resources.Edition_Zalvodor_DC_Server;
 
-                case (int)Edition.ZALVODOR_PRO_PREMIER:
+                case Edition.ZALVODOR_PRO_PREMIER:
                     return Resources.Edition_Zalvodor_Professional_Premier;
 
-                case (int)Edition.ZALVODOR_HOMESERVER:
+                case Edition.ZALVODOR_HOMESERVER:
                     return Resources.Edition_Zalvodor_Home_Server;
 
-                case (int)Edition.ZALVODOR_OEM:
+                case Edition.ZALVODOR_OEM:
                     return Resources.Edition_Zalvodor_OEM;
 
-                case (int)Edition.VIRTUAL_TITLE:
+                case Edition.VIRTUAL_TITLE:
                     return Resources.Edition_V_locity_Guest_Edition;
 
                 default:

@@ -10,28 +10,27 @@ namespace Zalvodor.ViewModels
             // in.
             switch (reasonId)
             {
-                case 0:
+                case ReasonConstant.IDS_RELIAB_HEALTHY_NOISSUES:
                     return Resources.HealthReason_NoIssues;
-                case 1:
+                case ReasonConstant.IDS_RELIAB_MFTFRAGMENTED_REASON:
                     return Resources.HealthReason_MFT_Fragmented;
-                case 2:
+                case ReasonConstant.IDS_RELIAB_PAGEFILEFRAGMENTED_REASON:
                     return Resources.HealthReason_PagingFileFragmented;
-                case 3:
+                case ReasonConstant.IDS_RELIAB_PAGEFILEPEAKUSAGE_REASON:
                     return Resources.HealthReason_PeakMemoryUsage;
-                case 4:
+                case ReasonConstant.IDS_RELIAB_PAGEFILE_MEMORYCOMMIT_REASON:
                     return Resources.HealthReason_LikelyFragmentedPageFile;
-                case 5:
-                // Codes 5 and 7 share one text, and so do codes 6 and 8.
-                case 7:
+                case ReasonConstant.IDS_RELIAB_VOLUME_FRAGMENTED_WARNING:
+                case ReasonConstant.IDS_RELIAB_VOLUME_FRAGMENTED_MODERATELY:
                     return Resources.HealthReason_VolumeModeratelyFragmented;
-                case 6:
-                case 8:
+                case ReasonConstant.IDS_RELIAB_VOLUME_FRAGMENTED_REASON_NEW:
+                case ReasonConstant.IDS_RELIAB_VOLUME_FRAGMENTED_HEAVILY:
                     return Resources.HealthReason_VolumeHeavilyFragmented;
-                case 9:
+                case ReasonConstant.IDS_RELIAB_FREESPACE_REASON:
                     return Resources.HealthReason_FreeSpaceLow;
-                case 10:
+                case ReasonConstant.IDS_RELIAB_LPFS_WARNING:
                     return Resources.HealthReason_ModeratelyFragmented;
-                case 11:
+                case ReasonConstant.IDS_RELIAB_LPFS_CRITICAL:
                     return Resources.HealthReason_HeavilyFragmented;
                 default:
                     return string.Format(Resources.HealthReason_Undefined, reasonId);

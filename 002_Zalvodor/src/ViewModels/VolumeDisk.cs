@@ -117,8 +117,7 @@ namespace Zalvodor.ViewModels
             }
             else
             {
-                string txt = $"*** Alert *** Cannot set SSDFlag for Disk GUID [{DiskGuid}], as GUID not found in DiskHealthManager.DiskMonitorDiskList.";
-                LogHelper.Log(LogLevel.Verbose, txt);
+                LogHelper.Log(LogLevel.Verbose, $"*** Alert *** Cannot set SSDFlag for Disk GUID [{DiskGuid}], as GUID not found in DiskHealthManager.DiskMonitorDiskList.");
             }
 
             // Health config is saved even when the disk GUID was not found, in which case nothing
@@ -162,7 +161,7 @@ namespace Zalvodor.ViewModels
         /// <summary>
         /// Yes/No if the actuall SSD/HDD type dostn't match User Selected HDD/SSD type
         /// </summary>
-        public bool IsSSDUserDesignationDifferent { get { return IsDetectedAsSSD == IsUserDesignatedSSD ? false : true; } }
+        public bool IsSSDUserDesignationDifferent { get { return IsDetectedAsSSD != IsUserDesignatedSSD; } }
 
         /// <summary>
         /// Contains tool tip string depending on whether Zalvodor detected that 

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Zalvodor.Core;
 using Zalvodor.Framework;
-using Zalvodor.ViewModels;
 using IxtaNex;
 
 namespace Zalvodor.ViewModels
