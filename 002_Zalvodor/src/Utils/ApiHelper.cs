@@ -118,11 +118,11 @@ namespace Zalvodor.Utils
             PerformRequest(action, "DiskHealthManager_RequestDiskHealthData");
         }
 
-        public static void DiskHealthManager_RequestAlertHistoryData(uint numDays, string guid, AlertLevel information)
+        public static void DiskHealthManager_RequestAlertHistoryData(uint numDays, string guid, AlertLevel alertLevel)
         {
             var action = new Action(() =>
                 {
-                    DiskHealthManager.GetInstance().RequesAlertHistoryData(numDays, guid, information);
+                    DiskHealthManager.GetInstance().RequesAlertHistoryData(numDays, guid, alertLevel);
                 });
 
             PerformRequest(action, "DiskHealthManager_RequesAlertHistoryData");
@@ -428,7 +428,7 @@ namespace Zalvodor.Utils
            
             // This runs as a separate task from RequestData above. The two tasks have no order
             // between them, and each has its own 30-second limit.
-            var action1 = new Action(() =>
+            var registryDataAction = new Action(() =>
             {
                 // Not all Global Data for the Product Manager is loaded in the RequestData Function
                 // The following items are to get registry data - I chose not to put into UI, which
@@ -447,7 +447,7 @@ namespace Zalvodor.Utils
             // Reassigning msg does not change the first request's text, because PerformRequest has
             // already received its own copy of the string.
             msg = ("ProductManager_Request Registry Data (miscellaneous)");
-            PerformRequest(action1, msg);    
+            PerformRequest(registryDataAction, msg);    
         }
 
         public static void RegistryManager_RequestRegistryData(ICollection regKeys)
