@@ -98,7 +98,7 @@ namespace Zalvodor
 
                 // The local service is checked only for the exact string "localhost". Any other
                 // host, including this machine's own name, skips the check.
-                if (_hostName == "localhost" &&
+                if (_hostName == AppConstants.LocalHost &&
                     !CheckStartZalvodorService(true))
                     return;
 
@@ -116,7 +116,7 @@ namespace Zalvodor
                 // older settings version are in place first.
                 UpdateAppSettings();
 
-                var confManager = ConfigManager.GetInstance();
+                ConfigManager.GetInstance();
                 if (!StartZalvodorCommunication())
                     return;
 
@@ -192,7 +192,7 @@ namespace Zalvodor
             //Remote display 
             String hostname;
             // An empty value after -Host makes the host an empty string, not "localhost".
-            _hostName = argsMap.TryGetValue("-Host", out hostname) ? hostname : "localhost";
+            _hostName = argsMap.TryGetValue("-Host", out hostname) ? hostname : AppConstants.LocalHost;
 
             //Custom logLevel
             String logLevel;
@@ -319,11 +319,11 @@ namespace Zalvodor
             // The literal "localhost" is mapped to the machine name so that error messages and RPC
             // show a real computer name. Unlike the check below, this comparison is
             // case-sensitive.
-            RpcCommMgr.GetInstance().ComputerName = (_hostName == "localhost") ? Environment.MachineName : _hostName;
+            RpcCommMgr.GetInstance().ComputerName = (_hostName == AppConstants.LocalHost) ? Environment.MachineName : _hostName;
             // Counts as remote only when the host matches none of localhost, this machine name or
             // this machine's FQDN, all compared ignoring case. This flag also stops the service
             // watch timer.
-            _isRemote = !_hostName.Equals("localhost", StringComparison.OrdinalIgnoreCase) &&
+            _isRemote = !_hostName.Equals(AppConstants.LocalHost, StringComparison.OrdinalIgnoreCase) &&
                         !_hostName.Equals(Environment.MachineName, StringComparison.OrdinalIgnoreCase) &&
                         !_hostName.Equals(AppHelper.GetFQDN(), StringComparison.OrdinalIgnoreCase);
 
@@ -350,7 +350,7 @@ namespace Zalvodor
                     //if something wrong with service get the default port and continue
                     if (String.IsNullOrEmpty(netServicePort))
                     {
-                        netServicePort = "8256";
+                        netServicePort = AppConstants.NetApiServiceName;
                     }
 
                     LogHelper.Log(LogLevel.Trace, "Starting Net service on port: " + netServicePort);
@@ -754,8 +754,7 @@ namespace Zalvodor
 
         private bool HasUserAdminPrivilege()
         {
-            bool isAdmin = UserAdminHelper.IsAdmin();
-            return isAdmin;
+            return UserAdminHelper.IsAdmin();
         }
 
         private void SetCultureSettings()

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Zalvodor.ViewModels;
 using Zalvodor.Contracts;
+using Zalvodor.Utils;
 
 namespace Zalvodor.Framework
 {
@@ -55,7 +56,7 @@ namespace Zalvodor.Framework
 
         public virtual string HelpTopic
         {
-            get { return "Welcome.htm"; }
+            get { return AppConstants.HelpTopicDefault; }
         }
 
         public virtual bool CanClose()

@@ -34,7 +34,7 @@ namespace Zalvodor.ViewModels
 
         public void ShowHelp()
         {
-            AppHelper.ShowHelp("Zalvodor_Activation.htm");
+            AppHelper.ShowHelp(AppConstants.HelpTopicActivation);
         }
 
         public bool IsTrialware

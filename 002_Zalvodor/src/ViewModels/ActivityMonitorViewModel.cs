@@ -339,7 +339,7 @@ namespace Zalvodor.ViewModels
 
         public override string HelpTopic
         {
-            get { return "Dashboard_Tab.htm"; }
+            get { return AppConstants.HelpTopicRecentActivity; }
         }
 
         public override string ReportName

@@ -8,6 +8,7 @@ namespace Zalvodor.ViewModels
     using Zalvodor.Contracts;
     using Zalvodor.Core.Interop;
     using Zalvodor.Framework;
+    using Zalvodor.Utils;
     using IxtaNex;
 
     /// <summary>
@@ -921,13 +922,13 @@ namespace Zalvodor.ViewModels
                 switch (ActiveTabIndex)
                 {
                     case (int)AdvancedConfigurationTab.Volume:
-                        return "Advanced_Volume_Settings.htm";
+                        return AppConstants.HelpTopicAdvancedVolumeConfiguration;
                     case (int)AdvancedConfigurationTab.System:
-                        return "Advanced_System_Settings.htm";
+                        return AppConstants.HelpTopicAdvancedSystemConfiguration;
                     case (int)AdvancedConfigurationTab.Fragmentation:
-                        return "Advanced_Disk_Health_Settings.htm";
+                        return AppConstants.HelpTopicAdvancedDiscConfiguration;
                     default:
-                        return "Welcome.htm";
+                        return AppConstants.HelpTopicDefault;
                 }
             }
         }

@@ -4,6 +4,7 @@ using Zalvodor.Contracts;
 using Zalvodor.Core.Interop;
 using Zalvodor.Framework;
 using Zalvodor.Properties;
+using Zalvodor.Utils;
 
 namespace Zalvodor.ViewModels
 {
@@ -253,15 +254,15 @@ namespace Zalvodor.ViewModels
                 {
                     case 0:
                         //Volume Configuration
-                        return "Basic_Volume_Settings.htm";
+                        return AppConstants.HelpTopicBasicVolumeConfiguration;
                     case 1:
                         //System Configuration
-                        return "Basic_System_Settings.htm";
+                        return AppConstants.HelpTopicBasicSystemConfiguration;
                     case 2:
                         //Disk Health Configuration
-                        return "Basic_Disk_Health.htm";
+                        return AppConstants.HelpTopicBasicDiscConfiguration;
                     default:
-                        return "Welcome.htm";
+                        return AppConstants.HelpTopicDefault;
                 }
             }
         }

@@ -147,7 +147,7 @@ namespace Zalvodor.ViewModels
 
         public override string HelpTopic
         {
-            get { return "Disk_Health_Summary.htm"; }
+            get { return AppConstants.HelpTopicDiskHealthSummary; }
         }
     }
 }

@@ -326,7 +326,7 @@ namespace Zalvodor.ViewModels
         /// </summary>
         public override string HelpTopic
         {
-            get { return "Disk_Alerts_Report.htm"; }
+            get { return AppConstants.HelpTopicDiskAlertReport; }
         }
 
         /// <summary>

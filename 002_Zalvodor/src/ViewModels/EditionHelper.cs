@@ -2,6 +2,7 @@
 
 using System;
 using Zalvodor.Properties; 
+using Zalvodor.Utils;
 
 #endregion
 
@@ -60,7 +61,7 @@ namespace Zalvodor.ViewModels
 
                 default:
                     // The message is fixed text and does not say which code was rejected.
-                    throw new Exception("Invalid Argument");
+                    throw new Exception(AppConstants.INVALID_ARGUMENT);
             }
 
         }

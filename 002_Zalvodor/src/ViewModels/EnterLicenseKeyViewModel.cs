@@ -198,7 +198,7 @@ namespace Zalvodor.ViewModels
         /// </summary>
         public void ShowHelp()
         {
-            AppHelper.ShowHelp("After_the_Installation.htm");
+            AppHelper.ShowHelp(AppConstants.HelpTopicEnterLicenseKey);
         }
 
         #endregion

@@ -204,7 +204,7 @@ namespace Zalvodor.ViewModels
 
         public override string HelpTopic
         {
-            get { return "System_Performance_Report.htm"; }
+            get { return AppConstants.HelpTopicSystemPerformanceReport; }
         }
 
         public override string ReportName

@@ -453,7 +453,7 @@ namespace Zalvodor.ViewModels
 		/// </summary>
 		public bool IsTelemetryDataAvailable { get { return _telemetryManager.telemetryDataStatus == 0; } }
 
-		public override string HelpTopic { get { return "Telemetry_Report.htm"; } }
+		public override string HelpTopic { get { return AppConstants.HelpTopicTelemetryReport; } }
 
 		public override string ReportName { get { return "TelemetryReport"; } }
 

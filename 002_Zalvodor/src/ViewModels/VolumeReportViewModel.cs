@@ -290,7 +290,7 @@ namespace Zalvodor.ViewModels
 
         public override string HelpTopic
         {
-            get { return "Volume_Performance_Report.htm"; }
+            get { return AppConstants.HelpTopicVolumePerformanceReport; }
         }
 
         public override string ReportName

@@ -2,6 +2,7 @@ using System.ComponentModel.Composition;
 using System;
 using Zalvodor.Contracts;
 using Zalvodor.Framework;
+using Zalvodor.Utils;
 
 namespace Zalvodor.ViewModels
 {
@@ -23,7 +24,7 @@ namespace Zalvodor.ViewModels
 
         public override string HelpTopic
         {
-            get { return "Whats_New.htm"; }
+            get { return AppConstants.HelpTopicWhatsNew; }
         }
     }
 }
