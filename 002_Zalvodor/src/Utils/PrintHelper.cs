@@ -70,7 +70,7 @@ namespace Zalvodor.Utils
       byte[] chartBitmap;
       // The output is an uncompressed BMP.
       BitmapEncoder encoder = new BmpBitmapEncoder();
-      RenderTargetBitmap renderTargetBmp = RenderVisaulToBitmap(pcc, pccSize.Width, pccSize.Height);
+      RenderTargetBitmap renderTargetBmp = RenderVisualToBitmap(pcc, pccSize.Width, pccSize.Height);
       using (var stream = new MemoryStream())
       {
         encoder.Frames.Add(BitmapFrame.Create(renderTargetBmp));
@@ -84,7 +84,7 @@ namespace Zalvodor.Utils
       return chartBitmap;
     }
 
-    public static RenderTargetBitmap RenderVisaulToBitmap(Visual visual, double width, double height)
+    public static RenderTargetBitmap RenderVisualToBitmap(Visual visual, double width, double height)
     {
       // The sizes are cut to whole pixels at 96 DPI, so one DIP equals one pixel. A width or
       // height of zero or less makes the constructor throw.

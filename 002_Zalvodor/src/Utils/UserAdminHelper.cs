@@ -47,11 +47,11 @@ namespace Zalvodor.Utils
             {
                 // Check if the Current User is a member of Administrators group.
                 // Get the windows identity token.
-                var group = WindowsIdentity.GetCurrent();
-                if (group != null)
+                var identity = WindowsIdentity.GetCurrent();
+                if (identity != null)
                 {
                     // Get the identity groups.
-                    var groups = group.Groups;
+                    var groups = identity.Groups;
                     // S-1-5-32-544 is the well-known SID of the built-in Administrators group.
                     for (var i = 0; i < groups.Count; i++)
                     {
@@ -104,13 +104,13 @@ namespace Zalvodor.Utils
                 for (int i = 0; i < lstCount; i++)
                 {
                     // read token info
-                    var tkOAA =
+                    var groupEntry =
                         (_SID_AND_ATTRIBUTES)
                             Marshal.PtrToStructure(lstOffset, typeof(_SID_AND_ATTRIBUTES));
 
                     // check for admin group token
-                    if (IsWellKnownSid(tkOAA.Sid, WinBuiltinAdministratorsSid) &&
-                        (tkOAA.Attributes & SE_GROUP_USE_FOR_DENY_ONLY) == 0)
+                    if (IsWellKnownSid(groupEntry.Sid, WinBuiltinAdministratorsSid) &&
+                        (groupEntry.Attributes & SE_GROUP_USE_FOR_DENY_ONLY) == 0)
                     {
                         // Freed before returning because the SIDs read from it are not used
                         // afterwards.
