@@ -45,17 +45,17 @@ namespace Zalvodor.ViewModels
         public void ShowActivationStatus()
         {
             // get the activation status screen
-            var activationMessage = (DkScreen)Container.Get<IActivationStatus>();
-            ((ActivationStatusViewModel) activationMessage).ActivationShell = this;
+            var activationStatus = (ActivationStatusViewModel)Container.Get<IActivationStatus>();
+            activationStatus.ActivationShell = this;
 
             // The screen is shared, so its shell is set on every switch, before it becomes active.
-            ActivateItem(activationMessage);
+            ActivateItem(activationStatus);
         }
 
         public void ShowActivation()
         {
-            var activation = (DkScreen)Container.Get<IActivation>();
-            ((ActivationViewModel)activation).ActivationShell = this;
+            var activation = (ActivationViewModel)Container.Get<IActivation>();
+            activation.ActivationShell = this;
 
             ActivateItem(activation);
         }

@@ -5,7 +5,6 @@ using System.ServiceProcess;
 using Zalvodor.Properties;
 using Zalvodor.UserControls;
 using IxtaNex;
-using SettingsManager = Zalvodor.Properties.Settings;
 
 namespace Zalvodor.ViewModels
 {
