@@ -62,7 +62,7 @@ namespace Zalvodor.Utils
     /// </summary>
     public static string GetFQDN()
     {
-      string unqualifiedname = "";
+      string qualifiedName = "";
       string domainName = "";
       string hostName = "";
       try
@@ -74,18 +74,18 @@ namespace Zalvodor.Utils
         // the bare host name.
         if (!hostName.Contains(domainName))    // The computer is joined to a domain
         {
-          unqualifiedname = hostName + "." + domainName;
+          qualifiedName = hostName + "." + domainName;
         }
         else    // The computer is NOT joined to a domain
         {
-          unqualifiedname = hostName;
+          qualifiedName = hostName;
         }
       }
       catch (System.Exception)
       {
-        unqualifiedname = "";
+        qualifiedName = "";
       }
-      return unqualifiedname;
+      return qualifiedName;
     }
 
     // Sets a window's minimum width and location based on the width and height of its content

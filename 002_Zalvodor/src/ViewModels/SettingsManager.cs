@@ -401,7 +401,7 @@ namespace Zalvodor.ViewModels
             {
                 // Disks are built before volumes. LoadDiskHealthData calls InitDisk on volumes
                 // already present, but on first load that list is empty, so a VolumeViewModel
-                // presumably binds its disk in its own construction.
+                // binds its disk in its own constructor.
                 LoadDiskHealthData();
             }
 

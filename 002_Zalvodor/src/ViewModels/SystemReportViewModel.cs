@@ -31,7 +31,7 @@ namespace Zalvodor.ViewModels
         public SystemReportViewModel()
             : base(false)
         {
-            var volumeHealthDetails = ((SettingsManager)Container.Get<ISettingsManager>()).VolumeHealthDetails;
+            var volumeHealthDetails = _settingsManager.VolumeHealthDetails;
 
             // The first volume becomes the default selection, while the next line records every
             // volume so the report can cover all of them.
@@ -48,10 +48,9 @@ namespace Zalvodor.ViewModels
 
             // The data-manager callback can arrive off the UI thread, so the stats update is
             // marshalled onto it before bound properties change.
-            UpdateEventHandler onUpdatedData = (sender, args) => Execute.OnUIThread(VolumeDataManagerOnUpdatedRwSummaryData);
             // The handler is never removed; this works because the shared instance lives as long
             // as the container that created it.
-            VolumeDataManager.OnUpdatedRwSummaryData += onUpdatedData;
+            VolumeDataManager.OnUpdatedRwSummaryData += (sender, args) => Execute.OnUIThread(VolumeDataManagerOnUpdatedRwSummaryData);
         }
 
         private readonly ProductData _productData;
