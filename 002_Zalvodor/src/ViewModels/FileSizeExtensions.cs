@@ -1,5 +1,6 @@
 using System;
 using Zalvodor.Properties;
+using Zalvodor.Utils;
 
 namespace Zalvodor.ViewModels
 {
@@ -14,9 +15,9 @@ namespace Zalvodor.ViewModels
             string[] units = { Resources.Common_Bytes, Resources.Common_KB, Resources.Common_MB, Resources.Common_GB, Resources.Common_TB };
             double size = bytes;
             int unit = 0;
-            while (size >= 1024 && unit < units.Length - 1)
+            while (size >= AppConstants.KB && unit < units.Length - 1)
             {
-                size /= 1024;
+                size /= AppConstants.KB;
                 unit++;
             }
 

@@ -733,7 +733,7 @@ namespace Zalvodor.ViewModels
         {
             get 
             {
-                return (IsProjected) ? Resources.Trialware_VolumeDetails_Header + " – " + Resources.Trialware_ProjectedResults : Resources.Trialware_VolumeDetails_Header;
+                return (IsProjected) ? Resources.Trialware_VolumeDetails_Header + AppConstants.SpaceDashSpace + Resources.Trialware_ProjectedResults : Resources.Trialware_VolumeDetails_Header;
             }
         }
 
@@ -752,8 +752,8 @@ namespace Zalvodor.ViewModels
             get
             {
                 return (IsProjected) ?
-                    Resources.Trialware_FragPreventedIntelliWrite_Header + " – " + Resources.Trialware_ProjectedResults :
-                    Resources.Trialware_FragPreventedIntelliWrite_Header + " – " + String.Format(Resources.Label_NumFragments, NumFragmentsPrevented);
+                    Resources.Trialware_FragPreventedIntelliWrite_Header + AppConstants.SpaceDashSpace + Resources.Trialware_ProjectedResults :
+                    Resources.Trialware_FragPreventedIntelliWrite_Header + AppConstants.SpaceDashSpace + String.Format(Resources.Label_NumFragments, NumFragmentsPrevented);
             }
         }
 
@@ -762,8 +762,8 @@ namespace Zalvodor.ViewModels
             get
             {
                 return (IsProjected) ?
-                    Resources.Trialware_FragEliminated_Header + " – " + Resources.Trialware_ProjectedResults :
-                    Resources.Trialware_FragEliminated_Header + " – " + String.Format(Resources.Label_NumFragments, NumFragmentsEliminated);
+                    Resources.Trialware_FragEliminated_Header + AppConstants.SpaceDashSpace + Resources.Trialware_ProjectedResults :
+                    Resources.Trialware_FragEliminated_Header + AppConstants.SpaceDashSpace + String.Format(Resources.Label_NumFragments, NumFragmentsEliminated);
             }
         }
 
