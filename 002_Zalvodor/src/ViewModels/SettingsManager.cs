@@ -94,7 +94,7 @@ namespace Zalvodor.ViewModels
             ScheduleManager.OnUpdatedScheduleData += (sender, args) => Execute.OnUIThread(ScheduleManager_OnUpdatedScheduleData);
             IFaastManager.OnUpdatedIFaastData += (sender, args) => Execute.OnUIThread(IFaastManager_OnUpdatedIFaastData);
             FileExclusionManager.OnUpdatedExclData += (sender, args) => Execute.OnUIThread(FileExclusionManager_OnUpdatedExclData);
-            VolumeListManager.OnUpdatedDriveData += (sender, args) => Execute.OnUIThread(VolumeListManagerUpdatedDriveData);
+            VolumeListManager.OnUpdatedDriveData += (sender, args) => Execute.OnUIThread(VolumeListManager_OnUpdatedDriveData);
             ProxyDataManager.OnUpdatedProxyData += (sender, args) => Execute.OnUIThread(ProxyDataManager_OnUpdatedProxyData);
             DiskHealthManager.OnUpdatedHealthConfigData += (sender, args) => Execute.OnUIThread(DiskHealthManager_OnUpdatedHealthConfigData);
             DiskHealthManager.OnUpdatedDiskHealthData += (sender, args) => Execute.OnUIThread(DiskHealthManager_OnUpdatedDiskHealthData);
@@ -151,7 +151,7 @@ namespace Zalvodor.ViewModels
             get { return _productData; }
         }
 
-        private void VolumeListManagerUpdatedDriveData()
+        private void VolumeListManager_OnUpdatedDriveData()
         {
             LogHelper.Log(LogLevel.Verbose, "<-- API Callback: VolumeListManager.OnUpdatedDriveData");
 
@@ -164,7 +164,7 @@ namespace Zalvodor.ViewModels
                 return;
             }
 
-            VolumeListManager_OnUpdatedDriveData();
+            OnInitialDriveData();
         }
 
         private void IFaastManager_OnUpdatedIFaastData()
@@ -275,7 +275,7 @@ namespace Zalvodor.ViewModels
             Execute.OnUIThread(LoadData);
         }
 
-        private void VolumeListManager_OnUpdatedDriveData()
+        private void OnInitialDriveData()
         {
             if (_isDriveDataAvailable)
             {
