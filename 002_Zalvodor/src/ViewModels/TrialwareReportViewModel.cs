@@ -344,33 +344,32 @@ namespace Zalvodor.ViewModels
                 return !_productData.MustCompleteProfile;
             }
         }
-        private void RequestHistoryData(double numActiveDays)
+        private void RequestHistoryData(double numDays)
         {
             // The same day count picks both the unit and the range, e.g. 20 days gives DAYS over
             // THIRTY_DAYS.
-            VIEW_BY viewBy = GetChartViewBy(numActiveDays);
+            VIEW_BY viewBy = GetChartViewBy(numDays);
 
-            GRAPH_RANGE graphRange = GetGraphRange(numActiveDays);
+            GRAPH_RANGE graphRange = GetGraphRange(numDays);
 
             ApiHelper.HistoryDataManager_RequestGraphData(string.Empty, viewBy, graphRange);
         }
 
-        static GRAPH_RANGE GetGraphRange(double numExpiredDays)
+        static GRAPH_RANGE GetGraphRange(double numDays)
         {
             
             // Example: 45 gives FIFTY_SIX_DAYS and 200 gives THREE_HUNDRED_SIXTY_DAYS. Anything
             // over 180 maps to the 360-day range, even beyond 360.
-            GRAPH_RANGE graphRange =
-                (numExpiredDays <= 30)
+            return
+                (numDays <= 30)
                     ? GRAPH_RANGE.THIRTY_DAYS
-                    : (numExpiredDays <= 56)
+                    : (numDays <= 56)
                         ? GRAPH_RANGE.FIFTY_SIX_DAYS
-                        : (numExpiredDays <= 112)
+                        : (numDays <= 112)
                             ? GRAPH_RANGE.ONE_HUNDRED_TWELVE_DAYS
-                            : (numExpiredDays <= 180)
+                            : (numDays <= 180)
                                 ? GRAPH_RANGE.ONE_HUNDRED_EIGHTY_DAYS
                                 : GRAPH_RANGE.THREE_HUNDRED_SIXTY_DAYS;
-            return graphRange;
         }
 
         private void OnUpdatedHistoryData()
