@@ -31,7 +31,7 @@ namespace Zalvodor.ViewModels
         public SystemReportViewModel()
             : base(false)
         {
-            var volumeHealthDetails = ((SettingsManager)Container.Get<ISettingsManager>()).VolumeHealthDetails;
+            var volumeHealthDetails = _settingsManager.VolumeHealthDetails;
 
             // The first volume becomes the default selection, while the next line records every
             // volume so the report can cover all of them.
@@ -48,10 +48,9 @@ namespace Zalvodor.ViewModels
 
             // The data-manager callback can arrive off the UI thread, so the stats update is
             // marshalled onto it before bound properties change.
-            UpdateEventHandler onUpdatedData = (sender, args) => Execute.OnUIThread(VolumeDataManagerOnUpdatedRwSummaryData);
             // The handler is never removed; this works because the shared instance lives as long
             // as the container that created it.
-            VolumeDataManager.OnUpdatedRwSummaryData += onUpdatedData;
+            VolumeDataManager.OnUpdatedRwSummaryData += (sender, args) => Execute.OnUIThread(VolumeDataManagerOnUpdatedRwSummaryData);
         }
 
         private readonly ProductData _productData;
@@ -204,7 +203,7 @@ namespace Zalvodor.ViewModels
 
         public override string HelpTopic
         {
-            get { return "System_Performance_Report.htm"; }
+            get { return AppConstants.HelpTopicSystemPerformanceReport; }
         }
 
         public override string ReportName
@@ -286,16 +285,14 @@ namespace Zalvodor.ViewModels
                 var fragmentationLogDataTable = new DailyFragmentationLogDataTable();
                 foreach (var item in FragmentationLog)
                 {
-                    // The log's numeric columns are cast to long to fit the data set's column
-                    // types; fractional parts are dropped.
                     fragmentationLogDataTable.AddDailyFragmentationLogRow(
                         item.Date,
                         item.Volume,
                         item.Method,
-                        (long)item.Prevented,
-                        (long)item.EliminatedByDefrag,
-                        (long)item.Total,
-                        (long)item.ClustersReclaimed
+                        item.Prevented,
+                        item.EliminatedByDefrag,
+                        item.Total,
+                        item.ClustersReclaimed
                         );
                 }
                 // The names "DailyFragmentationLog" and "Charts" must match the data set names
