@@ -16,7 +16,7 @@ namespace Zalvodor.Tests
         private static LocalReport LoadReport(string name)
         {
             var report = new LocalReport();
-            using (var definition = File.OpenRead(Path.Combine(ServiceFixture.RepositoryRoot(), "002_Zalvodor", "src", "Reports", name + ".rdlc")))
+            using (var definition = File.OpenRead(Path.Combine(ServiceFixture.RepositoryRoot(), "Zalvodor", "src", "Reports", name + ".rdlc")))
             {
                 report.LoadReportDefinition(definition);
             }

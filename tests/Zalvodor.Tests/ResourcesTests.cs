@@ -13,7 +13,7 @@ namespace Zalvodor.Tests
         [Fact]
         public void ResxHoldsEveryKeyWithThePlaceholdersItsCallersPass()
         {
-            string src = Path.Combine(ServiceFixture.RepositoryRoot(), "002_Zalvodor", "src");
+            string src = Path.Combine(ServiceFixture.RepositoryRoot(), "Zalvodor", "src");
             Dictionary<string, string> values = XDocument.Load(Path.Combine(src, "Properties", "Resources.resx"))
                 .Root.Elements("data").ToDictionary(d => (string)d.Attribute("name"), d => (string)d.Element("value"));
 
